@@ -1,0 +1,12 @@
+using System;
+
+namespace Garvovex.Backend.SDK.Model
+{
+  /// <summary>
+  /// The condensed form carries only the identifier.
+  /// </summary>
+  public interface ITableDefinitionColumnBaseCondensed
+  {
+    System.Guid ID { get; set; }
+  }
+}
