@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
+using Stream = System.IO.Stream;
 using System.Linq;
 using System.Net;
 using Garvovex.Backend.SDK.Interface;
@@ -56,7 +58,7 @@ namespace Garvovex.Backend.SDK {
         public IDictionary<string, string> Headers { get; private set; }
 
         /// <summary>
-        /// Never assigned in the code shown, so it stays null after construction.
+        /// The response of the latest call; null until the first call.
         /// </summary>
         public RESTResponse LastResponse { get; private set; }
 
@@ -417,6 +419,25 @@ namespace Garvovex.Backend.SDK {
         }
 
         #endregion
+
+        /// <summary>
+        /// Times the call and keeps its response as LastResponse; a call that throws gives a
+        /// response without a reply.
+        /// </summary>
+        private RESTResponse Call(Func<IRestResponse> call, bool returnRawBytes)
+        {
+            var stopwatch = Stopwatch.StartNew();
+            try
+            {
+                var response = call();
+                LastResponse = new RESTResponse(response, _baseRestClient.Deserialize, stopwatch.Elapsed, returnRawBytes);
+            }
+            catch (System.Exception)
+            {
+                LastResponse = new RESTResponse(stopwatch.Elapsed);
+            }
+            return LastResponse;
+        }
 
         /// <summary>
         /// Any status other than 200 or 201, or an empty body, yields default(TReturn) instead of

@@ -14,7 +14,7 @@ namespace Garvovex.Backend.SDK {
     /// the exception fields and duration are set.
     /// </summary>
     public class RESTResponse {
-        public class RESTRequest {
+        public class RESTRequest : IRestRequest {
             public RESTRequest()
             {
                 Method = null;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Stream = System.IO.Stream;
 using Garvovex.Backend.SDK.Interface.Attributes;
 using Garvovex.Backend.SDK.Model;
 
@@ -30,7 +31,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // The name is concatenated into the path without encoding, so a name holding
                     // '/' or '?' changes the route.
-                    return _repositoryMain.RESTClient.Post<byte[], Extension>("/extension/name/" + extension, fileContent, parameters, RESTClient.GetContentTypeHeader("application/json"), true);
+                    return _repositoryMain.RESTClient.Post<byte[], Extension>("/extension/name/" + extension, fileContent, parameters, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"), true);
                 }
 
                 /// <summary>
@@ -45,7 +46,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (appendPrivileges.HasValue)
                         parameters.Add("privileges", appendPrivileges.ToString().ToLower());
 
-                    return _repositoryMain.RESTClient.Post<Stream, Extension>("/extension/name/" + extension, fileContent, parameters, RESTClient.GetContentTypeHeader("application/json"), true);
+                    return _repositoryMain.RESTClient.Post<Stream, Extension>("/extension/name/" + extension, fileContent, parameters, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"), true);
                 }
 
                 /// <summary>
@@ -75,7 +76,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (overwrite.HasValue)
                         parameters.Add("overwrite", overwrite.ToString().ToLower());
 
-                    return _repositoryMain.RESTClient.Post<byte[], string>("/extension/" + extension + "/uploadfile", fileContent, parameters, RESTClient.GetContentTypeHeader("application/json"), true);
+                    return _repositoryMain.RESTClient.Post<byte[], string>("/extension/" + extension + "/uploadfile", fileContent, parameters, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"), true);
                 }
 
                 /// <summary>
@@ -90,7 +91,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (overwrite.HasValue)
                         parameters.Add("overwrite", overwrite.ToString().ToLower());
 
-                    return _repositoryMain.RESTClient.Post<Stream, string>("/extension/" + extension + "/uploadfile", fileContent, parameters, RESTClient.GetContentTypeHeader("application/json"), true);
+                    return _repositoryMain.RESTClient.Post<Stream, string>("/extension/" + extension + "/uploadfile", fileContent, parameters, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"), true);
                 }
 
                 /// <summary>

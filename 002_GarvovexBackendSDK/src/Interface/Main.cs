@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Stream = System.IO.Stream;
 using System.Linq;
 using Garvovex.Backend.SDK.Model;
 using Garvovex.Backend.SDK.Interface.Attributes;
@@ -189,10 +190,10 @@ namespace Garvovex.Backend.SDK.Interface
                 }
                 //media upload
                 [HTTPSignature("POST", "/qrs", "/appcontent/{appId}/uploadfile?externalpath={externalpath}&overwrite={overwrite}")]
-                public string UploadFile(byte[] fileContent, Guid appId, string externalpath, bool? overwrite = null) { var _urlParameters = new Dictionary<string, string>(); 	_urlParameters.Add("externalpath", externalpath); if (overwrite != null) _urlParameters.Add("overwrite", overwrite.ToString().ToLower());  return _repositoryMain.RESTClient.Post<byte[], string>("/appcontent/" + appId + "/uploadfile", fileContent, _urlParameters, RESTClient.GetContentTypeHeader("application/json")); }
+                public string UploadFile(byte[] fileContent, Guid appId, string externalpath, bool? overwrite = null) { var _urlParameters = new Dictionary<string, string>(); 	_urlParameters.Add("externalpath", externalpath); if (overwrite != null) _urlParameters.Add("overwrite", overwrite.ToString().ToLower());  return _repositoryMain.RESTClient.Post<byte[], string>("/appcontent/" + appId + "/uploadfile", fileContent, _urlParameters, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json")); }
                 //media upload
                 [HTTPSignature("POST", "/qrs", "/appcontent/{appId}/uploadfile?externalpath={externalpath}&overwrite={overwrite}")]
-                public string UploadFile(Stream fileContent, Guid appId, string externalpath, bool? overwrite = null) { var _urlParameters = new Dictionary<string, string>(); 	_urlParameters.Add("externalpath", externalpath); if (overwrite != null) _urlParameters.Add("overwrite", overwrite.ToString().ToLower());  return _repositoryMain.RESTClient.Post<Stream, string>("/appcontent/" + appId + "/uploadfile", fileContent, _urlParameters, RESTClient.GetContentTypeHeader("application/json")); }
+                public string UploadFile(Stream fileContent, Guid appId, string externalpath, bool? overwrite = null) { var _urlParameters = new Dictionary<string, string>(); 	_urlParameters.Add("externalpath", externalpath); if (overwrite != null) _urlParameters.Add("overwrite", overwrite.ToString().ToLower());  return _repositoryMain.RESTClient.Post<Stream, string>("/appcontent/" + appId + "/uploadfile", fileContent, _urlParameters, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json")); }
                 //delete of appcontent
                 [HTTPSignature("DELETE", "/qrs", "/appcontent/{appId}/deletecontent?externalpath={externalpath}")]
                 public void DeleteContent(Guid appId, string externalpath) { var _urlParameters = new Dictionary<string, string>(); 	_urlParameters.Add("externalpath", externalpath);  _repositoryMain.RESTClient.Delete("/appcontent/" + appId + "/deletecontent", _urlParameters); }

@@ -160,7 +160,7 @@ namespace Garvovex.Backend.SDK.Interface
 					if (filter!=null)	parameters.Add("filter", filter);
 					
 
-					return _repositoryMain.RESTClient.Post<Selection>("/selection/odagenginegroup", parameters:parameters);
+					return _repositoryMain.RESTClient.Post<Selection>("/selection/odagenginegroup", null, parameters:parameters);
 				}
 				#endregion
 				

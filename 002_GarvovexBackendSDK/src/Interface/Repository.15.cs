@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using PortableRESTClient;
-using Garvovex.Backend.SDK.Exception;
 using Garvovex.Backend.SDK.Interface.Attributes;
 using Garvovex.Backend.SDK.Model;
 using Garvovex.Backend.SDK.Model.CustomEntities;
@@ -45,7 +44,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The Guid is concatenated in its default hyphenated form, for example
 					// 8-4-4-4-12 hex digits, to make the selection path segment.
-					return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/schemaevent/synthetic", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/schemaevent/synthetic", parameterReplacements);
 				}
 
 				/// <param name="tableDefinition">A tableDefinition object.</param>
@@ -92,7 +91,7 @@ namespace Garvovex.Backend.SDK.Interface
 					// The response table is passed to PatchTable together with the same definition
 					// that was posted.
 					return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>("/schemaevent/table", tableDefinition,
-						parameterReplacements, throwExceptionIfFailed: true), tableDefinition);
+						parameterReplacements), tableDefinition);
 				}
 
 				/// <param name="tableDefinition">A tableDefinition object.</param>
@@ -134,7 +133,7 @@ namespace Garvovex.Backend.SDK.Interface
 					// Same as CreateTable, but scoped to the selection whose Guid forms the path
 					// segment.
 					return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + id + "/schemaevent/table",
-						tableDefinition, parameterReplacements, throwExceptionIfFailed: true), tableDefinition);
+						tableDefinition, parameterReplacements), tableDefinition);
 				}
 
 				/// <summary>
@@ -155,7 +154,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// No request body is sent. The selection is defined only by the filter, if one
 					// is given.
-					return _repositoryMain.RESTClient.Post<object, Selection>("/selection/schemaevent", null, parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Post<object, Selection>("/selection/schemaevent", null, parameterReplacements);
 				}
 
 				/// <param name="item">Entity object that will be pushed to the service.</param>
@@ -174,7 +173,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The synthetic item is sent as the body, and the optional filter narrows
 					// which members of the selection it applies to.
-					_repositoryMain.RESTClient.Put("/selection/" + id + "/schemaevent/synthetic", item, parameterReplacements, throwExceptionIfFailed: true);
+					_repositoryMain.RESTClient.Put("/selection/" + id + "/schemaevent/synthetic", item, parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -214,7 +213,7 @@ namespace Garvovex.Backend.SDK.Interface
 						parameterReplacements.Add("privileges", appendPrivileges.ToString().ToLower());
 					}
 
-					return _repositoryMain.RESTClient.Get<SchemaEvent>("/schemaevent/" + id, parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<SchemaEvent>("/schemaevent/" + id, parameterReplacements);
 				}
 
 				/// <summary>
@@ -245,7 +244,7 @@ namespace Garvovex.Backend.SDK.Interface
 						parameterReplacements.Add("orderby", orderBy);
 					}
 
-					return _repositoryMain.RESTClient.Get<List<SchemaEventCondensed>>("/schemaevent", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<List<SchemaEventCondensed>>("/schemaevent", parameterReplacements);
 				}
 
 				/// <summary>
@@ -275,7 +274,7 @@ namespace Garvovex.Backend.SDK.Interface
 						parameterReplacements.Add("orderby", orderBy);
 					}
 
-					return _repositoryMain.RESTClient.Get<List<SchemaEvent>>("/schemaevent/full", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<List<SchemaEvent>>("/schemaevent/full", parameterReplacements);
 				}
 
 				/// <returns>Returns the number of SchemaEvents.</returns> 
@@ -294,7 +293,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The service answers with a bare integer count of the SchemaEvents that match
 					// the filter. Without a filter, every record is counted.
-					return _repositoryMain.RESTClient.Get<Int32>("/schemaevent/count", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<Int32>("/schemaevent/count", parameterReplacements);
 				}
 
 				/// <summary>
@@ -316,7 +315,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The parameter is overwritten with the server's copy, which is what the
 					// caller gets back and what the cleanup closure below reads.
-					item = _repositoryMain.RESTClient.Post<SchemaEvent>("/schemaevent", item, parameterReplacements, throwExceptionIfFailed: true);
+					item = _repositoryMain.RESTClient.Post<SchemaEvent>("/schemaevent", item, parameterReplacements);
 
 					if (!excludeFromCleanUp)
 					{
@@ -350,7 +349,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// Unlike Add, nothing created here is queued in Deletes, so records added in
 					// bulk stay after cleanup unless the caller deletes them.
-					return _repositoryMain.RESTClient.Post<List<SchemaEvent>>("/schemaevent/many", items, parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Post<List<SchemaEvent>>("/schemaevent/many", items, parameterReplacements);
 				}
 
 				/// <summary>
@@ -366,7 +365,7 @@ namespace Garvovex.Backend.SDK.Interface
 				{
 					// Posts the candidate entity without creating it, and returns the service's
 					// yes or no answer.
-					return _repositoryMain.RESTClient.Post<SchemaEvent, Boolean>("/schemaevent/previewcreateprivilege", item, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Post<SchemaEvent, Boolean>("/schemaevent/previewcreateprivilege", item);
 				}
 
 				/// <summary>
@@ -389,8 +388,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The target is chosen by id in the path, and the body holds the new property
 					// values. The updated entity returned is the service's copy.
-					return _repositoryMain.RESTClient.Put<SchemaEvent>("/schemaevent/" + id, item, parameterReplacements,
-						throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Put<SchemaEvent>("/schemaevent/" + id, item, parameterReplacements);
 				}
 				/// <summary>
 				/// Delete a specific SchemaEvent.
@@ -451,7 +449,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The selection Guid goes into the path. The optional filter and ordering
 					// apply within that selection.
-					return _repositoryMain.RESTClient.Get<List<SchemaEventOperationalCondensed>>("/selection/" + id + "/schemaeventoperational", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<List<SchemaEventOperationalCondensed>>("/selection/" + id + "/schemaeventoperational", parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -478,7 +476,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// Same as the condensed variant, but from the full endpoint, so complete
 					// entities are returned.
-					return _repositoryMain.RESTClient.Get<List<SchemaEventOperational>>("/selection/" + id + "/schemaeventoperational/full", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<List<SchemaEventOperational>>("/selection/" + id + "/schemaeventoperational/full", parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -496,7 +494,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// A bare integer count of the operational records in the selection that match
 					// the filter.
-					return _repositoryMain.RESTClient.Get<Int32>("/selection/" + id + "/schemaeventoperational/count", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<Int32>("/selection/" + id + "/schemaeventoperational/count", parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -518,7 +516,7 @@ namespace Garvovex.Backend.SDK.Interface
 						parameterReplacements.Add("filter", filter);
 					}
 
-					return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/schemaeventoperational/synthetic", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/schemaeventoperational/synthetic", parameterReplacements);
 				}
 
 				/// <param name="tableDefinition">A tableDefinition object.</param>
@@ -560,7 +558,7 @@ namespace Garvovex.Backend.SDK.Interface
 					// The response table is passed to PatchTable together with the posted
 					// definition.
 					return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>("/schemaeventoperational/table", tableDefinition,
-						parameterReplacements, throwExceptionIfFailed: true), tableDefinition);
+						parameterReplacements), tableDefinition);
 				}
 
 				/// <param name="tableDefinition">A tableDefinition object.</param>
@@ -602,7 +600,7 @@ namespace Garvovex.Backend.SDK.Interface
 					// Same as CreateTable, but scoped to the selection whose Guid forms the path
 					// segment.
 					return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + id + "/schemaeventoperational/table", tableDefinition,
-						parameterReplacements, throwExceptionIfFailed: true), tableDefinition);
+						parameterReplacements), tableDefinition);
 				}
 
 				/// <summary>
@@ -624,7 +622,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// No request body is sent. The selection is defined only by the filter, if one
 					// is given.
-					return _repositoryMain.RESTClient.Post<object, Selection>("/selection/schemaeventoperational", null, parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Post<object, Selection>("/selection/schemaeventoperational", null, parameterReplacements);
 				}
 
 				/// <param name="item">Entity object that will be pushed to the service.</param>
@@ -643,7 +641,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The synthetic item is the body, and the optional filter narrows which
 					// selection members it applies to.
-					_repositoryMain.RESTClient.Put("/selection/" + id + "/schemaeventoperational/synthetic", item, parameterReplacements, throwExceptionIfFailed: true);
+					_repositoryMain.RESTClient.Put("/selection/" + id + "/schemaeventoperational/synthetic", item, parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -679,7 +677,7 @@ namespace Garvovex.Backend.SDK.Interface
 					}
 
 					// The record id is appended in its default Guid form.
-					return _repositoryMain.RESTClient.Get<SchemaEventOperational>("/schemaeventoperational/" + id, parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<SchemaEventOperational>("/schemaeventoperational/" + id, parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -705,7 +703,7 @@ namespace Garvovex.Backend.SDK.Interface
 						parameterReplacements.Add("orderby", orderBy);
 					}
 
-					return _repositoryMain.RESTClient.Get<List<SchemaEventOperationalCondensed>>("/schemaeventoperational", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<List<SchemaEventOperationalCondensed>>("/schemaeventoperational", parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -732,7 +730,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The full endpoint returns complete entities rather than the condensed
 					// subset.
-					return _repositoryMain.RESTClient.Get<List<SchemaEventOperational>>("/schemaeventoperational/full", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<List<SchemaEventOperational>>("/schemaeventoperational/full", parameterReplacements);
 				}
 
 				[StandardMethod(
@@ -750,7 +748,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// A bare integer count of the matching records. Without a filter, every record
 					// is counted.
-					return _repositoryMain.RESTClient.Get<Int32>("/schemaeventoperational/count", parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Get<Int32>("/schemaeventoperational/count", parameterReplacements);
 				}
 
 				/// <param name="item">The entity object to be added.</param>
@@ -768,7 +766,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The parameter is overwritten with the server's copy, which is what the
 					// caller receives and what the cleanup closure below reads.
-					item = _repositoryMain.RESTClient.Post<SchemaEventOperational>("/schemaeventoperational", item, parameterReplacements, throwExceptionIfFailed: true);
+					item = _repositoryMain.RESTClient.Post<SchemaEventOperational>("/schemaeventoperational", item, parameterReplacements);
 
 					if (!excludeFromCleanUp)
 					{
@@ -796,7 +794,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// Unlike Add, nothing created here is queued in Deletes, so records added in
 					// bulk stay after cleanup unless the caller deletes them.
-					return _repositoryMain.RESTClient.Post<List<SchemaEventOperational>>("/schemaeventoperational/many", items, parameterReplacements, throwExceptionIfFailed: true);
+					return _repositoryMain.RESTClient.Post<List<SchemaEventOperational>>("/schemaeventoperational/many", items, parameterReplacements);
 				}
 			}
 		}

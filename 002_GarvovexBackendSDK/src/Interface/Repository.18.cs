@@ -44,7 +44,7 @@ namespace Garvovex.Backend.SDK.Interface
                 // Concatenating a Guid uses its default hyphenated form, for example
                 // "/selection/00000000-0000-0000-0000-000000000000/...". Only keys that were added
                 // above go on the query string.
-                return _repositoryMain.RESTClient.Get<List<StaticContentReference>>("/selection/" + id + "/staticcontentreference/full", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<StaticContentReference>>("/selection/" + id + "/staticcontentreference/full", parameters:_queryParams);
             }
             #endregion
             #region GET - Count
@@ -63,7 +63,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // The count is read straight into an int, and a null filter means no filter key is
                 // sent.
-                return _repositoryMain.RESTClient.Get<int>("/selection/" + id + "/staticcontentreference/count", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<int>("/selection/" + id + "/staticcontentreference/count", parameters:_queryParams);
             }
             #endregion
             #region GET - GetSynthetic
@@ -84,7 +84,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // The synthetic endpoint takes no orderby, so only privileges and filter can be
                 // set.
-                return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/staticcontentreference/synthetic", queryParams:_queryParams, success: true);                
+                return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/staticcontentreference/synthetic", parameters:_queryParams);                
             }
             #endregion
             #region GET - GetTable
@@ -117,7 +117,7 @@ namespace Garvovex.Backend.SDK.Interface
                 // The bool is lowered to "true" or "false". Leaving it null omits the key and
                 // leaves the direction to the server.
                 if (orderAscending != null) _queryParams.Add("orderAscending", orderAscending.ToString().ToLower());
-                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/staticcontentreference/table",tableDefinition, queryParams:_queryParams, success:true);
+                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/staticcontentreference/table",tableDefinition, parameters:_queryParams);
                 // The table is passed through InterfaceSupport.PatchTable together with the same
                 // definition that was posted, so the caller receives the patched result rather
                 // than the raw server response.
@@ -147,7 +147,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (take != null) _queryParams.Add("take", take.ToString());
                 if (sortColumn != null) _queryParams.Add("sortColumn", sortColumn);
                 if (orderAscending != null) _queryParams.Add("orderAscending", orderAscending.ToString().ToLower());
-                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + id + "/staticcontentreference/table",tableDefinition, queryParams:_queryParams, success:true);
+                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + id + "/staticcontentreference/table",tableDefinition, parameters:_queryParams);
                 return InterfaceSupport.PatchTable(result, tableDefinition);
             }
             #endregion
@@ -165,7 +165,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // This POST carries no body, only the filter in the query string. A null filter
                 // sends the request with no query parameters.
-                return _repositoryMain.RESTClient.Post<object, Selection>("/selection/staticcontentreference",queryParams:_queryParams, success:true);
+                return _repositoryMain.RESTClient.Post<object, Selection>("/selection/staticcontentreference",null, parameters:_queryParams);
             }
             #endregion            
             #region GET - CRUD_Get
@@ -183,7 +183,7 @@ namespace Garvovex.Backend.SDK.Interface
                 IDictionary<string,string> _queryParams = new Dictionary<string,string>();
                 if (appendPrivileges != null) _queryParams.Add("privileges", appendPrivileges.ToString().ToLower());
                 // The id goes into the path rather than the query, in hyphenated Guid form.
-                return _repositoryMain.RESTClient.Get<StaticContentReference>("/staticcontentreference/" + id, queryParams:_queryParams, success:true);
+                return _repositoryMain.RESTClient.Get<StaticContentReference>("/staticcontentreference/" + id, parameters:_queryParams);
             }
             #endregion
             #region CRUD GET ALL CONDENSED
@@ -205,7 +205,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // The plain path without /full asks for the condensed form, and the element type
                 // changes to the Condensed model accordingly.
-                return _repositoryMain.RESTClient.Get<List<StaticContentReferenceCondensed>>("/staticcontentreference", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<StaticContentReferenceCondensed>>("/staticcontentreference", parameters:_queryParams);
             }
             #endregion
             #region CRUD_GetAll
@@ -227,7 +227,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // The /full suffix selects the full entity form instead of the condensed one
                 // returned by the bare path.
-                return _repositoryMain.RESTClient.Get<List<StaticContentReference>>("/staticcontentreference/full", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<StaticContentReference>>("/staticcontentreference/full", parameters:_queryParams);
             }
             #endregion
             #region CRUD_GetCount
@@ -244,7 +244,7 @@ namespace Garvovex.Backend.SDK.Interface
                 IDictionary<string,string> _queryParams = new Dictionary<string,string>();
                 if (filter != null) _queryParams.Add("filter", filter);
                 // With no filter this counts every entry the endpoint exposes.
-                return _repositoryMain.RESTClient.Get<int>("/staticcontentreference/count", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<int>("/staticcontentreference/count", parameters:_queryParams);
             }
             #endregion
             #endregion
@@ -285,7 +285,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // The response is deserialised into an interface-typed list, so whatever
                 // RESTClient does must be able to produce instances for that interface.
-                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBaseCondensed>>("/staticcontentreferencebase", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBaseCondensed>>("/staticcontentreferencebase", parameters:_queryParams);
             }
             #endregion
             #region CRUD_GetAll
@@ -306,7 +306,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // Same as the condensed call but with /full, giving the full base-type entities.
-                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBase>>("/staticcontentreferencebase/full", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBase>>("/staticcontentreferencebase/full", parameters:_queryParams);
             }
             #endregion
             #region Extended GET ALL CONDENSED BY SELECTION
@@ -329,7 +329,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // Selection calls put the selection id in the path and still accept filter and
                 // orderby on top of it.
-                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBaseCondensed>>("/selection/" + id + "/staticcontentreferencebase", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBaseCondensed>>("/selection/" + id + "/staticcontentreferencebase", parameters:_queryParams);
             }
             #endregion
             #region Extended GET ALL BY SELECTION
@@ -351,7 +351,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // Full base-type entities restricted to the given selection.
-                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBase>>("/selection/" + id + "/staticcontentreferencebase/full", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<IStaticContentReferenceBase>>("/selection/" + id + "/staticcontentreferencebase/full", parameters:_queryParams);
             }
             #endregion
             #region Extended GET TABLE
@@ -376,7 +376,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (take != null) _queryParams.Add("take", take.ToString());
                 if (sortColumn != null) _queryParams.Add("sortColumn", sortColumn);
                 if (orderAscending != null) _queryParams.Add("orderAscending", orderAscending.ToString().ToLower());
-                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/staticcontentreferencebase/table",tableDefinition, queryParams:_queryParams, success:true);
+                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/staticcontentreferencebase/table",tableDefinition, parameters:_queryParams);
                 // The result is handed to InterfaceSupport.PatchTable with the definition that was
                 // posted, so the caller gets the patched table rather than the raw response.
                 return InterfaceSupport.PatchTable(result, tableDefinition);
@@ -408,7 +408,7 @@ namespace Garvovex.Backend.SDK.Interface
                 // The parameter is named selectionid here, not id, because the HTTPSignature
                 // template uses {selectionid}. Renaming one without the other leaves the attribute
                 // out of step with the method.
-                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + selectionid + "/staticcontentreferencebase/table",tableDefinition, queryParams:_queryParams, success:true);
+                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + selectionid + "/staticcontentreferencebase/table",tableDefinition, parameters:_queryParams);
                 // PatchTable receives the same definition object that was posted, so both calls
                 // must use one instance.
                 return InterfaceSupport.PatchTable(result, tableDefinition);
@@ -442,7 +442,7 @@ namespace Garvovex.Backend.SDK.Interface
             {
                 // This call takes no parameters and sends no query string, and the result is typed
                 // as EngineStream, not Model.Stream.
-                return _repositoryMain.RESTClient.Get<List<EngineStream>>("/stream/list", success:true);
+                return _repositoryMain.RESTClient.Get<List<EngineStream>>("/stream/list");
             }
             #endregion
             #region Get - MonitoringApps
@@ -456,7 +456,7 @@ namespace Garvovex.Backend.SDK.Interface
             {
                 // Model.Stream is written out in full because the bare name Stream would also
                 // match System.IO.Stream under the using System directive.
-                return _repositoryMain.RESTClient.Get<Model.Stream>("/stream/monitoringapps", success:true);
+                return _repositoryMain.RESTClient.Get<Model.Stream>("/stream/monitoringapps");
             }
             #endregion
             #endregion
@@ -481,7 +481,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // The bare selection path gives condensed streams, while the /full variant below
                 // gives whole entities.
-                return _repositoryMain.RESTClient.Get<List<StreamCondensed>>("/selection/" + id + "/stream", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<StreamCondensed>>("/selection/" + id + "/stream", parameters:_queryParams);
             }
             #endregion
             #region Get - CRUD Extended GET ALL BY SELECTION
@@ -503,7 +503,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 if (orderBy != null) _queryParams.Add("orderby", orderBy);
                 // Model.Stream is qualified to avoid a clash with System.IO.Stream.
-                return _repositoryMain.RESTClient.Get<List<Model.Stream>>("/selection/" + id + "/stream/full", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<List<Model.Stream>>("/selection/" + id + "/stream/full", parameters:_queryParams);
             }
             #endregion
             #region Get - CRUD Extended GET COUNT BY SELECTION
@@ -522,7 +522,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // The count is limited to the selection and then narrowed further by the filter
                 // when one is given.
-                return _repositoryMain.RESTClient.Get<int>("/selection/" + id + "/stream/count", queryParams:_queryParams, success: true);
+                return _repositoryMain.RESTClient.Get<int>("/selection/" + id + "/stream/count", parameters:_queryParams);
             }
             #endregion
             #region Get - CRUD Extended GET SYNTHETIC BY SELECTION
@@ -543,7 +543,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // Only privileges and filter apply here, and ordering is not supported by this
                 // endpoint.
-                return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/stream/synthetic", queryParams:_queryParams, success: true);                
+                return _repositoryMain.RESTClient.Get<SyntheticRootEntity>("/selection/" + id + "/stream/synthetic", parameters:_queryParams);                
             }
             #endregion
             #region Get - CRUD Extended GET TABLE
@@ -568,7 +568,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (take != null) _queryParams.Add("take", take.ToString());
                 if (sortColumn != null) _queryParams.Add("sortColumn", sortColumn);
                 if (orderAscending != null) _queryParams.Add("orderAscending", orderAscending.ToString().ToLower());
-                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/stream/table",tableDefinition, queryParams:_queryParams, success:true);
+                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/stream/table",tableDefinition, parameters:_queryParams);
                 // The table is passed through PatchTable with the same definition that was posted,
                 // and only the patched result is returned.
                 return InterfaceSupport.PatchTable(result, tableDefinition);
@@ -597,7 +597,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (take != null) _queryParams.Add("take", take.ToString());
                 if (sortColumn != null) _queryParams.Add("sortColumn", sortColumn);
                 if (orderAscending != null) _queryParams.Add("orderAscending", orderAscending.ToString().ToLower());
-                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + id + "/stream/table",tableDefinition, queryParams:_queryParams, success:true);
+                var result = _repositoryMain.RESTClient.Post<TableDefinition, Table>("/selection/" + id + "/stream/table",tableDefinition, parameters:_queryParams);
                 // PatchTable receives the posted definition, so callers see the patched table
                 // rather than the raw server response.
                 return InterfaceSupport.PatchTable(result, tableDefinition);
@@ -618,7 +618,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // The POST has no body, and the filter alone decides which streams the new
                 // selection holds.
-                return _repositoryMain.RESTClient.Post<object, Selection>("/selection/stream",queryParams:_queryParams, success:true);
+                return _repositoryMain.RESTClient.Post<object, Selection>("/selection/stream",null, parameters:_queryParams);
             }
             #endregion
             #region Get - CRUD Extended UPDATE SELECTION BY SYNTHETIC
@@ -637,7 +637,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // The synthetic item is the PUT body, and the filter narrows which selected
                 // streams it is applied to.
-                _repositoryMain.RESTClient.Put<SyntheticRootEntity>("/selection/" + id + "/stream/synthetic", item, queryParams:_queryParams, success: true);  
+                _repositoryMain.RESTClient.Put<SyntheticRootEntity>("/selection/" + id + "/stream/synthetic", item, parameters:_queryParams);  
             }
             #endregion
             #region Get - CRUD Extended DELETE SELECTION
@@ -655,7 +655,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (filter != null) _queryParams.Add("filter", filter);
                 // Unlike the other calls, this one passes no success argument to RESTClient. A
                 // null filter sends the delete for the whole selection.
-                _repositoryMain.RESTClient.Delete("/selection/" + id + "/stream", queryParams:_queryParams);
+                _repositoryMain.RESTClient.Delete("/selection/" + id + "/stream", parameters:_queryParams);
             }
             #endregion
             #region Get - CRUD Get
@@ -674,7 +674,7 @@ namespace Garvovex.Backend.SDK.Interface
                 if (appendPrivileges != null) _queryParams.Add("privileges", appendPrivileges.ToString().ToLower());
                 // The privileges key is only added when appendPrivileges has a value, so a plain
                 // Get sends the bare path.
-                return _repositoryMain.RESTClient.Get<Model.Stream>("/stream/" + id, queryParams:_queryParams, success:true);
+                return _repositoryMain.RESTClient.Get<Model.Stream>("/stream/" + id, parameters:_queryParams);
             }
             #endregion
             #endregion

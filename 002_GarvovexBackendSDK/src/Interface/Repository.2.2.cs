@@ -168,7 +168,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (filter!=null)	parameters.Add("filter", filter);
 
 
-                    return _repositoryMain.RESTClient.Post<Selection>("/selection/odaglink", parameters:parameters);
+                    return _repositoryMain.RESTClient.Post<Selection>("/selection/odaglink", null, parameters:parameters);
                 }
                 #endregion
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Garvovex.Backend.SDK.Interface.Attributes;
 using Garvovex.Backend.SDK.Model;
 using System.IO;
+using Stream = System.IO.Stream;
 
 namespace Garvovex.Backend.SDK.Interface
 {
@@ -34,7 +35,7 @@ namespace Garvovex.Backend.SDK.Interface
 					var additionalQueryParams = new Dictionary<string, string> {{"externalpath", externalpath}};
 				    // A JSON content-type header is sent even though the body is raw file bytes.
 				    return _repositoryMain.RESTClient.Post<byte[], string>(
-				        $"/sharedcontent/{id}/uploadfile", fileContent, additionalQueryParams, RESTClient.GetContentTypeHeader("application/json"));
+				        $"/sharedcontent/{id}/uploadfile", fileContent, additionalQueryParams, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"));
 				}
 
 				/// <summary>
@@ -48,7 +49,7 @@ namespace Garvovex.Backend.SDK.Interface
 					// caller's stream; this method does not close or dispose the stream.
 					var additionalQueryParams = new Dictionary<string, string> {{"externalpath", externalpath}};
 				    return _repositoryMain.RESTClient.Post<Stream, string>(
-				        $"/sharedcontent/{id}/uploadfile", fileContent, additionalQueryParams, RESTClient.GetContentTypeHeader("application/json"));
+				        $"/sharedcontent/{id}/uploadfile", fileContent, additionalQueryParams, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"));
 				}
 
 			    /// <summary>

@@ -115,7 +115,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // The explicit object cast picks the Post overload that takes a body and a
                     // query; the body itself is null.
-                    _repositoryTestMode.RESTClient.Post("/log/activate", (object)null, query);
+                    _repositoryTestMode.RESTClient.Post<object, byte[]>("/log/activate", null, query, null, false);
                 }
 
                 [HTTPSignature("POST", "/test", "/log/deactivate?facility={facility}")]
@@ -125,7 +125,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     query.Add("facility", facility.ToString());
 
-                    _repositoryTestMode.RESTClient.Post("/log/deactivate", (object)null, query);
+                    _repositoryTestMode.RESTClient.Post<object, byte[]>("/log/deactivate", null, query, null, false);
                 }
 
                 [HTTPSignature("POST", "/test", "/log/traffic?enable={enable}")]
@@ -136,13 +136,13 @@ namespace Garvovex.Backend.SDK.Interface
                     // Sent as "true" or "false" in lower case.
                     query.Add("enable", enable.ToString().ToLower());
 
-                    _repositoryTestMode.RESTClient.Post("/log/traffic", (object)null, query);
+                    _repositoryTestMode.RESTClient.Post<object, byte[]>("/log/traffic", null, query, null, false);
                 }
 
                 [HTTPSignature("POST", "/test", "/entitycache/reload")]
                 public void ReloadEntityCache()
                 {
-                    _repositoryTestMode.RESTClient.Post("/entitycache/reload", (object)null);
+                    _repositoryTestMode.RESTClient.Post<object, byte[]>("/entitycache/reload", null, null, null, false);
                 }
 
                 [HTTPSignature("POST", "/test", "/cleanAgent/start?entityType={entityType}&databaseCleaningThreshold={databaseCleaningThreshold}&inMemoryCleaningThreshold={inMemoryCleaningThreshold}")]
@@ -156,14 +156,14 @@ namespace Garvovex.Backend.SDK.Interface
                     query.Add("databaseCleaningThreshold", databaseCleaningThreshold.ToString());
                     query.Add("inMemoryCleaningThreshold", inMemoryCleaningThreshold.ToString());
 
-                    _repositoryTestMode.RESTClient.Post("/cleanAgent/start", (object)null, query);
+                    _repositoryTestMode.RESTClient.Post<object, byte[]>("/cleanAgent/start", null, query, null, false);
                 }
 
                 [HTTPSignature("POST", "/test", "/entity/cleanOrphans")]
                 public void CleanOrphansForAll()
                 {
                     // Affects every entity type on the server, not only items this client created.
-                    _repositoryTestMode.RESTClient.Post("/entity/cleanOrphans", (object)null);
+                    _repositoryTestMode.RESTClient.Post<object, byte[]>("/entity/cleanOrphans", null, null, null, false);
                 }
             }
         }

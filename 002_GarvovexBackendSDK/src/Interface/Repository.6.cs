@@ -43,7 +43,7 @@ namespace Garvovex.Backend.SDK.Interface
                     // returned Table can be adjusted against the columns the caller asked for.
                     // Passing a different definition here would patch the result against the wrong
                     // columns.
-                    return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>($"/selection/{id}/compositeeventoperational/table", tableDefinition, queryParameters, skipLogging: true), tableDefinition);
+                    return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>($"/selection/{id}/compositeeventoperational/table", tableDefinition, queryParameters), tableDefinition);
                 }
 
                 [StandardMethod(StandardMethod.Extended_CreateSelectionByType)]
@@ -57,7 +57,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // There is no request body, so null is posted with object as the body type.
                     // Only the filter query narrows what the selection contains.
-                    return _repositoryMain.RESTClient.Post<object, Selection>("/selection/compositeeventoperational", null, queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Post<object, Selection>("/selection/compositeeventoperational", null, queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.Extended_UpdateSelectionBySynthetic)]
@@ -74,8 +74,7 @@ namespace Garvovex.Backend.SDK.Interface
                     _repositoryMain.RESTClient.Put(
                         $"/selection/{id}/compositeeventoperational/synthetic",
                         item,
-                        queryParameters,
-                        skipLogging: true);
+                        queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.Extended_DeleteBySelection)]
@@ -101,7 +100,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (appendPrivileges != null)
                         queryParameters.Add("privileges", appendPrivileges.ToString().ToLower());
 
-                    return _repositoryMain.RESTClient.Get<CompositeEventOperational>($"/compositeeventoperational/{id}", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<CompositeEventOperational>($"/compositeeventoperational/{id}", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_GetAllCondensed)]
@@ -121,7 +120,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (orderBy != null)
                         queryParameters.Add("orderby", orderBy);
 
-                    return _repositoryMain.RESTClient.Get<List<CompositeEventOperationalCondensed>>($"/compositeeventoperational", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<List<CompositeEventOperationalCondensed>>($"/compositeeventoperational", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_GetAll)]
@@ -141,7 +140,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // The "/full" path returns complete records, while the path without it returns
                     // the condensed type. The two paths and result types must stay paired.
-                    return _repositoryMain.RESTClient.Get<List<CompositeEventOperational>>("/compositeeventoperational/full", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<List<CompositeEventOperational>>("/compositeeventoperational/full", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_GetCount)]
@@ -155,7 +154,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // A count endpoint returns a single integer body, which is read directly as
                     // int.
-                    return _repositoryMain.RESTClient.Get<int>("/compositeeventoperational/count", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<int>("/compositeeventoperational/count", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_Add)]
@@ -171,7 +170,7 @@ namespace Garvovex.Backend.SDK.Interface
                     // happens only after a response has been assigned.
                     item =
                         _repositoryMain.RESTClient.Post<CompositeEventOperational>("/compositeeventoperational", item,
-                            queryParameters, skipLogging: true);
+                            queryParameters);
 
                     // The lambda captures the reassigned item, which is the server's response, so
                     // cleanup deletes by the ID the server gave back and not by whatever ID the
@@ -194,7 +193,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // Records made by AddMany are never registered in Deletes, unlike Add, so
                     // tests that use it must remove those records themselves.
-                    return _repositoryMain.RESTClient.Post<List<CompositeEventOperational>>("/compositeeventoperational/many", items, queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Post<List<CompositeEventOperational>>("/compositeeventoperational/many", items, queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_PreviewCreatePrivilege)]
@@ -203,7 +202,7 @@ namespace Garvovex.Backend.SDK.Interface
                 {
                     // This asks the server whether creating the item would be permitted. Nothing
                     // is created and nothing is registered for cleanup.
-                    return _repositoryMain.RESTClient.Post<CompositeEventOperational, bool>("/compositeeventoperational/previewcreateprivilege", item, skipLogging: true);
+                    return _repositoryMain.RESTClient.Post<CompositeEventOperational, bool>("/compositeeventoperational/previewcreateprivilege", item);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_Update)]
@@ -217,7 +216,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // The id in the path selects the record. The item is sent as it is, so an ID
                     // inside item that differs from id is not reconciled here.
-                    return _repositoryMain.RESTClient.Put<CompositeEventOperational>($"/compositeeventoperational/{id}", item, queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Put<CompositeEventOperational>($"/compositeeventoperational/{id}", item, queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_Delete)]
@@ -268,7 +267,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (orderBy != null)
                         queryParameters.Add("orderby", orderBy);
 
-                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperationalCondensed>>($"/selection/{id}/compositeeventruleoperational", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperationalCondensed>>($"/selection/{id}/compositeeventruleoperational", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.Extended_GetAllBySelection)]
@@ -286,7 +285,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (orderBy != null)
                         queryParameters.Add("orderby", orderBy);
 
-                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperational>>($"/selection/{id}/compositeeventruleoperational/full", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperational>>($"/selection/{id}/compositeeventruleoperational/full", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.Extended_GetCountBySelection)]
@@ -298,7 +297,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (filter != null)
                         queryParameters.Add("filter", filter);
 
-                    return _repositoryMain.RESTClient.Get<int>($"/selection/{id}/compositeeventruleoperational/count", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<int>($"/selection/{id}/compositeeventruleoperational/count", queryParameters);
                 }
 
                 /// <summary>
@@ -317,7 +316,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (filter != null)
                         queryParameters.Add("filter", filter);
 
-                    return _repositoryMain.RESTClient.Get<SyntheticRootEntity>($"/selection/{id}/compositeeventruleoperational/synthetic", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<SyntheticRootEntity>($"/selection/{id}/compositeeventruleoperational/synthetic", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.Extended_CreateTable)]
@@ -343,7 +342,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // The result is patched against the posted definition, so both arguments must
                     // be the same object or describe the same columns.
-                    return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>("/compositeeventruleoperational/table", tableDefinition, queryParameters, skipLogging: true), tableDefinition);
+                    return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>("/compositeeventruleoperational/table", tableDefinition, queryParameters), tableDefinition);
                 }
 
                 [StandardMethod(StandardMethod.Extended_CreateTableBySelection)]
@@ -369,7 +368,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // As in CreateTable, the table returned for the selection is patched with the
                     // definition that was sent.
-                    return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>($"/selection/{id}/compositeeventruleoperational/table", tableDefinition, queryParameters, skipLogging: true), tableDefinition);
+                    return InterfaceSupport.PatchTable(_repositoryMain.RESTClient.Post<TableDefinition, Table>($"/selection/{id}/compositeeventruleoperational/table", tableDefinition, queryParameters), tableDefinition);
                 }
 
                 [StandardMethod(StandardMethod.Extended_CreateSelectionByType)]
@@ -381,7 +380,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (filter != null)
                         queryParameters.Add("filter", filter);
 
-                    return _repositoryMain.RESTClient.Post<object, Selection>("/selection/compositeeventruleoperational", null, queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Post<object, Selection>("/selection/compositeeventruleoperational", null, queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.Extended_UpdateSelectionBySynthetic)]
@@ -396,8 +395,7 @@ namespace Garvovex.Backend.SDK.Interface
                     _repositoryMain.RESTClient.Put(
                         $"/selection/{id}/compositeeventruleoperational/synthetic",
                         item,
-                        queryParameters,
-                        skipLogging: true);
+                        queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.Extended_DeleteBySelection)]
@@ -423,7 +421,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (appendPrivileges != null)
                         queryParameters.Add("privileges", appendPrivileges.ToString().ToLower());
 
-                    return _repositoryMain.RESTClient.Get<CompositeEventRuleOperational>($"/compositeeventruleoperational/{id}", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<CompositeEventRuleOperational>($"/compositeeventruleoperational/{id}", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_GetAllCondensed)]
@@ -441,7 +439,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (orderBy != null)
                         queryParameters.Add("orderby", orderBy);
 
-                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperationalCondensed>>("/compositeeventruleoperational", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperationalCondensed>>("/compositeeventruleoperational", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_GetAll)]
@@ -459,7 +457,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (orderBy != null)
                         queryParameters.Add("orderby", orderBy);
 
-                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperational>>("/compositeeventruleoperational/full", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<List<CompositeEventRuleOperational>>("/compositeeventruleoperational/full", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_GetCount)]
@@ -471,7 +469,7 @@ namespace Garvovex.Backend.SDK.Interface
                     if (filter != null)
                         queryParameters.Add("filter", filter);
 
-                    return _repositoryMain.RESTClient.Get<int>("/compositeeventruleoperational/count", queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Get<int>("/compositeeventruleoperational/count", queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_Add)]
@@ -485,7 +483,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     item =
                         _repositoryMain.RESTClient.Post<CompositeEventRuleOperational>("/compositeeventruleoperational", item,
-                            queryParameters, skipLogging: true);
+                            queryParameters);
 
                     // Registration uses the server's returned item for the same reason as in the
                     // other Add: only the ID assigned by the server is known to exist.
@@ -505,7 +503,7 @@ namespace Garvovex.Backend.SDK.Interface
                         queryParameters.Add("privileges", appendPrivileges.ToString().ToLower());
 
                     // AddMany does not register anything for cleanup, even though Add does.
-                    return _repositoryMain.RESTClient.Post<List<CompositeEventRuleOperational>>("/compositeeventruleoperational/many", items, queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Post<List<CompositeEventRuleOperational>>("/compositeeventruleoperational/many", items, queryParameters);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_PreviewCreatePrivilege)]
@@ -513,7 +511,7 @@ namespace Garvovex.Backend.SDK.Interface
                 public bool PreviewCreatePrivilege(CompositeEventRuleOperational item)
                 {
                     // This only previews the privilege. The item is not stored.
-                    return _repositoryMain.RESTClient.Post<CompositeEventRuleOperational, bool>("/compositeeventruleoperational/previewcreateprivilege", item, skipLogging: true);
+                    return _repositoryMain.RESTClient.Post<CompositeEventRuleOperational, bool>("/compositeeventruleoperational/previewcreateprivilege", item);
                 }
 
                 [StandardMethod(StandardMethod.CRUD_Update)]
@@ -527,7 +525,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     // The updated record returned by the server is passed back. The caller's item
                     // is not modified.
-                    return _repositoryMain.RESTClient.Put<CompositeEventRuleOperational>($"/compositeeventruleoperational/{id}", item, queryParameters, skipLogging: true);
+                    return _repositoryMain.RESTClient.Put<CompositeEventRuleOperational>($"/compositeeventruleoperational/{id}", item, queryParameters);
                 }
             }
             #endregion

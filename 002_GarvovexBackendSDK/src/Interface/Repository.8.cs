@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using Stream = System.IO.Stream;
 using Garvovex.Backend.SDK.Interface.Attributes;
 using Garvovex.Backend.SDK.Model;
 
@@ -409,7 +410,7 @@ namespace Garvovex.Backend.SDK.Interface
 					if (appendPrivileges != null) qp.Add("privileges", appendPrivileges.ToString().ToLower());
 					// The byte array is posted as the body with an explicit application/json
 					// Content-Type header from RESTClient.GetContentTypeHeader.
-					return _repositoryMain.RESTClient.Post<byte[], List<Extension>>("/extension/upload", fileContent, qp, RESTClient.GetContentTypeHeader("application/json"));
+					return _repositoryMain.RESTClient.Post<byte[], List<Extension>>("/extension/upload", fileContent, qp, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"));
 				}
 
 				[HTTPSignature("POST", "/qrs", "/extension/upload?pwd={password}&privileges={appendPrivileges}")]
@@ -421,7 +422,7 @@ namespace Garvovex.Backend.SDK.Interface
 					// Same request as the byte[] overload, with the stream passed as the body.
 					// Where the stream starts reading and who disposes it is left to RESTClient
 					// and the caller.
-					return _repositoryMain.RESTClient.Post<Stream, List<Extension>>("/extension/upload", fileContent, qp, RESTClient.GetContentTypeHeader("application/json"));
+					return _repositoryMain.RESTClient.Post<Stream, List<Extension>>("/extension/upload", fileContent, qp, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"));
 				}
 			}
 		}

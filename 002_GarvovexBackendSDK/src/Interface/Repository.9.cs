@@ -363,7 +363,7 @@ namespace Garvovex.Backend.SDK.Interface
                 public void FailoverTo(Guid serverNodeConfigurationID)
                 {
                     // Posts with no body and no query; the node ID travels only in the path.
-                    _repositoryMain.RESTClient.Post<object>("/failover/tonode/" + serverNodeConfigurationID);
+                    _repositoryMain.RESTClient.Post<object>("/failover/tonode/" + serverNodeConfigurationID, null);
                 }
             }
 

@@ -19,7 +19,7 @@ namespace Garvovex.Backend.SDK.Interface
 			public partial class OdagModelGroupInterface
 			{
 				[StandardMethod(StandardMethod.Extended_CreateTableBySelection)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/selection/{id}/odagmodelgroup/table?filter={filter}&skip={skip}&take={take}&sortColumn={sortColumn}&orderAscending={orderAscending}")]
+				[HTTPSignature("POST", "/qrs", "/selection/{id}/odagmodelgroup/table?filter={filter}&skip={skip}&take={take}&sortColumn={sortColumn}&orderAscending={orderAscending}")]
 				public Table CreateTableBySelection(Guid id, TableDefinition tableDefinition, string filter = null, int? skip = null, int? take = null, string sortColumn = null, bool? orderAscending = null)
 				{
 					// A null argument leaves its key out of the query entirely, so the request
@@ -48,7 +48,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_CreateSelectionByType)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/selection/odagmodelgroup?filter={filter}")]
+				[HTTPSignature("POST", "/qrs", "/selection/odagmodelgroup?filter={filter}")]
 				public Selection CreateSelectionByType(string filter = null)
 				{
 					var parameters = new Dictionary<string, string>();
@@ -67,7 +67,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="item"></param>
 				/// <param name="filter"></param>
 				[StandardMethod(StandardMethod.Extended_UpdateSelectionBySynthetic)]
-				[HTTPSignature(Method = "PUT", RESTAppend = "/qrs", Resource = "/selection/{id}/odagmodelgroup/synthetic?filter={filter}")]
+				[HTTPSignature("PUT", "/qrs", "/selection/{id}/odagmodelgroup/synthetic?filter={filter}")]
 				public void UpdateSelectionBySynthetic(Guid id, SyntheticRootEntity item, string filter = null)
 				{
 					// Only filter is optional here. The synthetic item goes in the body and the
@@ -85,7 +85,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="id"></param>
 				/// <param name="filter"></param>
 				[StandardMethod(StandardMethod.Extended_DeleteBySelection)]
-				[HTTPSignature(Method = "DELETE", RESTAppend = "/qrs", Resource = "/selection/{id}/odagmodelgroup?filter={filter}")]
+				[HTTPSignature("DELETE", "/qrs", "/selection/{id}/odagmodelgroup?filter={filter}")]
 				public void DeleteBySelection(Guid id, string filter = null)
 				{
 					var parameters = new Dictionary<string, string>();
@@ -105,7 +105,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="appendPrivileges">Defines if target privileges should be included in returned list of objects.</param>
 				/// <returns>If the given ID exists, the Odag model group with that ID; otherwise, <c>null</c>.</returns>
 				[StandardMethod(StandardMethod.CRUD_Get)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagmodelgroup/{id}?privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/odagmodelgroup/{id}?privileges={appendPrivileges}")]
 				public OdagModelGroup Get(Guid id, bool? appendPrivileges = null)
 				{
 					var parameters = new Dictionary<string, string>();
@@ -126,7 +126,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="orderBy">Sorts the objects to be returned based on a given property.</param>
 				/// <returns>List of Odag model groups.</returns>
 				[StandardMethod(StandardMethod.CRUD_GetAllCondensed)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagmodelgroup?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/odagmodelgroup?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
 				public List<OdagModelGroupCondensed> GetAllAsCondensed(bool? appendPrivileges = null, string filter = null, string orderBy = null)
 				{
 					// The keys are "privileges", "filter" and "orderby". "orderby" is lower-case
@@ -151,7 +151,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="orderBy">Sorts the objects to be returned based on a given property.</param>
 				/// <returns>List of Odag model groups.</returns>
 				[StandardMethod(StandardMethod.CRUD_GetAll)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagmodelgroup/full?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/odagmodelgroup/full?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
 				public List<OdagModelGroup> GetAll(bool? appendPrivileges = null, string filter = null, string orderBy = null)
 				{
 					// Same query shape as GetAllAsCondensed. Only the "/full" path differs, so the
@@ -174,7 +174,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="filter">Filtering of objects to be returned.</param>
 				/// <returns>Number of Odag model groups matching the filter.</returns>
 				[StandardMethod(StandardMethod.CRUD_GetCount)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagmodelgroup/count?filter={filter}")]
+				[HTTPSignature("GET", "/qrs", "/odagmodelgroup/count?filter={filter}")]
 				public int GetCount(string filter = null)
 				{
 					var parameters = new Dictionary<string, string>();
@@ -194,7 +194,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="excludeFromCleanUp">Excludes the object from the internal clean-up process, avoiding it to be deleted when all unit tests are executed. NOTA BENE: It is recommended to set this to true and deleting the object by using the <see cref="Repository.Main.OdagModelGroupInterface.Delete"/> method directly.</param>
 				/// <returns>The created Odag model group (updated with target privileges if requested).</returns>
 				[StandardMethod(StandardMethod.CRUD_Add)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/odagmodelgroup?privileges={appendPrivileges}")]
+				[HTTPSignature("POST", "/qrs", "/odagmodelgroup?privileges={appendPrivileges}")]
 				public OdagModelGroup Add(OdagModelGroup item, bool? appendPrivileges = null, bool excludeFromCleanUp = false)
 				{
 					var parameters = new Dictionary<string, string>();
@@ -221,7 +221,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="appendPrivileges">Defines if target privileges should be included in returned list of objects.</param>
 				/// <returns>The created Odag model group (updated with target privileges if requested).</returns>
 				[StandardMethod(StandardMethod.CRUD_AddMany)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/odagmodelgroup/many?privileges={appendPrivileges}")]
+				[HTTPSignature("POST", "/qrs", "/odagmodelgroup/many?privileges={appendPrivileges}")]
 				public List<OdagModelGroup> AddMany(List<OdagModelGroup> items, bool? appendPrivileges = null)
 				{
 					// Items created through this method are never added to Deletes, whatever the
@@ -240,7 +240,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="item">Odag model group preview.</param>
 				/// <returns>True or false.</returns>
 				[StandardMethod(StandardMethod.CRUD_PreviewCreatePrivilege)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/odagmodelgroup/previewcreateprivilege")]
+				[HTTPSignature("POST", "/qrs", "/odagmodelgroup/previewcreateprivilege")]
 				public bool PreviewCreatePrivilege(OdagModelGroup item)
 				{
 					// No query parameters are sent. The item is posted only to ask whether
@@ -256,7 +256,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="appendPrivileges">Defines if target privileges should be included in returned list of objects.</param>
 				/// <returns>The updated Odag model group (updated with target privileges if requested).</returns>
 				[StandardMethod(StandardMethod.CRUD_Update)]
-				[HTTPSignature(Method = "PUT", RESTAppend = "/qrs", Resource = "/odagmodelgroup/{id}?privileges={appendPrivileges}")]
+				[HTTPSignature("PUT", "/qrs", "/odagmodelgroup/{id}?privileges={appendPrivileges}")]
 				public OdagModelGroup Update(Guid id, OdagModelGroup item, bool? appendPrivileges = null)
 				{
 					// The id in the path selects the target. It is not compared with item.ID.
@@ -273,7 +273,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// </summary>
 				/// <param name="id">ID of the Odag model group to be deleted.</param>
 				[StandardMethod(StandardMethod.CRUD_Delete)]
-				[HTTPSignature(Method = "DELETE", RESTAppend = "/qrs", Resource = "/odagmodelgroup/{id}")]
+				[HTTPSignature("DELETE", "/qrs", "/odagmodelgroup/{id}")]
 				public void Delete(Guid id)
 				{
 					// No parameters dictionary is needed, because the ID in the path is the only

@@ -31,7 +31,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_GetAllAsCondensedBySelection)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/selection/{id}/odagrequest?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/selection/{id}/odagrequest?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
 				public List<OdagRequestCondensed> GetAllAsCondensedBySelection(Guid id, bool? appendPrivileges = null, string filter = null, string orderBy = null)
 				{
 					// A null argument leaves its key out of the query. The keys "privileges",
@@ -52,7 +52,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_GetAllBySelection)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/selection/{id}/odagrequest/full?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/selection/{id}/odagrequest/full?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
 				public List<OdagRequest> GetAllBySelection(Guid id, bool? appendPrivileges = null, string filter = null, string orderBy = null)
 				{
 					// Same query shape as the condensed call, so any change to the keys should be
@@ -70,7 +70,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_GetCountBySelection)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/selection/{id}/odagrequest/count?filter={filter}")]
+				[HTTPSignature("GET", "/qrs", "/selection/{id}/odagrequest/count?filter={filter}")]
 				public int GetCountBySelection(Guid id, string filter = null)
 				{
 					// Only the filter narrows the count. Privileges are not part of this
@@ -85,7 +85,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_GetSyntheticBySelection)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/selection/{id}/odagrequest/synthetic?filter={filter}&privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/selection/{id}/odagrequest/synthetic?filter={filter}&privileges={appendPrivileges}")]
 				public SyntheticRootEntity GetSyntheticBySelection(Guid id, bool? appendPrivileges = null, string filter = null)
 				{
 					// Booleans are lower-cased, for example true becomes "true", matching the
@@ -101,7 +101,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_CreateTable)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/odagrequest/table?filter={filter}&skip={skip}&take={take}&sortColumn={sortColumn}&orderAscending={orderAscending}")]
+				[HTTPSignature("POST", "/qrs", "/odagrequest/table?filter={filter}&skip={skip}&take={take}&sortColumn={sortColumn}&orderAscending={orderAscending}")]
 				public Table CreateTable(TableDefinition tableDefinition, string filter = null, int? skip = null, int? take = null, string sortColumn = null, bool? orderAscending = null)
 				{
 					// Null paging or sorting arguments are left out of the query. For example,
@@ -128,7 +128,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_CreateTableBySelection)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/selection/{id}/odagrequest/table?filter={filter}&skip={skip}&take={take}&sortColumn={sortColumn}&orderAscending={orderAscending}")]
+				[HTTPSignature("POST", "/qrs", "/selection/{id}/odagrequest/table?filter={filter}&skip={skip}&take={take}&sortColumn={sortColumn}&orderAscending={orderAscending}")]
 				public Table CreateTableBySelection(Guid id, TableDefinition tableDefinition, string filter = null, int? skip = null, int? take = null, string sortColumn = null, bool? orderAscending = null)
 				{
 					// Same as CreateTable, but the selection id in the path limits the rows to
@@ -152,7 +152,7 @@ namespace Garvovex.Backend.SDK.Interface
 				}
 
 				[StandardMethod(StandardMethod.Extended_CreateSelectionByType)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/selection/odagrequest?filter={filter}")]
+				[HTTPSignature("POST", "/qrs", "/selection/odagrequest?filter={filter}")]
 				public Selection CreateSelectionByType(string filter = null)
 				{
 					// The body is sent as null. Only the optional filter defines which requests
@@ -171,7 +171,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="item"></param>
 				/// <param name="filter"></param>
 				[StandardMethod(StandardMethod.Extended_UpdateSelectionBySynthetic)]
-				[HTTPSignature(Method = "PUT", RESTAppend = "/qrs", Resource = "/selection/{id}/odagrequest/synthetic?filter={filter}")]
+				[HTTPSignature("PUT", "/qrs", "/selection/{id}/odagrequest/synthetic?filter={filter}")]
 				public void UpdateSelectionBySynthetic(Guid id, SyntheticRootEntity item, string filter = null)
 				{
 					// The synthetic item is the body, the selection id is in the path and filter
@@ -189,7 +189,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="id"></param>
 				/// <param name="filter"></param>
 				[StandardMethod(StandardMethod.Extended_DeleteBySelection)]
-				[HTTPSignature(Method = "DELETE", RESTAppend = "/qrs", Resource = "/selection/{id}/odagrequest?filter={filter}")]
+				[HTTPSignature("DELETE", "/qrs", "/selection/{id}/odagrequest?filter={filter}")]
 				public void DeleteBySelection(Guid id, string filter = null)
 				{
 					// The filter narrows which requests in the selection are deleted.
@@ -210,7 +210,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="appendPrivileges">Defines if target privileges should be included in returned list of objects.</param>
 				/// <returns>If the given ID exists, the Odag request with that ID; otherwise, <c>null</c>.</returns>
 				[StandardMethod(StandardMethod.CRUD_Get)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagrequest/{id}?privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/odagrequest/{id}?privileges={appendPrivileges}")]
 				public OdagRequest Get(Guid id, bool? appendPrivileges = null)
 				{
 					// The privileges key is present only when appendPrivileges has a value.
@@ -230,7 +230,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="orderBy">Sorts the objects to be returned based on a given property.</param>
 				/// <returns>List of Odag requests.</returns>
 				[StandardMethod(StandardMethod.CRUD_GetAllCondensed)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagrequest?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/odagrequest?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
 				public List<OdagRequestCondensed> GetAllAsCondensed(bool? appendPrivileges = null, string filter = null, string orderBy = null)
 				{
 					// The query keys follow the HTTPSignature resource, including lower-case
@@ -255,7 +255,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="orderBy">Sorts the objects to be returned based on a given property.</param>
 				/// <returns>List of Odag requests.</returns>
 				[StandardMethod(StandardMethod.CRUD_GetAll)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagrequest/full?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
+				[HTTPSignature("GET", "/qrs", "/odagrequest/full?filter={filter}&orderby={orderBy}&privileges={appendPrivileges}")]
 				public List<OdagRequest> GetAll(bool? appendPrivileges = null, string filter = null, string orderBy = null)
 				{
 					// Identical to GetAllAsCondensed except for the "/full" path and the element
@@ -278,7 +278,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="filter">Filtering of objects to be returned.</param>
 				/// <returns>Number of Odag requests matching the filter.</returns>
 				[StandardMethod(StandardMethod.CRUD_GetCount)]
-				[HTTPSignature(Method = "GET", RESTAppend = "/qrs", Resource = "/odagrequest/count?filter={filter}")]
+				[HTTPSignature("GET", "/qrs", "/odagrequest/count?filter={filter}")]
 				public int GetCount(string filter = null)
 				{
 					// Only the filter can be sent for a count.
@@ -298,7 +298,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="excludeFromCleanUp">Excludes the object from the internal clean-up process, avoiding it to be deleted when all unit tests are executed. NOTA BENE: It is recommended to set this to true and deleting the object by using the <see cref="Repository.Main.OdagRequestInterface.Delete"/> method directly.</param>
 				/// <returns>The created Odag request (updated with target privileges if requested).</returns>
 				[StandardMethod(StandardMethod.CRUD_Add)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/odagrequest?privileges={appendPrivileges}")]
+				[HTTPSignature("POST", "/qrs", "/odagrequest?privileges={appendPrivileges}")]
 				public OdagRequest Add(OdagRequest item, bool? appendPrivileges = null, bool excludeFromCleanUp = false)
 				{
 					// Sent as "true" or "false" when set, and omitted when null.
@@ -325,7 +325,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="appendPrivileges">Defines if target privileges should be included in returned list of objects.</param>
 				/// <returns>The created Odag request (updated with target privileges if requested).</returns>
 				[StandardMethod(StandardMethod.CRUD_AddMany)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/odagrequest/many?privileges={appendPrivileges}")]
+				[HTTPSignature("POST", "/qrs", "/odagrequest/many?privileges={appendPrivileges}")]
 				public List<OdagRequest> AddMany(List<OdagRequest> items, bool? appendPrivileges = null)
 				{
 					// AddMany never queues entries in Deletes, so these objects stay until they
@@ -344,7 +344,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="item">Odag request preview.</param>
 				/// <returns>True or false.</returns>
 				[StandardMethod(StandardMethod.CRUD_PreviewCreatePrivilege)]
-				[HTTPSignature(Method = "POST", RESTAppend = "/qrs", Resource = "/odagrequest/previewcreateprivilege")]
+				[HTTPSignature("POST", "/qrs", "/odagrequest/previewcreateprivilege")]
 				public bool PreviewCreatePrivilege(OdagRequest item)
 				{
 					// This call carries no query parameters, only the item body.
@@ -359,7 +359,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// <param name="appendPrivileges">Defines if target privileges should be included in returned list of objects.</param>
 				/// <returns>The updated Odag request (updated with target privileges if requested).</returns>
 				[StandardMethod(StandardMethod.CRUD_Update)]
-				[HTTPSignature(Method = "PUT", RESTAppend = "/qrs", Resource = "/odagrequest/{id}?privileges={appendPrivileges}")]
+				[HTTPSignature("PUT", "/qrs", "/odagrequest/{id}?privileges={appendPrivileges}")]
 				public OdagRequest Update(Guid id, OdagRequest item, bool? appendPrivileges = null)
 				{
 					// The target comes from the path id, and item.ID is not checked against it.
@@ -376,7 +376,7 @@ namespace Garvovex.Backend.SDK.Interface
 				/// </summary>
 				/// <param name="id">ID of the Odag request to be deleted.</param>
 				[StandardMethod(StandardMethod.CRUD_Delete)]
-				[HTTPSignature(Method = "DELETE", RESTAppend = "/qrs", Resource = "/odagrequest/{id}")]
+				[HTTPSignature("DELETE", "/qrs", "/odagrequest/{id}")]
 				public void Delete(Guid id)
 				{
 					// The ID in the path is the only input, so no parameters dictionary is built.

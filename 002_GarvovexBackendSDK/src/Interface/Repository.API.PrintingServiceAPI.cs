@@ -12,7 +12,7 @@ namespace Garvovex.Backend.SDK.Interface
 			/// <summary>
 			/// Exposes methods from the Garvovex Sense Repository REST API related to the printing service.
 			/// </summary>
-			public class PrintingServiceInterface
+			public partial class PrintingServiceInterface
 			{
 				// ReSharper disable once InconsistentNaming
 				private readonly Main _repositoryMain;

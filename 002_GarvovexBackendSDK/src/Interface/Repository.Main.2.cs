@@ -5,6 +5,7 @@ namespace Garvovex.Backend.SDK.Interface
     using Garvovex.Backend.SDK.Interface.Attributes;
     using Garvovex.Backend.SDK.Model;
     using System.IO;
+    using Stream = System.IO.Stream;
 
     public abstract partial class Repository
     {
@@ -222,7 +223,7 @@ namespace Garvovex.Backend.SDK.Interface
                     // The raw file bytes form the request body, and the content type header is set
                     // to the app file media type instead of the client's default.
                     return _repositoryMain.RESTClient.Post<byte[], App>("/app/upload", fileContent, queryParameters,
-                        RESTClient.GetContentTypeHeader("application/vnd.garvovex.sense.app"));
+                        global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/vnd.garvovex.sense.app"));
                 }
 
                 /// <summary>
@@ -246,7 +247,7 @@ namespace Garvovex.Backend.SDK.Interface
                         queryParameters.Add("excludeConnections", excludeConnections.ToString().ToLower());
 
                     return _repositoryMain.RESTClient.Post<Stream, App>("/app/upload", fileContent, queryParameters,
-                        RESTClient.GetContentTypeHeader("application/vnd.garvovex.sense.app"));
+                        global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/vnd.garvovex.sense.app"));
                 }
 
                 /// <summary>

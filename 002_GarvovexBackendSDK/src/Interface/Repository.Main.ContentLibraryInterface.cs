@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
+using Stream = System.IO.Stream;
 using Garvovex.Backend.SDK;
 using Garvovex.Backend.SDK.Interface;
 using Garvovex.Backend.SDK.Interface.Attributes;
@@ -44,7 +45,7 @@ namespace Garvovex.Backend.SDK.Interface
 
 					// The body is binary, yet the Content-Type header sent is application/json;
 					// callers changing this must keep the server's expectations in mind.
-					return _repositoryMain.RESTClient.Post<byte[], string>("/contentlibrary/" + libname + "/uploadfile", fileContent, queryparams, RESTClient.GetContentTypeHeader("application/json"));
+					return _repositoryMain.RESTClient.Post<byte[], string>("/contentlibrary/" + libname + "/uploadfile", fileContent, queryparams, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"));
 				}
 
                 /// <summary>
@@ -58,7 +59,7 @@ namespace Garvovex.Backend.SDK.Interface
 					queryparams.Add("externalpath", externalpath);
 					if(overwrite.HasValue) queryparams.Add("overwrite", overwrite.ToString().ToLower());
 
-					return _repositoryMain.RESTClient.Post<Stream, string>("/contentlibrary/" + libname + "/uploadfile", fileContent, queryparams, RESTClient.GetContentTypeHeader("application/json"));
+					return _repositoryMain.RESTClient.Post<Stream, string>("/contentlibrary/" + libname + "/uploadfile", fileContent, queryparams, global::Garvovex.Backend.SDK.RESTClient.GetContentTypeHeader("application/json"));
 				}
 
 				#endregion

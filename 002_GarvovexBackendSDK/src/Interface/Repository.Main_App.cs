@@ -67,7 +67,7 @@ namespace Garvovex.Backend.SDK.Interface
                 public void Reload(Guid id)
                 {
                     // Reload takes only the id and returns nothing to the caller.
-                    _repositoryMain.RESTClient.Post<object>("/app/" + id + "/reload");
+                    _repositoryMain.RESTClient.Post<object>("/app/" + id + "/reload", null);
                 }
 
                 [HTTPSignature("GET", "/qrs", "/app/{id}/open/export")]

@@ -427,7 +427,7 @@ namespace Garvovex.Backend.SDK.Interface
 		    	[HTTPSignature("HEAD", "/qrs", "/certificatedistribution/redistributeCertificate/{serverNodeConfigurationID}")]
 				public void RedistributeCertificate(Guid serverNodeConfigurationID)
 		    	{
-							_repositoryMain.RESTClient.Head<object>("/certificatedistribution/redistributeCertificate/" + serverNodeConfigurationID);
+							_repositoryMain.RESTClient.Head<object>("/certificatedistribution/redistributeCertificate/" + serverNodeConfigurationID, null);
 		    	}
 			}
 			/// <summary>

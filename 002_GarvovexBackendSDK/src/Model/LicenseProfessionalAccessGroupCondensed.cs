@@ -6,7 +6,6 @@ using Garvovex.Sense.ExtendedFramework.Attributes;
 using Garvovex.Sense.Common;
 using Garvovex.Sense.Common.Types;
 
-using Type = Garvovex.Sense.Common.Types.Type;
 
 namespace Garvovex.Backend.SDK.Model
 {
