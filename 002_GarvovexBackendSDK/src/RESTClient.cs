@@ -427,16 +427,16 @@ namespace Garvovex.Backend.SDK {
         private RESTResponse Call(Func<IRestResponse> call, bool returnRawBytes)
         {
             var stopwatch = Stopwatch.StartNew();
+            RESTResponse response;
             try
             {
-                var response = call();
-                LastResponse = new RESTResponse(response, _baseRestClient.Deserialize, stopwatch.Elapsed, returnRawBytes);
+                response = new RESTResponse(call(), _baseRestClient.Deserialize, stopwatch.Elapsed, returnRawBytes);
             }
             catch (System.Exception)
             {
-                LastResponse = new RESTResponse(stopwatch.Elapsed);
+                response = new RESTResponse(stopwatch.Elapsed);
             }
-            return LastResponse;
+            return LastResponse = response;
         }
 
         /// <summary>
