@@ -66,7 +66,7 @@ namespace TelsaRex.Util
             this.FileManager.DeleteInstallationFiles(this);
             // Called last, after the installation files are deleted, so the method returns only
             // once the restarted system is reachable.
-            WaitUntilSystemIsUp();
+            WaitUntilSystemIsUp(false);
 
             return true;
         }

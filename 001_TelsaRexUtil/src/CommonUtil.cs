@@ -56,9 +56,9 @@ namespace TelsaRex.Util
 		private bool _acceptableQpsResponce;
 		private int _numberOfTries;
 
-		private readonly string _defaultSenseDatabaseInstallationPath = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "Program Files\\Garvovex\\Sense\\Repository");
-		public readonly string DefaultSenseEngineSettingsFileFullPath = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "ProgramData\\Garvovex\\Sense\\Engine\\Settings.ini");
-		public readonly string DefaultSenseLogsPath = Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "ProgramData\\Garvovex\\Sense\\Log");
+		private readonly string _defaultSenseDatabaseInstallationPath = Path.Combine(SystemDriveRoot(), "Program Files\\Garvovex\\Sense\\Repository");
+		public readonly string DefaultSenseEngineSettingsFileFullPath = Path.Combine(SystemDriveRoot(), "ProgramData\\Garvovex\\Sense\\Engine\\Settings.ini");
+		public readonly string DefaultSenseLogsPath = Path.Combine(SystemDriveRoot(), "ProgramData\\Garvovex\\Sense\\Log");
 
 		public int SleepAndWait = 12000;
 		private HttpStatusCode _qrsResponseStatus = HttpStatusCode.NotFound;
@@ -168,6 +168,20 @@ namespace TelsaRex.Util
 		protected string AppContentBackupLocation { get; set; }
 		#endregion
 
+		/// <summary>
+		/// The root of the system drive, such as C:\. Where the system has none (Mono on Linux), the
+		/// folder in SENSE_SYSTEM_ROOT stands in for it, else the file system root.
+		/// </summary>
+		public static string SystemDriveRoot()
+		{
+			var root = Environment.GetEnvironmentVariable("SENSE_SYSTEM_ROOT");
+			if (!string.IsNullOrEmpty(root))
+			{
+				return root.TrimEnd('\\', '/') + Path.DirectorySeparatorChar;
+			}
+			return string.IsNullOrEmpty(Environment.SystemDirectory) ? Path.DirectorySeparatorChar.ToString() : Path.GetPathRoot(Environment.SystemDirectory);
+		}
+
 		public CommonUtil()
 		{
 			Logger = Logger.Instance();
@@ -198,9 +212,9 @@ namespace TelsaRex.Util
 			var sqlConnection = new NpgsqlConnection(csb);
 			// Each lookup takes the first value of the first row; an empty table leaves the path
 			// null instead of throwing.
-			StaticContentRootFolder = DatabaseManager.Select(sqlConnection, "Select \"StaticContentRootFolder\" from \"ServiceClusterSettingsSharedPersistenceProperties\"").FirstOrDefault()?.PropertyList.FirstOrDefault()?.Value;
-			DefaultArchivedLogsPath = DatabaseManager.Select(sqlConnection, "Select \"ArchivedLogsRootFolder\" from \"ServiceClusterSettingsSharedPersistenceProperties\"").FirstOrDefault()?.PropertyList.FirstOrDefault()?.Value;
-			DefaultSenseAppBinaryFilesPath = DatabaseManager.Select(sqlConnection, "Select \"AppFolder\" from \"ServiceClusterSettingsSharedPersistenceProperties\"").FirstOrDefault()?.PropertyList.FirstOrDefault()?.Value;
+			StaticContentRootFolder = DatabaseManager.Select(sqlConnection, "Select \"StaticContentRootFolder\" from \"ServiceClusterSettingsSharedPersistenceProperties\"").FirstOrDefault()?.PropertyList.FirstOrDefault()?.Value as string;
+			DefaultArchivedLogsPath = DatabaseManager.Select(sqlConnection, "Select \"ArchivedLogsRootFolder\" from \"ServiceClusterSettingsSharedPersistenceProperties\"").FirstOrDefault()?.PropertyList.FirstOrDefault()?.Value as string;
+			DefaultSenseAppBinaryFilesPath = DatabaseManager.Select(sqlConnection, "Select \"AppFolder\" from \"ServiceClusterSettingsSharedPersistenceProperties\"").FirstOrDefault()?.PropertyList.FirstOrDefault()?.Value as string;
 			// If StaticContentRootFolder is null, these paths become relative, such as
 			// "\AppContent". Path.Combine with one argument adds nothing; the separator comes from
 			// the string concatenation.

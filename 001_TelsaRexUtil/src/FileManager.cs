@@ -86,7 +86,7 @@ namespace TelsaRex.Util
         {
             try
             {
-                var executablePath = Path.GetPathRoot(Environment.SystemDirectory) + @"ProgramData\" +
+                var executablePath = CommonUtil.SystemDriveRoot() + @"ProgramData\" +
                                      @"Package Cache\";
 
                 // Searches the whole package cache recursively, so every installer or update

@@ -39,12 +39,12 @@ namespace TelsaRex.Util
 		{
 			// The data folder sits on the root of the system drive, for example
 			// C:\ProgramData\Garvovex.
-			if (Directory.Exists(Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "ProgramData\\Garvovex")))
+			if (Directory.Exists(Path.Combine(CommonUtil.SystemDriveRoot(), "ProgramData\\Garvovex")))
 			{
 				try
 				{
-					var filesInProgramDataGarvovex = Directory.GetFiles(Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "ProgramData\\Garvovex"));
-					var directoriesInProgramDataGarvovex =Directory.GetDirectories(Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "ProgramData\\Garvovex"));
+					var filesInProgramDataGarvovex = Directory.GetFiles(Path.Combine(CommonUtil.SystemDriveRoot(), "ProgramData\\Garvovex"));
+					var directoriesInProgramDataGarvovex =Directory.GetDirectories(Path.Combine(CommonUtil.SystemDriveRoot(), "ProgramData\\Garvovex"));
 					foreach (var file in filesInProgramDataGarvovex)
 					{
 						// Clearing attributes first removes read-only, which would otherwise make
@@ -57,7 +57,7 @@ namespace TelsaRex.Util
 						File.SetAttributes(directory, FileAttributes.Normal);
 						Directory.Delete(directory, true);
 					}
-					Directory.Delete(Path.Combine(Path.GetPathRoot(Environment.SystemDirectory), "ProgramData\\Garvovex"), true);
+					Directory.Delete(Path.Combine(CommonUtil.SystemDriveRoot(), "ProgramData\\Garvovex"), true);
 				}
 				catch (Exception)
 				{
@@ -167,7 +167,7 @@ namespace TelsaRex.Util
 				{                    
 					try
 					{
-						var programDataDir = string.Format(Path.GetPathRoot(Environment.SystemDirectory) +@"ProgramData\Package Cache\");
+						var programDataDir = string.Format(CommonUtil.SystemDriveRoot() +@"ProgramData\Package Cache\");
 						// Takes the first match from a recursive search; an empty result throws
 						// IndexOutOfRange, which is caught and logged so the run continues.
 						var uninstallerPacket = Directory.GetFiles(programDataDir, "Garvovex_Sense_setup.exe", SearchOption.AllDirectories)[0];

@@ -30,7 +30,7 @@ namespace TelsaRex.Util
 				"EXAMPLES:{0}" +
 				"Backing up a site:{0}{0}" +
 				"TelsaRex.exe -backup -f -databaseHostName=localhost -databasePassword=MyPassw0rd{0}" +
-				"{0} -path=F:\\Backups -certificatePassword=MyPassw0rd" +
+				"{0} -path=F:\\Backups -certificatePassword=MyPassw0rd{0}{0}" +
 				"Restoring a site:{0}{0}" +
 				"TelsaRex.exe -restore -installLocalDb=true -databaseHostName=localhost -databasePassword=MyPassw0rd{0}" +
 				"{0} -path=F:\\Backups\\Garvovex\\.2015-06-30-09.30.29-Z.backup -supportingContentLocation=E:\\Additional\\Files -installer=C:\\GarvovexInstallerDirExtracted -u=DOMAIN\\User -p=MyPassw0rd{0}" +

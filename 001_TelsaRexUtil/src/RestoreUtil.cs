@@ -84,7 +84,7 @@ namespace TelsaRex.Util
             // services are running.
             ServiceManager.CloseServiceControllers();
             FileManager.DeleteInstallationFiles(this);
-            WaitUntilSystemIsUp();
+            WaitUntilSystemIsUp(false);
 
             return true;
         }

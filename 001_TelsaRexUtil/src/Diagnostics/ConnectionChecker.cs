@@ -30,7 +30,7 @@ namespace TelsaRex.Util.Diagnostics
                 foreach (int port in ports)
                 {
                     // Relies on the query returning HostName as the first and only column.
-                    log.Add(PingHost(serverNodes[i].PropertyList[0].Value, port));
+                    log.Add(PingHost(serverNodes[i].PropertyList[0].Value as string, port));
                 }
             }
             // The database's own host and port are probed last, once.

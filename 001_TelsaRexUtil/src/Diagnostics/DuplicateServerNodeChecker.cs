@@ -36,7 +36,7 @@ namespace TelsaRex.Util.Diagnostics
                 string whichPlural;
                 // A count of exactly one gets the singular ending; anything higher gets the
                 // plural.
-                if (item.NumberOfOccurances > 1)
+                if (System.Convert.ToInt64(item.NumberOfOccurances) > 1)
                 {
                     whichPlural = pluralText;
                 }

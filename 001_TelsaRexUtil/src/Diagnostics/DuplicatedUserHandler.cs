@@ -1,8 +1,8 @@
 using Npgsql;
-using TelsaRex.DataObjects;
+using Garvovex.Backend.SDK.Model;
 using System;
 using System.Collections.Generic;
-using static TelsaRex.DatabaseManager;
+using static TelsaRex.Util.DatabaseManager;
 
 namespace TelsaRex.Util.Diagnostics
 {
@@ -57,7 +57,7 @@ namespace TelsaRex.Util.Diagnostics
         {
             var logger = Logger.InstanceNewFile(path, "DuplicatedUsers_");
 
-            var selectResult = SelectByType<User>(connection, GetQueryString);
+            var selectResult = (List<User>)SelectByType<User>(connection, GetQueryString);
 
             logger.Log(false, $"DuplicatedUsers_GetAll: Number of Users returned from the database: {selectResult.Count}");
             selectResult.ForEach(x => logger.Log(false, x.ToString()));

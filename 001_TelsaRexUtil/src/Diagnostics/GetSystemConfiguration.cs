@@ -1,5 +1,5 @@
 using Npgsql;
-using TelsaRex.DataObjects;
+using Garvovex.Backend.SDK.Model;
 using System.Collections.Generic;
 
 namespace TelsaRex.Util.Diagnostics

@@ -1,0 +1,33 @@
+using System.Linq;
+
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TelsaRex.Tests")]
+
+namespace TelsaRex.Util
+{
+    internal static class Program
+    {
+        /// <summary>
+        /// Job types from DetectJobType: 1 backup, 2 restore, 3 database cleanup only. The exit
+        /// code is 0 when the job succeeded and 1 otherwise, help included.
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            var validator = new CommandArgumentValidator();
+            if (validator.CheckAndProcessFirstArg(args) != 0)
+            {
+                return 1;
+            }
+            var job = validator.DetectJobType(args);
+            CommonUtil util = job == 2 ? new RestoreUtil { InstallerManager = new GarvovexSenseInstallerManager() } : (CommonUtil)new BackupUtil();
+            util.IsBackup = job == 1;
+            util = validator.ProcessArguments(args.Skip(1), util);
+            // The path, installer and confirmation checks belong to backup and restore only.
+            if (job != 3 && !validator.ValidateArgumentsAndNofity(util, job == 1))
+            {
+                return 1;
+            }
+            var done = job == 1 ? ((BackupUtil)util).DoBackup() : job == 2 ? ((RestoreUtil)util).DoRestore() : util.DoDbCleanOnly();
+            return done ? 0 : 1;
+        }
+    }
+}
