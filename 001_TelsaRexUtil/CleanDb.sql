@@ -1,5 +1,6 @@
 -- Run by TelsaRex -cleanDb and -cleanDbOnly with psql against the QSR repository database.
 -- Cleans the database: every record goes, the skeleton (tables, keys, indexes) stays.
+SET client_min_messages TO warning;
 DO $$
 DECLARE
     t text;

@@ -162,7 +162,7 @@ namespace TelsaRex.Util
                             $"--username \"postgres\" " +
                             $"--no-password " +
                             $"--dbname \"QSR\" " +
-                            $"--verbose \"{util.DatabaseBackupLocation}\"\\QSR_backup\"",
+                            $"--verbose \"{util.DatabaseBackupLocation}\\QSR_backup\"",
                         UseShellExecute = true,
                         WorkingDirectory = util.GetDatabaseReInstallationLocation(_binaryRelativeLocation),
                         CreateNoWindow = true
