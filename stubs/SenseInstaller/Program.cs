@@ -13,7 +13,8 @@
 //   in the registry, the services' keys with their ImagePath and the product's entry under
 //     SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall (which WMI's Win32_Product reads);
 //   the Sense services in the service manager stand-in (the repository database service only with
-//     InstallLocalDb), and the shared folders under RootDir.
+//     InstallLocalDb), the shared folders under RootDir, and the root, service and client
+//     certificates in the stores (made by stubs/SenseCertificates).
 // Unless skipstartservices=1, the services are started and, as the Repository service does on its
 // first start, the repository database QSR is created on DbHost:DbPort (QsrSchema.sql, and the rows
 // of this node and its shared folders). Uninstall removes all of it but the shared folders, QSR included.
@@ -24,6 +25,7 @@ using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.ServiceProcess;
+using Garvovex.Sense.Stubs;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
 using Npgsql;
@@ -148,6 +150,7 @@ namespace SenseInstaller
                 // Kept for the uninstall, which removes the repository database again.
                 product.SetValue("SharedPersistenceConfiguration", spc.ToString());
             }
+            SenseCertificates.EnsureInStores();
             if (start)
                 CreateRepositoryDatabase(spc, rootDir, staticContent, shared);
             Log("Garvovex Sense installed" + (start ? " and started" : ", services not started"));
@@ -204,6 +207,7 @@ namespace SenseInstaller
                         Directory.Delete(folder, true);
             }
             Registry.LocalMachine.DeleteSubKeyTree(ProductKey, false);
+            SenseCertificates.RemoveFromStores();
             Log("Garvovex Sense uninstalled");
         }
 
