@@ -3,7 +3,7 @@ using System.IO;
 using System.Net;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
 using NUnit.Framework;
 
@@ -93,12 +93,12 @@ namespace Garvovex.Backend.Test.Support
             // Formats other than PFX and PEM get only the directory check above.
             switch (exportFormat)
             {
-            case ExportFormatEnum.PFX:
+            case ExportFormatEnum.Windows:
                 Assert.IsTrue(File.Exists(path + "\\" + hostName + "\\" + CLIENT_CERT), CLIENT_CERT + " does not exist in the folder");
                 Assert.IsTrue(File.Exists(path + "\\" + hostName + "\\" + ROOT_CERT), ROOT_CERT + " does not exist in the folder");
                 Assert.IsTrue(File.Exists(path + "\\" + hostName + "\\" + SERVER_CERT), SERVER_CERT + " does not exist in the folder");
                 break;
-            case ExportFormatEnum.PEM:
+            case ExportFormatEnum.Pem:
                 Assert.IsTrue(File.Exists(path + "\\" + hostName + "\\" + CLIENT_CERT_PEM), CLIENT_CERT_PEM + " does not exist in the folder");
                 Assert.IsTrue(File.Exists(path + "\\" + hostName + "\\" + CLIENT_CERT_PEM_KEY), CLIENT_CERT_PEM_KEY + " does not exist in the folder");
                 Assert.IsTrue(File.Exists(path + "\\" + hostName + "\\" + ROOT_CERT_PEM), ROOT_CERT_PEM + " does not exist in the folder");

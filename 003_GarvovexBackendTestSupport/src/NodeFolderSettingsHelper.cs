@@ -1,10 +1,10 @@
 using System;
 using System.Linq;
 using System.Net;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using NUnit.Framework;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 
 namespace Garvovex.Backend.Test.Support
 {

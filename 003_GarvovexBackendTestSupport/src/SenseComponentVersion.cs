@@ -1,12 +1,12 @@
 using System;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 
 namespace Garvovex.Backend.Test.Support
 {
     using System;
-    using Garvovex.Backend.SDK.Interface.Repository;
+    using static Garvovex.Backend.SDK.Interface.Repository;
     using Garvovex.Backend.SDK.Model;
-    using Garvovex.Backend.SDK.Support;
+    using static Garvovex.Backend.SDK.Support;
 
     public partial class SenseComponentVersion
     {

@@ -6,6 +6,7 @@ using Garvovex.Sense.Communication.Communication;
 using Garvovex.Sense.Communication.Communication.Security;
 using Garvovex.Sense.Communication.Communication.WebSocketProtocol;
 using Garvovex.Sense.Communication.Ioc;
+using Garvovex.Sense.Common.Ioc;
 using Garvovex.Sense.Logging;
 using System;
 using System.Collections.Generic;
@@ -99,7 +100,7 @@ namespace Garvovex.Backend.Test.Support
         {
             string qvVersionResponse = GetQvVersion();
             // The response must start with three dot-separated numbers, e.g. "12.3.4".
-            Assert.That(qvVersionResponse, Is.StringMatching(@"^[0-9]+\.[0-9]+\.[0-9]+"));
+            Assert.That(qvVersionResponse, Does.Match(@"^[0-9]+\.[0-9]+\.[0-9]+"));
         }
 
         public string GetQvVersion()

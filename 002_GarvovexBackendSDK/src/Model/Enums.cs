@@ -560,7 +560,8 @@ namespace Garvovex.Backend.SDK.Model
 		NeverSynced,
 		Ongoing,
 		Success,
-		Fail
+		Fail,
+		Unknown
 	}
 
 	public enum SyncDirectionEnum

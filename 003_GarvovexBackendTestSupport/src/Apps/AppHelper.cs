@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 using NUnit.Framework;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
 using System;
 using System.Collections.Generic;
@@ -277,7 +277,7 @@ namespace Garvovex.Backend.Test.Support.Apps
                     qContentHash = engineAppBundle.QAppInternals[0].qContentHash,
                     qEngineObjectID = engineAppBundle.QAppInternals[0].qEngineObjectID
                 };
-                appInternalChanges.Add(new EngineAppInternalChange { QItem = engineAppInternal, QOperation = QOperationEnum.Create });
+                appInternalChanges.Add(new EngineAppInternalChange { QItem = engineAppInternal, QOperation = QOperationEnum.add });
             }
 
             return appInternalChanges;
@@ -323,7 +323,7 @@ namespace Garvovex.Backend.Test.Support.Apps
                 new EngineAppInternalChange
                 {
                     QItem = engineAppInternal,
-                    QOperation = QOperationEnum.Update
+                    QOperation = QOperationEnum.update
                 }
             };
             var appObjectChangesForAppInternal = EngineAppChanges(appObjectChanges);
@@ -351,7 +351,7 @@ namespace Garvovex.Backend.Test.Support.Apps
                 new EngineAppInternalChange
                 {
                     QItem = engineAppInternal,
-                    QOperation = QOperationEnum.Delete,
+                    QOperation = QOperationEnum.delete,
                     QItemID = engineAppInternal.qID
                 }
             };
@@ -375,7 +375,7 @@ namespace Garvovex.Backend.Test.Support.Apps
             };
 
             appObjectChange.QItem = appObject;
-            appObjectChange.QOperation = QOperationEnum.Create;
+            appObjectChange.QOperation = QOperationEnum.add;
 
             var engineAppObjChanges = new List<EngineAppObjectChange>();
             engineAppObjChanges.Add(appObjectChange);

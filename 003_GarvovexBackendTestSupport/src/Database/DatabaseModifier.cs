@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Reflection;
 using System.ServiceProcess;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
 using Garvovex.Backend.SDK.Model.Common;
 using NUnit.Framework;

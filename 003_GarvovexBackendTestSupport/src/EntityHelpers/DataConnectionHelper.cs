@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 using NUnit.Framework;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
 
 namespace Garvovex.Backend.Test.Support.EntityHelpers

@@ -4,9 +4,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using NUnit.Framework;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 using Garvovex.Backend.Test.Support.Apps;
 
 namespace Garvovex.Backend.Test.Support.EntityHelpers
@@ -36,7 +36,7 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
         /// Polls each stream in turn, so the worst case is noOfLoops seconds times the number of
         /// streams.
         /// </summary>
-        public void CheckStreamsSyncStatus(Guid[] streamGuids, SyncStreamStatusEnum expectedSyncStatus = SyncStreamStatusEnum.InSync, int noOfLoops = NO_OF_LOOPS)
+        public void CheckStreamsSyncStatus(Guid[] streamGuids, SyncStreamStatusEnum expectedSyncStatus = SyncStreamStatusEnum.Success, int noOfLoops = NO_OF_LOOPS)
         {
             foreach (var streamGuid in streamGuids)
             {
@@ -63,7 +63,7 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
         /// Unlike the stream check, a missing app entry is retried and, if still missing, reported
         /// as Unknown.
         /// </summary>
-        public void CheckAppsSyncStatus(Guid[] appGuids, SyncAppStatusEnum expectedAppSyncStatus = SyncAppStatusEnum.InSync, int noOfLoops = NO_OF_LOOPS)
+        public void CheckAppsSyncStatus(Guid[] appGuids, SyncAppStatusEnum expectedAppSyncStatus = SyncAppStatusEnum.Success, int noOfLoops = NO_OF_LOOPS)
         {
             foreach (var appGuid in appGuids)
             {

@@ -5,9 +5,9 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using NUnit.Framework;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 
 namespace Garvovex.Backend.Test.Support.EntityHelpers
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using NUnit.Framework;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
 using Garvovex.Backend.SDK.Model.Common;
 using Garvovex.Backend.Test.Support.ServiceHelpers;
@@ -330,7 +330,7 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
         public void UpdateUserDirectory(Action<UserDirectory> updateUserDirectory)
         {
             updateUserDirectory(_userDirectory);
-            _userDirectory = _repository.UserDirectory.Update(id: _userDirectory.ID, userDirectory: _userDirectory);
+            _userDirectory = _repository.UserDirectory.Update(id: _userDirectory.ID, item: _userDirectory);
             Assert.AreEqual(HttpStatusCode.OK, _repository.LastResponse.StatusCode, _repository.LastResponse.Body);
         }
 

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 using Garvovex.Backend.Test.Support;
 using NUnit.Framework;
 

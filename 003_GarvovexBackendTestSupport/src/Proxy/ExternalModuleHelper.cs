@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using NUnit.Framework;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
 using Garvovex.Backend.Test.Support.GenericHelpers;
 
@@ -60,7 +60,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
             _fileHelper.CopyFilesAndFolderRecursive(_pathToModule, _temporaryModuleFolder);
 
             // Export certificates and copy to module folder
-            var certificatePath = CertificateHelper.ExportCertificates(repository, hostName) + "\\" + hostName;
+            var certificatePath = CertificateHelper.ExportCertificates(repository, hostName, ExportFormatEnum.Windows) + "\\" + hostName;
             // Throws if the export did not create the per-host folder.
             var certificatesFilesInRepository = Directory.GetFiles(certificatePath);
 

@@ -3,9 +3,9 @@ using System.Linq;
 using System.Net;
 using NUnit.Framework;
 using Garvovex.Backend.SDK;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 using Garvovex.Backend.Test.Support.Attributes;
 using Garvovex.Backend.Test.Support.Database;
 
@@ -90,7 +90,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
             // change.
             Assert.IsTrue(_proxyStatusHelper.ResetProxyRestarted(), "Not able to reset proxy restart endpoint");
 
-            newVirtualProxyConfiguration = repository.VirtualProxyConfig.Add(newVirtualProxyConfiguration, excludeFromCleanup: exclFromCleanup);
+            newVirtualProxyConfiguration = repository.VirtualProxyConfig.Add(newVirtualProxyConfiguration, excludeFromCleanUp: exclFromCleanup);
 
             Assert.AreEqual(HttpStatusCode.Created, repository.LastResponse.StatusCode, repository.LastResponse.Body);
 
@@ -137,7 +137,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
         /// <param name="vp"></param>
         public static void TicketAuthenticationSetup(VirtualProxyConfig vp)
         {
-            vp.AuthenticationMethod = AuthenticationMethodEnum.ticket;
+            vp.AuthenticationMethod = AuthenticationMethodEnum.Ticket;
         }
 
         /// <summary>
@@ -147,7 +147,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
         /// <param name="userDirectory"></param>
         public static void StaticHeaderSetup(VirtualProxyConfig vp, string userDirectory = "QT")
         {
-            vp.AuthenticationMethod = AuthenticationMethodEnum.static_header;
+            vp.AuthenticationMethod = AuthenticationMethodEnum.HeaderStaticUserDirectory;
             vp.HeaderAuthenticationHeaderName = "X-Garvovex-User";
             vp.HeaderAuthenticationStaticUserDirectory = userDirectory;
         }
@@ -158,7 +158,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
         /// <param name="vp"></param>
         public static void DynamicHeaderSetup(VirtualProxyConfig vp)
         {
-            vp.AuthenticationMethod = AuthenticationMethodEnum.dynamic_header;
+            vp.AuthenticationMethod = AuthenticationMethodEnum.HeaderDynamicUserDirectory;
             vp.HeaderAuthenticationHeaderName = "X-Garvovex-User";
             vp.HeaderAuthenticationDynamicUserDirectory = "$ud\\\\$id"; // String gets doubleEscaped after going thru all method calls in test
         }
@@ -171,7 +171,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
         /// <param name="ssl"></param>
         public static void SamlSetup(VirtualProxyConfig vp, string hostName, string ssl)
         {
-            vp.AuthenticationMethod = AuthenticationMethodEnum.security_assertion_markup_language;
+            vp.AuthenticationMethod = AuthenticationMethodEnum.SAML;
             // Where garvovex sense (default is self hosted), can be changed to an IDP like OKTA
             vp.SamlHostUri = ssl + "://" + hostName;
             // Used to identify which QSEoW the response is sent back to - Just set it to test entity name
@@ -217,7 +217,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
                 // Change the new VP settings if a function as been supplied
                 changeNewVirtualProxySettings(newVirtualProxy);
                 // Not excluded from cleanup, so the test teardown removes it.
-                var virtualProxy = repository.VirtualProxyConfig.Add(newVirtualProxy, excludeFromCleanup: false);
+                var virtualProxy = repository.VirtualProxyConfig.Add(newVirtualProxy, excludeFromCleanUp: false);
                 Assert.AreEqual(HttpStatusCode.Created, repository.LastResponse.StatusCode, "Virtual proxy settings wasn't successfully updated; repository returned body: {0}", repository.LastResponse.Body);
                 proxy.Settings.VirtualProxies.Add(virtualProxy);
             }

@@ -3,8 +3,8 @@ using System.Diagnostics;
 using System.Threading;
 using System.Threading.Tasks;
 using Garvovex.Backend.SDK;
-using Garvovex.Backend.SDK.Interface.Proxy;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Interface.Proxy;
+using static Garvovex.Backend.SDK.Support;
 
 namespace Garvovex.Backend.Test.Support.Proxy
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Net;
-using Garvovex.Backend.SDK.Interface.Repository;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Support;
 
 namespace Garvovex.Backend.Test.Support.Repository
 {

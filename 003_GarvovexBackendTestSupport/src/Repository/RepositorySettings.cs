@@ -2,9 +2,9 @@ using System.Linq;
 using System.Net;
 using NUnit.Framework;
 using Garvovex.Backend.SDK;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 
 namespace Garvovex.Backend.Test.Support.Repository
 {

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Net;
 using System.Threading;
 using Garvovex.Backend.SDK;
-using Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Repository;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 using NUnit.Framework;
 
 namespace Garvovex.Backend.Test.Support.ServiceHelpers

@@ -106,7 +106,7 @@ namespace Garvovex.Backend.Test.Support.ServiceHelpers
             Process process = Process.GetProcessesByName("Proxy").FirstOrDefault();
             Assert.NotNull(process, "Could not find proxy process");
             processPath = process.MainModule.FileName;
-            Assert.IsNotNullOrEmpty(processPath, "Process path is null or empty");
+            Assert.That(processPath, Is.Not.Null.And.Not.Empty, "Process path is null or empty");
             process.Kill();
             return process;
         }
@@ -164,7 +164,7 @@ namespace Garvovex.Backend.Test.Support.ServiceHelpers
             Process process = Process.GetProcessesByName("Engine").FirstOrDefault();
             Assert.NotNull(process, "Could not find engine process");
             processPath = process.MainModule.FileName;
-            Assert.IsNotNullOrEmpty(processPath, "Process path is null or empty");
+            Assert.That(processPath, Is.Not.Null.And.Not.Empty, "Process path is null or empty");
             process.Kill();
             return process;
         }
@@ -201,7 +201,7 @@ namespace Garvovex.Backend.Test.Support.ServiceHelpers
             Process process = Process.GetProcessesByName("Scheduler").FirstOrDefault();
             Assert.NotNull(process, "Could not find scheduler process");
             processPath = process.MainModule.FileName;
-            Assert.IsNotNullOrEmpty(processPath, "Process path is null or empty");
+            Assert.That(processPath, Is.Not.Null.And.Not.Empty, "Process path is null or empty");
             process.Kill();
             return process;
         }
@@ -238,7 +238,7 @@ namespace Garvovex.Backend.Test.Support.ServiceHelpers
             Process process = Process.GetProcessesByName("Printing").FirstOrDefault();
             Assert.NotNull(process, "Could not find printing process");
             processPath = process.MainModule.FileName;
-            Assert.IsNotNullOrEmpty(processPath, "Process path is null or empty");
+            Assert.That(processPath, Is.Not.Null.And.Not.Empty, "Process path is null or empty");
             process.Kill();
             return process;
         }

@@ -8,10 +8,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using NUnit.Framework;
 using Garvovex.Backend.SDK;
-using Garvovex.Backend.SDK.Interface.Repository;
-using Garvovex.Backend.SDK.Interface.Scheduler;
+using static Garvovex.Backend.SDK.Interface.Repository;
+using static Garvovex.Backend.SDK.Interface.Scheduler;
 using Garvovex.Backend.SDK.Model;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 using Newtonsoft.Json;
 
 namespace Garvovex.Backend.Test.Support.ServiceHelpers
@@ -339,7 +339,7 @@ namespace Garvovex.Backend.Test.Support.ServiceHelpers
                     Assert.AreEqual(HttpStatusCode.OK, _repository.LastResponse.StatusCode, _repository.LastResponse.Body);
                     // With waiting enabled, tasks run one after another, because each must reach
                     // SUCCESS before the next one starts.
-                    WaitForTaskStatus(StatusEnum.SUCCESS, fetchedTask, nbrOfIterations, loopIterationInMilliSeconds);
+                    WaitForTaskStatus(StatusEnum.FinishedSuccess, fetchedTask, nbrOfIterations, loopIterationInMilliSeconds);
                 }
             }
         }

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using Garvovex.Backend.SDK;
-using Garvovex.Backend.SDK.Support;
+using static Garvovex.Backend.SDK.Support;
 
 namespace Garvovex.Backend.Test.Support.SyncHelpers
 {
