@@ -144,12 +144,13 @@ namespace Garvovex.Sense.Stubs
 
     public class HttpServer
     {
-        private readonly X509Certificate2 _certificate;
+        private readonly Func<X509Certificate2> _certificate;
         private readonly Func<Request, Response> _handler;
         private readonly Action<WebSocket> _socketHandler;
         private readonly List<TcpListener> _listeners = new List<TcpListener>();
 
-        public HttpServer(X509Certificate2 certificate, Func<Request, Response> handler, Action<WebSocket> socketHandler)
+        /// <summary>The certificate is asked for at each TLS handshake.</summary>
+        public HttpServer(Func<X509Certificate2> certificate, Func<Request, Response> handler, Action<WebSocket> socketHandler)
         {
             _certificate = certificate;
             _handler = handler;
@@ -206,7 +207,7 @@ namespace Garvovex.Sense.Stubs
                     if (first[0] == 0x16)
                     {
                         var tls = new SslStream(stream, false, (sender, certificate, chain, errors) => true);
-                        tls.AuthenticateAsServer(_certificate, true, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
+                        tls.AuthenticateAsServer(_certificate(), true, SslProtocols.Tls | SslProtocols.Tls11 | SslProtocols.Tls12, false);
                         stream = tls;
                     }
                     stream = new BufferedStream(stream);

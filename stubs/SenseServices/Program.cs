@@ -24,7 +24,10 @@ namespace Garvovex.Sense.Stubs
         {
             SenseCertificates.EnsureInStores();
             var services = new Services();
-            var server = new HttpServer(SenseCertificates.FindService(), services.Handle, socket =>
+            // The certificates in the stores may be made anew while this runs (a reinstall): each
+            // handshake uses the service certificate that is there then.
+            var certificate = SenseCertificates.FindService();
+            var server = new HttpServer(() => certificate = SenseCertificates.FindService() ?? certificate, services.Handle, socket =>
             {
                 if (socket.Request.Port == 4747 || socket.Request.Path.IndexOf("/app/", StringComparison.OrdinalIgnoreCase) >= 0)
                     services.Engine(socket);

@@ -101,7 +101,7 @@ namespace Garvovex.Sense.Stubs
             }
             for (var text = socket.Receive(); text != null; text = socket.Receive())
             {
-                var call = (JObject)Json.Parse(text);
+                var call = Json.Parse(text) as JObject ?? new JObject();
                 var method = (string)call["method"];
                 var reply = new JObject { ["jsonrpc"] = "2.0", ["id"] = call["id"] };
                 if (method == "QvVersion" || method == "ProductVersion" || method == "EngineVersion")
@@ -380,7 +380,7 @@ namespace Garvovex.Sense.Stubs
                     throw new ServiceException(404, "ContentLibrary", "No file " + path + " in " + name);
                 var library = _store.List("contentlibrary", "name eq '" + name.Replace("'", "''") + "'").FirstOrDefault()
                     ?? _store.Add("contentlibrary", new JObject { ["name"] = name, ["type"] = 0, ["references"] = new JArray() }, UserOf(request));
-                var references = new JArray(((JArray)library["references"] ?? new JArray()).Where(f => (string)f["logicalPath"] != url));
+                var references = new JArray((library["references"] as JArray ?? new JArray()).Where(f => (string)f["logicalPath"] != url));
                 if (file != null)
                 {
                     references.Add(new JObject { ["id"] = Guid.NewGuid().ToString(), ["logicalPath"] = url, ["externalPath"] = path, ["size"] = file.Length });
@@ -424,7 +424,7 @@ namespace Garvovex.Sense.Stubs
             return new JObject
             {
                 ["schemaPath"] = "AppExportResponse", ["exportToken"] = token.ToString(), ["appId"] = app["id"], ["cancelled"] = cancel,
-                ["downloadPath"] = "/qrs/download/app/" + app["id"] + "/" + token + "/" + Uri.EscapeDataString((string)app["name"]) + ".qvf"
+                ["downloadPath"] = "/qrs/download/app/" + app["id"] + "/" + token + "/" + Uri.EscapeDataString((string)app["name"] ?? "") + ".qvf"
             };
         }
 
@@ -462,7 +462,7 @@ namespace Garvovex.Sense.Stubs
                 case "GET synthetic":
                     return Response.Json(200, Synthetic(typePath, entities));
                 case "PUT synthetic":
-                    var changes = new JObject(((JArray)Object(request, "SyntheticRootEntity")["properties"] ?? new JArray())
+                    var changes = new JObject((Object(request, "SyntheticRootEntity")["properties"] as JArray ?? new JArray())
                         .Where(p => (bool?)p["valueIsModified"] == true).Select(p => new JProperty((string)p["name"], p["value"])));
                     entities.ForEach(e => _store.Update(typePath, Guid.Parse((string)e["id"]), changes, UserOf(request)));
                     return Response.Empty();
@@ -540,7 +540,7 @@ namespace Garvovex.Sense.Stubs
             lock (_gate)
                 if (!_executions.TryGetValue(executionId, out execution) || !_executions.Remove(executionId))
                     throw new ServiceException(404, "ExecutionResult", "No active execution " + executionId);
-            var result = (JObject)_store.Get(execution.Item1, execution.Item2)?["operational"]?["lastExecutionResult"] ?? new JObject();
+            var result = (_store.Get(execution.Item1, execution.Item2)?["operational"] as JObject)?["lastExecutionResult"] as JObject ?? new JObject();
             result["status"] = status;
             result["stopTime"] = Store.Now();
             var start = DateTime.Parse((string)result["startTime"] ?? Store.Now(), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
@@ -550,7 +550,7 @@ namespace Garvovex.Sense.Stubs
 
         private void SetResult(Request request, string typePath, Guid taskId, JObject result)
         {
-            var operational = (JObject)_store.Get(typePath, taskId)?["operational"] ?? new JObject { ["id"] = Guid.NewGuid().ToString() };
+            var operational = _store.Get(typePath, taskId)?["operational"] as JObject ?? new JObject { ["id"] = Guid.NewGuid().ToString() };
             operational["lastExecutionResult"] = result;
             _store.Update(typePath, taskId, new JObject { ["operational"] = operational }, UserOf(request));
         }
@@ -699,7 +699,7 @@ namespace Garvovex.Sense.Stubs
         {
             On("configuration", "POST", "servernode/register", (r, a) =>
             {
-                var node = (JObject)Object(r, "ServerNodeRegistrationContainer")["rimNodeConfiguration"]
+                var node = Object(r, "ServerNodeRegistrationContainer")["rimNodeConfiguration"] as JObject
                     ?? throw new ServiceException(400, "ServerNodeRegistrationContainer.RimNodeConfiguration", "The rim node's configuration is missing");
                 _store.Add("servernodeconfiguration", node, UserOf(r));
                 return Response.Empty();

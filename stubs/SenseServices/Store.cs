@@ -321,7 +321,7 @@ namespace Garvovex.Sense.Stubs
         public static JObject Build(IEnumerable<JObject> entities, JObject definition, Request request)
         {
             var items = entities.ToList();
-            var columns = ((JArray)definition?["columns"])?.OfType<JObject>().ToList() ?? new List<JObject>();
+            var columns = (definition?["columns"] as JArray)?.OfType<JObject>().ToList() ?? new List<JObject>();
             if (columns.Count == 0)
                 columns = items.SelectMany(e => e.Properties()).Where(p => p.Value is JValue).Select(p => p.Name).Distinct()
                     .Select(n => new JObject { ["name"] = n, ["columnType"] = 1, ["definition"] = n }).ToList();
@@ -353,7 +353,7 @@ namespace Garvovex.Sense.Stubs
                     var count = Regex.Match(definition, @"^\s*count\((.+)\)\s*$", RegexOptions.IgnoreCase);
                     return count.Success ? new JValue(Filter.Resolve(entity, count.Groups[1].Value.Trim()).Count()) : null;
                 case 3:
-                    var list = ((JArray)column["list"])?.OfType<JObject>().ToList() ?? new List<JObject>();
+                    var list = (column["list"] as JArray)?.OfType<JObject>().ToList() ?? new List<JObject>();
                     var inner = new JObject
                     {
                         ["columnNames"] = new JArray(list.Select(c => (string)c["name"])),
