@@ -1,8 +1,8 @@
 // Part of the Garvovex Sense services stand-in (the real services are host programs that cannot be
 // had): the routes of the repository (QRS, generic over every entity type), proxy (QPS), scheduler
 // (QSS and its monitor), configuration, setup, status, SSL ping, test-mode, migration and unlock
-// services, and the engine's JSON-RPC websocket. What they answer was stored or is computed from the
-// requests; licences are always refused.
+// services, the engine's JSON-RPC websocket and health check, and each service's debug switches.
+// What they answer was stored or is computed from the requests; licences are always refused.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,7 +16,7 @@ namespace Garvovex.Sense.Stubs
 {
     public class Services
     {
-        /// <summary>The root paths each port serves; 4747 is the engine's websocket.</summary>
+        /// <summary>The root paths each port serves; 4747 is the engine's websocket and health check.</summary>
         public static readonly Dictionary<int, string[]> Roots = new Dictionary<int, string[]>
         {
             [4242] = new[] { "qrs", "ssl", "configuration" },
@@ -30,7 +30,7 @@ namespace Garvovex.Sense.Stubs
             [4245] = new[] { "test" },
             [4545] = new[] { "migrate" },
             [9191] = new[] { "unlock" },
-            [4747] = new string[0]
+            [4747] = new[] { "health" }
         };
 
         private const int Started = 2, Aborted = 6, FinishedSuccess = 7, FinishedFail = 8;
@@ -57,6 +57,7 @@ namespace Garvovex.Sense.Stubs
         private bool _proxyRestarted;
         private string _unlockPassword;
         private long _requests;
+        private readonly Dictionary<int, JArray> _debug = new Dictionary<int, JArray>();
 
         public Services()
         {
@@ -74,6 +75,8 @@ namespace Garvovex.Sense.Stubs
         {
             System.Threading.Interlocked.Increment(ref _requests);
             var segments = request.Path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
+            if (segments.Length == 1 && segments[0].Equals("debug", StringComparison.OrdinalIgnoreCase) && Roots.ContainsKey(request.Port))
+                return Debug(request);
             if (segments.Length == 0 || !Roots.TryGetValue(request.Port, out var roots) || !roots.Contains(segments[0].ToLowerInvariant()))
                 return null;
             var root = segments[0].ToLowerInvariant();
@@ -259,8 +262,9 @@ namespace Garvovex.Sense.Stubs
                 ["modifiedByUserName"] = "", ["schemaPath"] = Store.TypeName(a[0].ToLowerInvariant())
             }));
             On(qrs + " qps", "GET", "about/testmode", (r, a) => Response.Json(200, true));
-            On(qrs + " qps qss", "GET", "health", (r, a) =>
-                Response.Json(200, "Running since " + _start.ToString("o") + ", " + _requests + " requests served"));
+            Handler health = (r, a) => Response.Json(200, "Running since " + _start.ToString("o") + ", " + _requests + " requests served");
+            On(qrs + " qps qss", "GET", "health", health);
+            On("health", "GET", "", health);
             On(qrs, "GET", "servernodeconfiguration/local", (r, a) => Response.Json(200, Node));
             On(qrs, "DELETE", "cache", (r, a) => Response.Empty());
             // The snapshot a rim node restores; the first is taken at start.
@@ -755,6 +759,21 @@ namespace Garvovex.Sense.Stubs
             On("test", "POST", "entitycache/reload", (r, a) => Response.Empty());
             On("test", "POST", "cleanAgent/start", (r, a) => Response.Empty());
             On("test", "POST", "entity/cleanOrphans", (r, a) => Response.Empty());
+        }
+
+        /// <summary>
+        /// The debug switches of the port's service: PUT /debug sets them (a list of names such as
+        /// "On"), GET /debug reads them; none until set.
+        /// </summary>
+        private Response Debug(Request request)
+        {
+            lock (_gate)
+            {
+                if (request.Method == "PUT")
+                    _debug[request.Port] = request.Json() as JArray ?? throw new ServiceException(400, "Debug", "A list of switches is expected");
+                return request.Method == "PUT" || request.Method == "GET"
+                    ? Response.Json(200, _debug.TryGetValue(request.Port, out var switches) ? switches : new JArray()) : null;
+            }
         }
 
         /// <summary>Reads or changes the active log facilities of the request's port.</summary>
