@@ -111,6 +111,8 @@ namespace Garvovex.Backend.Test.Support
             }
             if (_listener.IsListening)
             {
+                // Mono's Close alone leaves IsListening true, and WorkerThread would spin.
+                _listener.Stop();
                 _listener.Close();
             }
         }

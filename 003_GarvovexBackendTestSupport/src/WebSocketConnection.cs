@@ -18,8 +18,8 @@ namespace Garvovex.Backend.Test.Support
 {
     /// <summary>
     /// Wraps one websocket session. Callbacks on the communication library's threads set events
-    /// that the test thread waits on. The events are never reset, so once one is set, later waits
-    /// return at once with the latest stored message or error.
+    /// that the test thread waits on. Sending a message resets the message event, so its wait
+    /// returns the reply to it; once an error is set, later waits return it at once.
     /// </summary>
     public class WebSocketConnection: IDisposable
     {
@@ -73,6 +73,7 @@ namespace Garvovex.Backend.Test.Support
         public string SendMessage(string message, int timeout, List<string> parameters = null)
         {
             string serializedMessage = Serialize.SerializeEngineMessage(message, parameters);
+            _webSocketMessage.Reset();
             _webSocketSession.SendAsync(serializedMessage, null, OnWebSocketError);
             return WaitForResponse(timeout);
         }

@@ -20,9 +20,9 @@ namespace Garvovex.Backend.Test.Support.HybridManagerMock
 
         public RESTClient SendRequest(RESTClient restClient, string jwtString, string url, HttpStatusCode statusCode)
         {
-            // Headers.Add is used on the client the caller passes in, so repeated calls with one
-            // client add another Authorization header each time.
-            restClient.Headers.Add("Authorization", "Bearer " + jwtString);
+            // Set on the client the caller passes in, so repeated calls with one client send the
+            // latest token.
+            restClient.Headers["Authorization"] = "Bearer " + jwtString;
             restClient.RawGet(url, null, null);
             Assert.AreEqual(statusCode, restClient.LastResponse.StatusCode, restClient.LastResponse.Body);
             return restClient;

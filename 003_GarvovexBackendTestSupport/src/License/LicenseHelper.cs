@@ -25,11 +25,17 @@ namespace Garvovex.Backend.Test.Support.License
         public static Main Repository;
         public List<LicenseInfo> LicenseInfoList;
         public LicenseInfo DefaultLicenseInfo;
-        public static string SuperuserId = WindowsIdentity.GetCurrent().Name.Split('\\')[1].ToLower();
+        /// <summary>
+        /// DOMAIN\user of the current Windows user; an identity without a domain part (Mono) gets
+        /// the machine's user domain name before it.
+        /// </summary>
+        private static readonly string CurrentIdentity = WindowsIdentity.GetCurrent().Name.Contains("\\")
+            ? WindowsIdentity.GetCurrent().Name : System.Environment.UserDomainName + "\\" + WindowsIdentity.GetCurrent().Name;
+        public static string SuperuserId = CurrentIdentity.Split('\\')[1].ToLower();
         /// <summary>
         /// The domain part of the same identity, uppercased, used as the user directory.
         /// </summary>
-        public static string SuperuserUserDirectory = WindowsIdentity.GetCurrent().Name.Split('\\')[0].ToUpper();
+        public static string SuperuserUserDirectory = CurrentIdentity.Split('\\')[0].ToUpper();
 
         public LicenseHelper()
         {

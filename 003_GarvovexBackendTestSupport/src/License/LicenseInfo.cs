@@ -67,13 +67,15 @@ namespace Garvovex.Backend.Test.Support.License
                     reader.ReadToFollowing("Lef");
                     String lef = reader.ReadElementContentAsString();
 
-                    // Only Serial and Check come from the file; Name and Organization are fixed.
+                    // Serial, Check, Lef and Product come from the file; Name and Organization are fixed.
                     var license = new Garvovex.Backend.SDK.Model.License
                     {
                         Name = "Bob",
                         Organization = "Garvovex", 
                         Serial = serial,
-                        Check = control
+                        Check = control,
+                        Lef = lef,
+                        Product = productType
                     };
 
                     items.Add(new LicenseInfo(type, blacklisted, license, tokens, validUntil, lef, productType));

@@ -27,9 +27,9 @@ namespace Garvovex.Backend.SDK.Interface.Service
 
     /// <summary>
     /// A client of one service's REST API on host:port as a user written "DIRECTORY\id". The
-    /// constructor logs in: a GET of the service root with the user and password as HTTP Basic
-    /// credentials, which must end within the timeout with the expected status, and succeed exactly
-    /// when successfulLogin says so.
+    /// constructor logs in: a GET of the service's health check with the user and password as HTTP
+    /// Basic credentials, which must end within the timeout with the expected status, and succeed
+    /// exactly when successfulLogin says so.
     /// </summary>
     public abstract class ServiceRepository
     {
@@ -45,7 +45,7 @@ namespace Garvovex.Backend.SDK.Interface.Service
             }
             RESTClient.Headers["Authorization"] = BasicCredentials(user, password);
 
-            var login = Task.Run(() => RESTClient.RawGet("/"));
+            var login = Task.Run(() => RESTClient.RawGet("/health"));
             Assert.IsTrue(login.Wait(timeoutMs), "No answer to the login on " + hostName + ":" + port + " within " + timeoutMs + " ms");
             var status = RESTClient.LastResponse.StatusCode;
             Assert.AreEqual(expectedStatusCode, status, RESTClient.LastResponse.Body);
