@@ -166,6 +166,8 @@ namespace Garvovex.Sense.Common.Communication.REST.Client
             {
                 request = (HttpWebRequest)WebRequest.Create(GetUri(uriSuffix, parameters));
                 request.Method = method;
+                // The body goes out at once: Mono fails to read a reply that follows a 100 Continue.
+                request.ServicePoint.Expect100Continue = false;
                 if (_certSetup != null)
                 {
                     if (_certSetup.ClientCertificate != null)

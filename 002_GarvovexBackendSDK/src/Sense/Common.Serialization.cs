@@ -1,7 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using Garvovex.Backend.SDK.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -50,7 +52,7 @@ namespace Garvovex.Sense.Common.Serialization
 
         public JsonContentTypeSerializer(ITypeResolver typeResolver)
         {
-            _settings = new JsonSerializerSettings { Converters = { new ResolvingConverter(typeResolver) } };
+            _settings = new JsonSerializerSettings { Converters = { new ResolvingConverter(typeResolver) }, EqualityComparer = new ReferenceComparer() };
         }
 
         public string Serialize(object value)
@@ -69,6 +71,23 @@ namespace Garvovex.Sense.Common.Serialization
         public T Deserialize<T>(string text)
         {
             return (T)Deserialize(text, typeof(T));
+        }
+
+        /// <summary>
+        /// Tells a reference loop by identity: the models' Equals compares values, so a node and
+        /// the container holding it can be equal without being one object.
+        /// </summary>
+        private class ReferenceComparer : IEqualityComparer
+        {
+            bool IEqualityComparer.Equals(object x, object y)
+            {
+                return ReferenceEquals(x, y);
+            }
+
+            public int GetHashCode(object obj)
+            {
+                return RuntimeHelpers.GetHashCode(obj);
+            }
         }
 
         private class ResolvingConverter : JsonConverter
