@@ -16,10 +16,12 @@ namespace Garvovex.Backend.Test.Support.Tests
         [Fact]
         public void TransactionDataDecryptsWithTheKeyItWasEncryptedWith()
         {
-            EncryptionHelper.SecuritySetup = new KeySetup();
+            EncryptionHelper.SecuritySetup = Garvovex.Backend.SDK.Support.SecuritySetup;
 
-            var data = new byte[] { 1, 2, 3, 250 };
-            Assert.Equal(data, TransactionDataParser.DecryptDataAsBytes(TransactionDataParser.EncryptDataAsBytes(data)));
+            var line = "{\"creator\":\"node1\"}".StringToData();
+            var packed = line[1] = TransactionDataParser.PackData(line[1]);
+            Assert.NotEqual(packed, line.EncryptData()[1]);
+            Assert.Equal("{\"creator\":\"node1\"}", line.DecryptData().UnPackData().DataToString());
             Assert.Equal("secret", EncryptionHelper.Decrypt(EncryptionHelper.Encrypt("secret")));
         }
 

@@ -52,10 +52,10 @@ namespace Garvovex.Backend.Test.Support.Database
 
     public class DatabaseModifier
     {
-        private const string DBPASSWORD = "";
-        private const string HOSTNAME = "localhost";
+        private static string DBPASSWORD => PostgreSqlCommander.Password;
+        private static string HOSTNAME => PostgreSqlCommander.HostName;
         private const string DBNAME = "QSR";
-        private const string DBPORT = "4432";
+        private static string DBPORT => PostgreSqlCommander.Port;
 
         /// <summary>
         /// Returns true only when exactly one row changed; zero rows, several rows or any exception

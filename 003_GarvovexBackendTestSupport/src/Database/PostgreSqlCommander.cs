@@ -17,6 +17,14 @@ namespace Garvovex.Backend.Test.Support.Database
         private const string DBPORT = "4432";
 
         /// <summary>
+        /// The server of the repository database, for this class and DatabaseModifier: the local
+        /// install's unless a caller points them at another.
+        /// </summary>
+        public static string HostName { get; set; } = HOSTNAME;
+        public static string Port { get; set; } = DBPORT;
+        public static string Password { get; set; } = DBPASSWORD;
+
+        /// <summary>
         /// A backup is only taken when no file exists at the location, so an older snapshot is
         /// never overwritten; the result reports whether the file exists afterwards.
         /// </summary>
@@ -154,7 +162,7 @@ namespace Garvovex.Backend.Test.Support.Database
                 throw;
             }
 
-            return $"host={HOSTNAME};database={DBNAME};user={userName};password={DBPASSWORD};port={DBPORT}";
+            return $"host={HostName};database={DBNAME};user={userName};password={Password};port={Port}";
         }
 
     }

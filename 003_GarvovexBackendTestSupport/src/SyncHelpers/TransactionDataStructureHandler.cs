@@ -4,8 +4,8 @@ using System.Security.Cryptography;
 namespace Garvovex.Backend.Test.Support.SyncHelpers
 {
     /// <summary>
-    /// Record layout read by these helpers: a 4-byte size, that many data bytes, then a 16-byte MD5
-    /// checksum. Trail holds CR LF.
+    /// Record layout read by these helpers: a 4-byte size, that many data bytes, a 16-byte MD5
+    /// checksum, then the Trail, CR LF.
     /// </summary>
     public static class TransactionDataStructureHandler
     {

@@ -30,12 +30,12 @@ namespace Garvovex.Backend.Test.Support.SyncHelpers
         }
 
         /// <summary>
-        /// Builds a one-element array holding only the data. It has no size or checksum, so it is
-        /// not a full line for AppendLine, which reads indexes 0 and 2.
+        /// Builds a full line of the data's size, the data and its checksum, as AppendLine writes it.
         /// </summary>
         public static byte[][] StringToData(this string transactionLine)
         {
-            var dataLine = new byte[][] { TransactionDataParser.StringToByte(transactionLine) };
+            var data = TransactionDataParser.StringToByte(transactionLine);
+            var dataLine = new byte[][] { System.BitConverter.GetBytes(data.Length), data, data.CalculateHash() };
 
             return dataLine;
         }
