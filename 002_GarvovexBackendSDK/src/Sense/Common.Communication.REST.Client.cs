@@ -150,10 +150,13 @@ namespace Garvovex.Sense.Common.Communication.REST.Client
             return _serializer.Deserialize(body, type);
         }
 
-        /// <summary> Query keys and values are URL-encoded; a null value is sent empty. </summary>
+        /// <summary>
+        /// A suffix without a leading slash ("slaves" on "/monitor/") is a segment of its own. Query
+        /// keys and values are URL-encoded; a null value is sent empty.
+        /// </summary>
         private Uri GetUri(string uriSuffix, IDictionary<string, string> parameters)
         {
-            var uri = _baseUri.AbsoluteUri.TrimEnd('/') + uriSuffix;
+            var uri = _baseUri.AbsoluteUri.TrimEnd('/') + (uriSuffix.Length == 0 || uriSuffix[0] == '/' || uriSuffix[0] == '?' ? "" : "/") + uriSuffix;
             if (parameters != null && parameters.Count > 0)
                 uri += (uriSuffix.Contains("?") ? "&" : "?") + string.Join("&", parameters.Select(x => Uri.EscapeDataString(x.Key) + "=" + Uri.EscapeDataString(x.Value ?? string.Empty)));
             return new Uri(uri);
