@@ -10,6 +10,8 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Reflection;
+using System.Security.Cryptography.X509Certificates;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
 namespace Garvovex.Sense.Stubs
@@ -36,6 +38,7 @@ namespace Garvovex.Sense.Stubs
         private const int Started = 2, Aborted = 6, FinishedSuccess = 7, FinishedFail = 8;
         private static readonly string[] Keywords = { "full", "count", "many", "table", "previewcreateprivilege" };
         private static readonly string Version = Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
+        private static readonly string ExportFolder = Path.Combine(Path.GetTempPath(), "Exported Certificates");
 
         private delegate Response Handler(Request request, string[] args);
 
@@ -187,6 +190,46 @@ namespace Garvovex.Sense.Stubs
             if (change.ChangeType == Store.Updated && (type == "proxyservice" || type == "virtualproxyconfig"))
                 lock (_gate)
                     _proxyRestarted = true;
+            if (type == "virtualproxyconfig" && change.ChangeType == Store.Deleted)
+                Unlink(change.Entity);
+            if (type == "userdirectory" && change.ChangeType == Store.Added)
+                Configure(change.Entity);
+        }
+
+        /// <summary>A deleted virtual proxy leaves the proxies that served it.</summary>
+        private void Unlink(JObject virtualProxy)
+        {
+            foreach (var proxy in _store.List("proxyservice"))
+            {
+                var settings = proxy["settings"] as JObject;
+                var linked = settings?["virtualProxies"] as JArray ?? new JArray();
+                if (linked.Any(v => (string)v["id"] == (string)virtualProxy["id"]))
+                {
+                    settings["virtualProxies"] = new JArray(linked.Where(v => (string)v["id"] != (string)virtualProxy["id"]));
+                    _store.Update("proxyservice", Guid.Parse((string)proxy["id"]), new JObject { ["settings"] = settings }, "INTERNAL\\sa_repository");
+                }
+            }
+        }
+
+        /// <summary>
+        /// A new user directory connector is configured when each of its settings has a value, and is
+        /// then operational (its source is not reached from here); it gets its user sync task.
+        /// </summary>
+        private void Configure(JObject directory)
+        {
+            var missing = (directory["settings"] as JArray ?? new JArray()).OfType<JObject>()
+                .Where(setting => string.IsNullOrEmpty((string)setting["value"]) && string.IsNullOrEmpty((string)setting["secretValue"])).Select(setting => (string)setting["name"]).ToList();
+            var error = missing.Count == 0 ? "" : "No value for " + string.Join(", ", missing);
+            var user = (string)directory["modifiedByUserName"];
+            _store.Update("userdirectory", Guid.Parse((string)directory["id"]), new JObject
+            {
+                ["configured"] = missing.Count == 0, ["operational"] = missing.Count == 0, ["configuredError"] = error, ["operationalError"] = error
+            }, user);
+            _store.Add("usersynctask", new JObject
+            {
+                ["name"] = directory["name"] + "_usersynctask", ["taskType"] = 2, ["enabled"] = true,
+                ["userDirectory"] = new JObject { ["id"] = directory["id"], ["name"] = directory["name"] }
+            }, user);
         }
 
         /// <summary>Create, read, update, delete, lists, counts and tables of any entity type.</summary>
@@ -275,6 +318,14 @@ namespace Garvovex.Sense.Stubs
                 return Response.Empty();
             });
 
+            // Rule audits: the enabled rules of the category whose resource filter reaches the type,
+            // on each resource and user the filters select. This stand-in has no rule engine: a
+            // rule's condition is not evaluated, it applies wherever its resource filter reaches.
+            foreach (var category in new[] { "security", "license" })
+                On(qrs, "POST", "systemrule/" + category + "/audit", (r, a) => Response.Json(200, Audit(Object(r, "AuditParameters"), category)));
+            // Reads are filtered here, in the repository.
+            On(qrs, "GET", "systemrule/security/readaccesscontrolmode", (r, a) => Response.Json(200, "RepositoryFiltering"));
+
             // Licences: none is ever granted.
             On(qrs, "GET", "license", (r, a) => Response.Empty(200));
             On(qrs, "GET", "license/datamarket", (r, a) => Response.Empty(200));
@@ -283,6 +334,37 @@ namespace Garvovex.Sense.Stubs
             On(qrs, "POST", "license", (r, a) => Refuse("License"));
             foreach (var method in new[] { "POST", "PUT" })
                 On(qrs, method, "license/*", (r, a) => a[0].EndsWith("table", StringComparison.OrdinalIgnoreCase) ? null : Refuse("License"));
+
+            // User directory connectors: a sync reads the connector's source, and no connector here
+            // has one, so it finds no users; deleting a connector deletes its users and sync tasks.
+            On(qrs, "POST", "userdirectoryconnector/syncuserdirectories", (r, a) =>
+            {
+                foreach (var id in (r.Json() as JArray ?? throw new ServiceException(400, "UserDirectory", "A list of ids is expected")).Select(t => Id((string)t, "UserDirectory")))
+                {
+                    var started = DateTime.UtcNow;
+                    if (_store.Get("userdirectory", id) == null)
+                        throw Store.NotFound("userdirectory", id);
+                    _store.Update("userdirectory", id, new JObject
+                    {
+                        ["syncStatus"] = 0, ["syncLastStarted"] = started.ToString("o"), ["syncLastSuccessfulEnded"] = DateTime.UtcNow.ToString("o")
+                    }, UserOf(r));
+                }
+                return Response.Empty();
+            });
+            On(qrs, "DELETE", "userdirectoryconnector/deleteudandusers", (r, a) =>
+            {
+                var id = Id(r["userDirectoryId"], "UserDirectory");
+                var directory = _store.Get("userdirectory", id) ?? throw Store.NotFound("userdirectory", id);
+                foreach (var user in _store.List("user", "userDirectory eq '" + ((string)directory["name"] ?? "").Replace("'", "''") + "'"))
+                    _store.Delete("user", Guid.Parse((string)user["id"]));
+                foreach (var task in _store.List("usersynctask", "userDirectory.id eq '" + id + "'"))
+                    _store.Delete("usersynctask", Guid.Parse((string)task["id"]));
+                _store.Delete("userdirectory", id);
+                return Response.Empty();
+            });
+            // The table of all tasks, of whatever type.
+            On(qrs, "POST", "task/table", (r, a) => Response.Json(201, Tables.Build(
+                new[] { "reloadtask", "externalprogramtask", "usersynctask" }.SelectMany(t => _store.List(t, r["filter"])), r.Json() as JObject, r)));
 
             // Selections.
             On(qrs, "POST", "selection/*", (r, a) => Guid.TryParse(a[0].Split('/')[0], out _) ? null : Response.Json(201, Select(r, a[0].ToLowerInvariant())));
@@ -365,6 +447,25 @@ namespace Garvovex.Sense.Stubs
             On(qrs, "DELETE", "notification", (r, a) => _notifications.Remove(Id(r["handle"], "Notification"))
                 ? Response.Empty() : Response.Error(404, "Notification", "No subscription " + r["handle"]));
             On(qrs, "GET", "notification/changes", (r, a) => Response.Json(200, _notifications.Since(r["since"] ?? DateTime.MinValue.ToString("o"), r["types"])));
+        }
+
+        private JObject Audit(JObject ask, string category)
+        {
+            var type = (string)ask["resourceType"] ?? "";
+            var resources = type.Length == 0 ? new List<JObject>() : _store.List(Store.TypePath(type), (string)ask["resourceFilter"]);
+            var users = _store.List("user", (string)ask["userFilter"]);
+            var rules = _store.List("systemrule", "category eq '" + category + "' and disabled ne true")
+                .Where(rule => ((string)rule["resourceFilter"] ?? "").Split(',')
+                    .Any(f => Regex.IsMatch(type + "_", "^" + Regex.Escape(f.Trim()).Replace(@"\*", ".*") + "$", RegexOptions.IgnoreCase))).ToList();
+            JObject ById(IEnumerable<JObject> items, params string[] names) =>
+                new JObject(items.Select(i => new JProperty((string)i["id"], new JObject(names.Select(n => new JProperty(n, i[n]))))));
+            return new JObject
+            {
+                ["schemaPath"] = "Audit", ["users"] = ById(users, "id", "userId", "userDirectory", "name"), ["resources"] = ById(resources, "id", "name"),
+                ["rules"] = ById(rules, "id", "name", "actions", "disabled"),
+                ["ruleApplication"] = new JArray(from rule in rules from resource in resources from user in users
+                    select new JObject { ["userID"] = user["id"], ["resourceID"] = resource["id"], ["ruleID"] = rule["id"], ["allowed"] = true })
+            };
         }
 
         /// <summary>Stores (or, for a null file, deletes) a library file; returns its URL.</summary>
@@ -611,6 +712,18 @@ namespace Garvovex.Sense.Stubs
                     }
                 });
             }
+            // The proxy's and the scheduler's one interface each: its OpenAPI description lists the
+            // routes served here and carries the service's version.
+            foreach (var root in new[] { qps, "qss" })
+            {
+                On(root, "GET", "about/openapi", (r, a) => Response.Json(200, new JArray(root)));
+                On(root, "GET", "about/openapi/{}", (r, a) => a[0] != root ? null : Response.Json(200, new JObject
+                {
+                    ["openapi"] = "3.0.1", ["info"] = new JObject { ["title"] = root, ["version"] = Version },
+                    ["paths"] = new JObject(_routes[root].GroupBy(route => "/" + string.Join("/", route.Item2))
+                        .Select(path => new JProperty(path.Key, new JObject(path.Select(route => route.Item1.ToLowerInvariant()).Distinct().Select(m => new JProperty(m, new JObject()))))))
+                }));
+            }
             On(qps, "GET", "alive", (r, a) => Response.Json(200, true));
             On(qps, "POST", "error", (r, a) => Response.Empty());
             On(qps, "POST", "notified", (r, a) => Response.Empty());
@@ -716,6 +829,23 @@ namespace Garvovex.Sense.Stubs
                 return Response.Empty();
             });
             On("setup", "GET", "certificatedistribution/ping", (r, a) => Response.Json(200, true));
+            // Certificate export: this machine's Sense certificates, written for each named machine to
+            // a folder of its own in the export folder, whose path is the answer.
+            On("qrs", "POST", "certificatedistribution/exportcertificates", (r, a) =>
+            {
+                var ask = Object(r, "CertificateExportParameters");
+                if (new[] { "1", "pem" }.Contains(((string)ask["exportFormat"] ?? "").ToLowerInvariant()))
+                    throw new ServiceException(400, "CertificateExportParameters.ExportFormat", "Only the Windows format is exported here");
+                var password = (string)ask["certificatePassword"] ?? "";
+                foreach (var machine in (ask["machineNames"] as JArray ?? new JArray()).Select(m => (string)m))
+                {
+                    var folder = Directory.CreateDirectory(Path.Combine(ExportFolder, machine)).FullName;
+                    File.WriteAllBytes(Path.Combine(folder, "client.pfx"), SenseCertificates.FindClient().Export(X509ContentType.Pfx, password));
+                    File.WriteAllBytes(Path.Combine(folder, "server.pfx"), SenseCertificates.FindService().Export(X509ContentType.Pfx, password));
+                    File.WriteAllBytes(Path.Combine(folder, "root.cer"), SenseCertificates.FindRoot().Export(X509ContentType.Cert));
+                }
+                return Response.Json(201, ExportFolder);
+            });
             // The SDK reads the bare state; the status helper of the test support reads {"value": state}.
             On("status", "GET", "servicestate", (r, a) => r.Path.EndsWith("/")
                 ? Response.Json(200, 2) : Response.Json(200, new JObject { ["value"] = 2 }));
