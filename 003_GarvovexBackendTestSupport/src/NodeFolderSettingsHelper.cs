@@ -62,7 +62,7 @@ namespace Garvovex.Backend.Test.Support
                     // empty.
                     if (String.IsNullOrEmpty(result))
                     {
-                        result = @"C:\ProgramData\Garvovex\Sense\Repository\";
+                        result = TestUtilities.SystemPath(@"C:\ProgramData\Garvovex\Sense\Repository\");
                     }
                     _staticContentRootFolder = result;
                 }
@@ -122,7 +122,7 @@ namespace Garvovex.Backend.Test.Support
                     // Same fallback rule as the static content root.
                     if (String.IsNullOrEmpty(result))
                     {
-                        result = @"C:\ProgramData\Garvovex\Sense\Repository\Archived Logs\";
+                        result = TestUtilities.SystemPath(@"C:\ProgramData\Garvovex\Sense\Repository\Archived Logs\");
                     }
                     _archivedLogsFolder = result;
                 }

@@ -25,6 +25,20 @@ namespace Garvovex.Backend.Test.Support
         }
 
         /// <summary>
+        /// A Windows path (C:\... or a share \\server\share\...) as this machine has it: as given,
+        /// unless SENSE_SYSTEM_ROOT names the folder that stands in for the system drive (Mono on
+        /// Linux, as for TelsaRex); the path then lies in that folder, a share under its server's name.
+        /// </summary>
+        public static string SystemPath(string windowsPath)
+        {
+            var root = Environment.GetEnvironmentVariable("SENSE_SYSTEM_ROOT");
+            if (string.IsNullOrEmpty(root))
+                return windowsPath;
+            var rest = windowsPath.Length > 1 && windowsPath[1] == ':' ? windowsPath.Substring(2) : windowsPath;
+            return root.TrimEnd('\\', '/') + System.IO.Path.DirectorySeparatorChar + rest.TrimStart('\\').Replace('\\', System.IO.Path.DirectorySeparatorChar);
+        }
+
+        /// <summary>
         /// Appends one entry to the system hosts file. This needs write access to that file, and
         /// any failure is turned into a failed test.
         /// </summary>

@@ -30,14 +30,14 @@ namespace Garvovex.Backend.Test.Support.Apps
 
         public AppHelper()
         {
-            _sharedversionpath = @"\\testcontent.example\share\server\test_data\Apps\" + SENSEDEFAULTVERSION + @"\";
+            _sharedversionpath = TestUtilities.SystemPath(@"\\testcontent.example\share\server\test_data\Apps\" + SENSEDEFAULTVERSION + @"\");
         }
 
         public AppHelper(string version)
         {
             // The dots are stripped from the version, so "1.2" looks in folder "Sense_12"; a
             // missing folder falls back to the default set.
-            string testpath = @"\\testcontent.example\share\server\test_data\Apps\Sense_" + version.Replace(".", string.Empty) + @"\";
+            string testpath = TestUtilities.SystemPath(@"\\testcontent.example\share\server\test_data\Apps\Sense_" + version.Replace(".", string.Empty) + @"\");
             if (Directory.Exists(testpath))
             {
                 Console.WriteLine("Found folder: " + testpath);
@@ -46,7 +46,7 @@ namespace Garvovex.Backend.Test.Support.Apps
             else
             {
                 Console.WriteLine("Folder not found, using default: " + testpath);
-                _sharedversionpath = @"\\testcontent.example\share\server\test_data\Apps\" + SENSEDEFAULTVERSION + @"\";
+                _sharedversionpath = TestUtilities.SystemPath(@"\\testcontent.example\share\server\test_data\Apps\" + SENSEDEFAULTVERSION + @"\");
             }    
         }
         
@@ -390,9 +390,7 @@ namespace Garvovex.Backend.Test.Support.Apps
             Assert.AreEqual(HttpStatusCode.Created, userRepository.LastResponse.StatusCode, userRepository.LastResponse.Body);
             Console.WriteLine("Response time: " + userRepository.LastResponse.Duration + " Task number " + iTaskNumber);
 
-            // TimeSpan.Milliseconds is only the millisecond component (0 to 999), so 1.25 s
-            // returns 250, not 1250.
-            return userRepository.LastResponse.Duration.Milliseconds;
+            return (int)userRepository.LastResponse.Duration.TotalMilliseconds;
         }
     }
 }

@@ -139,9 +139,7 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
                 File.Delete(file);
             }
 
-            // This checks for a whole path equal to the filter, not a substring, so remaining
-            // partial matches do not trip it.
-            Assert.IsFalse(Directory.GetFiles(pathOfExportedAppsViaSync).Contains(fileFilter), "There are remaining apps to delete");
+            Assert.IsFalse(Directory.GetFiles(pathOfExportedAppsViaSync).Any(file => file.Contains(fileFilter)), "There are remaining apps to delete");
         }
 
         /// <summary>
@@ -183,7 +181,7 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
 
                 //Checking it has been published
                 var publishedApp = _repository.App.Get(appGuid);
-                Assert.AreEqual(System.Net.HttpStatusCode.OK, repository.LastResponse.StatusCode, repository.LastResponse.Body);
+                Assert.AreEqual(System.Net.HttpStatusCode.OK, _repository.LastResponse.StatusCode, _repository.LastResponse.Body);
                 Assert.AreEqual(stream.ID, publishedApp.Stream.ID, "App has not been published");
             }
             return appGuids;

@@ -57,9 +57,9 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
 
             if (functional)
             {
-                Assert.IsTrue(userDirectory.Configured,
+                Assert.IsTrue(_userDirectory.Configured,
                     $"User directory connector {_userDirectory.Name} is not configured. Configured Error: {_userDirectory.ConfiguredError}");
-                Assert.IsTrue(userDirectory.Operational,
+                Assert.IsTrue(_userDirectory.Operational,
                     $"User directory connector {_userDirectory.Name} is not operational. Operational Error: {_userDirectory.OperationalError}");
             }
 
@@ -454,7 +454,7 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
             Assert.AreEqual(usersPerGroup.Count, groups.Distinct().Count(), $"Wrong number of synced groups, expected: {usersPerGroup.Count}, got: {groups.Distinct().Count()}");
 
             // check number of mail addresses
-            var emails = qsUsers.Select(user => user.Attributes.FindAll(a => a.AttributeType == "Email").Select(a => a.AttributeValue).ToString()).ToList();
+            var emails = qsUsers.SelectMany(user => user.Attributes.FindAll(a => a.AttributeType == "Email").Select(a => a.AttributeValue)).ToList();
 
             Assert.AreEqual(qsUsers.Count, emails.Count, $"Wrong number of emails, expected: {qsUsers.Count}, got: {emails.Count}");
 

@@ -24,7 +24,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
         /// trimmed.
         /// </summary>
         private static readonly string _commandArguments = Directory.GetCurrentDirectory().Replace('"', ' ').Trim();
-        private const string EXTERNAL_MODULES_FILEPATH = "\\\\fileshare.example\\share\\server\\test_data\\" + "\\ExternalModules\\";
+        private static readonly string EXTERNAL_MODULES_FILEPATH = TestUtilities.SystemPath("\\\\fileshare.example\\share\\server\\test_data\\" + "\\ExternalModules\\");
 
         /// <summary>
         /// Each module type maps to a share folder named after the enum value.
@@ -87,7 +87,7 @@ namespace Garvovex.Backend.Test.Support.Proxy
         public void StartModule(ExternalModuleType externalModuleType)
         {
 
-            var arguments = $"node {_externalModuleStartArgs[externalModuleType]}\\{externalModuleType}.js".Replace("\\","\\");
+            var arguments = $"node {_externalModuleStartArgs[externalModuleType]}\\{externalModuleType}.js".Replace("\\", "/");
 
             // /C makes cmd exit after the command; the "&" below chains node after nodevars.bat so
             // node runs with its environment set.
@@ -121,11 +121,12 @@ namespace Garvovex.Backend.Test.Support.Proxy
         {
             try
             {
-                // GetProcessById throws ArgumentException when no process has this id; that is the
-                // "not running" signal.
-                var p = Process.GetProcessById(pid);
+                // First throws InvalidOperationException when no running process has this id; that
+                // is the "not running" signal. (Mono's GetProcessById still finds a process it has
+                // held, after it exited.)
+                var p = Process.GetProcesses().First(x => x.Id == pid);
             }
-            catch (ArgumentException)
+            catch (InvalidOperationException)
             {
                 Console.WriteLine(@"External authentication module is not running");
                 return false;
