@@ -167,6 +167,7 @@ namespace TelsaRex.Util
             SetConnectionString();
             SetCustomAppLocation();
             SetCustomLoggingLocations();
+            InitiateSystemPaths(this);
         }
 
         /// <summary>

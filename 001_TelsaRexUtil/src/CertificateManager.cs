@@ -2,8 +2,10 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using MonoStores = Mono.Security.X509.X509StoreManager;
 
 namespace TelsaRex.Util
 {
@@ -293,7 +295,7 @@ namespace TelsaRex.Util
         public void AddCertificate(X509Store givenCertificateStore, CertificateType certificateType)
         {
             _logger.Log(false, String.Format(CultureInfo.InvariantCulture, "AddCertificate(X509Store, CertificateType): type={0}, opening store...", certificateType));
-            givenCertificateStore.Open(OpenFlags.MaxAllowed);
+            givenCertificateStore.Open(OpenFlags.MaxAllowed | OpenFlags.ReadWrite);
             try
             {
                 _logger.Log(false, String.Format(CultureInfo.InvariantCulture, "AddCertificate(X509Store, CertificateType): source certificate path={0}", GetCertFullPath(certificateType)));
@@ -304,12 +306,33 @@ namespace TelsaRex.Util
 
                 _logger.Log(false, "Certificate created, adding to store...");
                 givenCertificateStore.Add(cert);
+                if (Type.GetType("Mono.Runtime") != null)
+                    KeepKeyAndTrustOnMono(cert, certificateType, givenCertificateStore.Location);
             }
             catch (Exception ex)
             {
                 _logger.Log(false, String.Format(CultureInfo.InvariantCulture, "Error: AddCertificate(X509Store, CertificateType): Exception: msg={0}, code={1}", ex.Message, ex.HResult));
             }
             givenCertificateStore.Close();
+        }
+
+        /// <summary>
+        /// Mono's store keeps an added certificate without its private key, and Mono's TLS trusts
+        /// only the roots in its own folder. On Mono the key goes where Mono's store finds it, and
+        /// a root also goes in that folder, as adding them to the store does on Windows.
+        /// </summary>
+        private static void KeepKeyAndTrustOnMono(X509Certificate2 cert, CertificateType certificateType, StoreLocation location)
+        {
+            var monoCertificate = new Mono.Security.X509.X509Certificate(cert.RawData) { RSA = cert.PrivateKey as RSA };
+            var machine = location == StoreLocation.LocalMachine;
+            var stores = machine ? MonoStores.LocalMachine : MonoStores.CurrentUser;
+            (certificateType == CertificateType.Root ? stores.TrustedRoot : stores.Personal).Import(monoCertificate);
+            if (certificateType != CertificateType.Root)
+                return;
+            // That folder holds one root per subject name, so the root replaces any of the same name.
+            var trust = (machine ? MonoStores.NewLocalMachine : MonoStores.NewCurrentUser).TrustedRoot;
+            trust.Remove(monoCertificate);
+            trust.Import(monoCertificate);
         }
 
         /// <summary>
@@ -334,10 +357,10 @@ namespace TelsaRex.Util
         public void RemoveCertificate(X509Store givenCertificateStore)
         {
             _logger.Log(false, "RemoveCertificate(X509Store): Opening certificate store...");
-            givenCertificateStore.Open(OpenFlags.MaxAllowed);
+            givenCertificateStore.Open(OpenFlags.MaxAllowed | OpenFlags.ReadWrite);
             try
             {
-                foreach (var cert in givenCertificateStore.Certificates)
+                foreach (var cert in new X509Certificate2Collection(givenCertificateStore.Certificates))
                 {
                     var extColl = cert.Extensions;                                         
                     foreach (var extension in extColl)

@@ -359,7 +359,7 @@ namespace TelsaRex.Util
             }
             // installLocalDb is a nullable flag. It is required only for a restore, and an
             // explicit false satisfies the check.
-            if (!util.IsBackup && !(util.InstallLocalDb.HasValue))
+            if (!util.IsBackup && !util.CleanDbOnly && !(util.InstallLocalDb.HasValue))
             {
                 throw new ArgumentException("Error: mandatory parameter installLocalDb not specified.");
             }

@@ -196,6 +196,7 @@ namespace TelsaRex.Util
 			LocationPath = string.Empty;
 			SenseRootPath = string.Empty;
 			CustomInstallationPath = string.Empty;
+			DatabasePort = DefaultPgDatabasePort;
 			SkipLogs = false;
 			CleanDb = false;
 			CleanDbOnly = false;

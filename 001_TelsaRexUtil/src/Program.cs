@@ -20,6 +20,7 @@ namespace TelsaRex.Util
             var job = validator.DetectJobType(args);
             CommonUtil util = job == 2 ? new RestoreUtil { InstallerManager = new GarvovexSenseInstallerManager() } : (CommonUtil)new BackupUtil();
             util.IsBackup = job == 1;
+            util.CleanDbOnly = job == 3;
             util = validator.ProcessArguments(args.Skip(1), util);
             // The path, installer and confirmation checks belong to backup and restore only.
             if (job != 3 && !validator.ValidateArgumentsAndNofity(util, job == 1))

@@ -40,6 +40,14 @@ namespace TelsaRex.Tests
         }
 
         [Fact]
+        public void DatabasePortDefaultsTo4432()
+        {
+            var util = Process(true, "-databaseHostName=h");
+            util.SetConnectionString();
+            Assert.Contains("Port=4432;", util.ConnectionString);
+        }
+
+        [Fact]
         public void ValuesAreSplitAtTheFirstEqualsSignAndSwitchesNeedAFlagCharacter()
         {
             var util = Process(false, "-path=/a=b", "/installdir=/opt", "databasePassword=ignored", "-databaseHostName=h", "-installLocalDb=TRUE");
