@@ -22,47 +22,40 @@ namespace TelsaRex.Tests
         private static readonly Guid LiveApp = Guid.NewGuid(), DeletedApp = Guid.NewGuid(), StreamlessApp = Guid.NewGuid();
         private static readonly Guid OwnedObject = Guid.NewGuid(), OrphanObject = Guid.NewGuid(), Segment = Guid.NewGuid();
 
-        private readonly string _host, _server, _database = "QSR_diag_" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        private readonly int _port;
+        private readonly string _host = TestServer.Host, _database = "QSR_diag_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        private readonly int _port = int.Parse(TestServer.Port);
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "diag_" + Guid.NewGuid().ToString("N"));
         private readonly TextWriter _console = Console.Out;
 
         public DiagnosticsTests()
         {
-            _host = Environment.GetEnvironmentVariable("TEST_PGHOST");
-            var port = Environment.GetEnvironmentVariable("TEST_PGPORT");
-            var password = Environment.GetEnvironmentVariable("TEST_PGPASSWORD");
-            if (string.IsNullOrEmpty(_host) || string.IsNullOrEmpty(port) || password == null)
-                throw new InvalidOperationException("The Diagnostics tests need a PostgreSQL server: set TEST_PGHOST, TEST_PGPORT and TEST_PGPASSWORD (user postgres), as .ci/run does.");
-            _port = int.Parse(port);
-            _server = $"Host={_host};Port={_port};Username=postgres;Password={password};Database=";
             Console.SetOut(new StringWriter());
             Directory.CreateDirectory(_dir);
 
-            Execute("postgres", $"CREATE DATABASE \"{_database}\"");
-            Execute(_database, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QsrSchema.sql")));
+            TestServer.Sql("postgres", $"CREATE DATABASE \"{_database}\"");
+            TestServer.Sql(_database, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "QsrSchema.sql")));
             var stream = Guid.NewGuid();
             var file = Guid.NewGuid();
             const string node = @"INSERT INTO ""ServerNodeConfigurations"" (""ID"", ""Name"", ""HostName"", ""IsCentral"", ""FailoverCandidate"", ""EngineEnabled"", ""ProxyEnabled"", ""SchedulerEnabled"") VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7)";
-            Execute(_database, node, Central, "Central", _host, true, false, false, true, true);
-            Execute(_database, node, Rim, "Rim", _host, false, true, true, false, false);
+            TestServer.Sql(_database, node, Central, "Central", _host, true, false, false, true, true);
+            TestServer.Sql(_database, node, Rim, "Rim", _host, false, true, true, false, false);
             foreach (var status in new[] { (Central, 0), (Central, 1), (Central, 2), (Rim, 1), (Rim, 3) })
-                Execute(_database, @"INSERT INTO ""ServiceStatus"" VALUES (@p0, @p1, @p2)", Guid.NewGuid(), status.Item2, status.Item1);
+                TestServer.Sql(_database, @"INSERT INTO ""ServiceStatus"" VALUES (@p0, @p1, @p2)", Guid.NewGuid(), status.Item2, status.Item1);
             const string user = @"INSERT INTO ""Users"" (""ID"", ""UserDirectory"", ""UserId"", ""Name"") VALUES (@p0, @p1, @p2, @p3)";
-            Execute(_database, user, Keep, "DIR", "jdoe", "John");
-            Execute(_database, user, Drop, "DIR", "jdoe", "John Doe");
-            Execute(_database, user, Other, "DIR", "asmith", "Ann");
-            Execute(_database, @"INSERT INTO ""Streams"" VALUES (@p0, @p1)", stream, "Everyone");
-            Execute(_database, @"INSERT INTO ""FileReferences"" VALUES (@p0)", file);
+            TestServer.Sql(_database, user, Keep, "DIR", "jdoe", "John");
+            TestServer.Sql(_database, user, Drop, "DIR", "jdoe", "John Doe");
+            TestServer.Sql(_database, user, Other, "DIR", "asmith", "Ann");
+            TestServer.Sql(_database, @"INSERT INTO ""Streams"" VALUES (@p0, @p1)", stream, "Everyone");
+            TestServer.Sql(_database, @"INSERT INTO ""FileReferences"" VALUES (@p0)", file);
             const string app = @"INSERT INTO ""Apps"" (""ID"", ""Name"", ""Stream_ID"", ""Published"", ""Deleted"") VALUES (@p0, @p1, @p2, @p3, @p4)";
-            Execute(_database, app, LiveApp, "Live", stream, true, false);
-            Execute(_database, app, DeletedApp, "Deleted", stream, false, true);
-            Execute(_database, app, StreamlessApp, "Streamless", Guid.NewGuid(), true, false);
+            TestServer.Sql(_database, app, LiveApp, "Live", stream, true, false);
+            TestServer.Sql(_database, app, DeletedApp, "Deleted", stream, false, true);
+            TestServer.Sql(_database, app, StreamlessApp, "Streamless", Guid.NewGuid(), true, false);
             const string owned = @"INSERT INTO ""{0}"" (""ID"", ""App_ID"", ""File_ID"", ""Owner_ID"") VALUES (@p0, @p1, @p2, @p3)";
-            Execute(_database, string.Format(owned, "AppObjects"), OwnedObject, LiveApp, file, Drop);
-            Execute(_database, string.Format(owned, "AppObjects"), OrphanObject, Guid.NewGuid(), file, Keep);
-            Execute(_database, string.Format(owned, "AppDataSegments"), Segment, LiveApp, file, Drop);
-            Execute(_database, @"INSERT INTO ""ServiceClusterSettingsSharedPersistenceProperties"" (""ID"", ""RootFolder"", ""AppFolder"", ""StaticContentRootFolder"", ""Connector32RootFolder"", ""Connector64RootFolder"", ""ArchivedLogsRootFolder"") VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
+            TestServer.Sql(_database, string.Format(owned, "AppObjects"), OwnedObject, LiveApp, file, Drop);
+            TestServer.Sql(_database, string.Format(owned, "AppObjects"), OrphanObject, Guid.NewGuid(), file, Keep);
+            TestServer.Sql(_database, string.Format(owned, "AppDataSegments"), Segment, LiveApp, file, Drop);
+            TestServer.Sql(_database, @"INSERT INTO ""ServiceClusterSettingsSharedPersistenceProperties"" (""ID"", ""RootFolder"", ""AppFolder"", ""StaticContentRootFolder"", ""Connector32RootFolder"", ""Connector64RootFolder"", ""ArchivedLogsRootFolder"") VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6)",
                 Guid.NewGuid(), @"\\fs\Sense", @"\\fs\Sense\Apps", @"\\fs\Sense\StaticContent", @"\\fs\Sense\Connector32", @"\\fs\Sense\Connector64", @"\\fs\Sense\ArchivedLogs");
         }
 
@@ -70,26 +63,14 @@ namespace TelsaRex.Tests
         {
             Console.SetOut(_console);
             NpgsqlConnection.ClearAllPools();
-            Execute("postgres", $"DROP DATABASE IF EXISTS \"{_database}\" WITH (FORCE)");
+            TestServer.Sql("postgres", $"DROP DATABASE IF EXISTS \"{_database}\" WITH (FORCE)");
             Directory.Delete(_dir, true);
-        }
-
-        private void Execute(string database, string sql, params object[] values)
-        {
-            using (var connection = new NpgsqlConnection(_server + database))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (var i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i]);
-                command.ExecuteNonQuery();
-            }
         }
 
         private List<object> Column(string sql)
         {
             var column = new List<object>();
-            using (var connection = new NpgsqlConnection(_server + _database))
+            using (var connection = new NpgsqlConnection(TestServer.ConnectionString(_database)))
             using (var command = new NpgsqlCommand(sql, connection))
             {
                 connection.Open();
@@ -100,7 +81,7 @@ namespace TelsaRex.Tests
             return column;
         }
 
-        private NpgsqlConnection Qsr() => new NpgsqlConnection(_server + _database);
+        private NpgsqlConnection Qsr() => new NpgsqlConnection(TestServer.ConnectionString(_database));
 
         /// <summary>The log file that a call wrote under the test's folder, with its prefix.</summary>
         private string LogOf(string prefix) => File.ReadAllText(Directory.GetFiles(_dir, prefix + "*.log").Single());

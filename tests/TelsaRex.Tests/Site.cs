@@ -28,9 +28,9 @@ namespace TelsaRex.Tests
 
         public Site()
         {
-            Host = Setting("TEST_PGHOST");
-            Port = Setting("TEST_PGPORT");
-            Password = Setting("TEST_PGPASSWORD");
+            Host = TestServer.Host;
+            Port = TestServer.Port;
+            Password = TestServer.Password;
             Root = Path.Combine(Path.GetTempPath(), "telsarex-site-" + Guid.NewGuid().ToString("N"));
             SystemRoot = Path.Combine(Root, "C");
             Share = Path.Combine(Root, "share");
@@ -61,9 +61,6 @@ namespace TelsaRex.Tests
         private static string Repository => Path.GetFullPath(Path.Combine(Bin, "..", "..", "..", "..", ".."));
 
         private static string Stub(string name) => Path.Combine(Repository, "stubs", name, "bin", new DirectoryInfo(Bin).Parent.Name, "net48");
-
-        private static string Setting(string name) => Environment.GetEnvironmentVariable(name) ?? throw new InvalidOperationException(
-            "The TelsaRex job tests need a PostgreSQL server: set TEST_PGHOST, TEST_PGPORT and TEST_PGPASSWORD (user postgres), as .ci/run does.");
 
         /// <summary>Installs the site with the stand-in installer, which also creates QSR, and fills its folders.</summary>
         public void Install()
@@ -111,17 +108,7 @@ namespace TelsaRex.Tests
 
         public string Backup() => Directory.GetDirectories(Backups, ".*-Z.backup").Single();
 
-        public object Sql(string database, string sql, params object[] values)
-        {
-            using (var connection = new NpgsqlConnection($"Host={Host};Port={Port};Username=postgres;Password={Password};Database={database};Pooling=false"))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (var i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i]);
-                return command.ExecuteScalar();
-            }
-        }
+        public object Sql(string database, string sql, params object[] values) => TestServer.Sql(database, sql, values);
 
         public static string Exec(string file, string args)
         {

@@ -19,50 +19,31 @@ namespace Garvovex.Backend.Test.Support.Tests
             new[] { "AppSeedInfo", "AppSeedInfoes" }, new[] { "EngineServiceSettings", "EngineServiceSettings" }
         };
 
-        private readonly string _server;
         private readonly string _dir = Path.Combine(Path.GetTempPath(), "qsr_" + Guid.NewGuid().ToString("N"));
         private readonly Guid[] _ids = new Guid[Tables.Length];
 
         public DatabaseTests()
         {
-            var host = Environment.GetEnvironmentVariable("TEST_PGHOST");
-            var port = Environment.GetEnvironmentVariable("TEST_PGPORT");
-            var password = Environment.GetEnvironmentVariable("TEST_PGPASSWORD");
-            if (string.IsNullOrEmpty(host) || string.IsNullOrEmpty(port) || password == null)
-                throw new InvalidOperationException("The database tests need a PostgreSQL server: set TEST_PGHOST, TEST_PGPORT and TEST_PGPASSWORD (user postgres), as .ci/run does.");
-            PostgreSqlCommander.HostName = host;
-            PostgreSqlCommander.Port = port;
-            PostgreSqlCommander.Password = password;
-            _server = $"Host={host};Port={port};Username=postgres;Password={password};Database=";
+            PostgreSqlCommander.HostName = TestServer.Host;
+            PostgreSqlCommander.Port = TestServer.Port;
+            PostgreSqlCommander.Password = TestServer.Password;
             Directory.CreateDirectory(_dir);
 
-            Run("postgres", "DROP DATABASE IF EXISTS \"QSR\" WITH (FORCE)");
-            Run("postgres", "CREATE DATABASE \"QSR\"");
+            TestServer.Sql("postgres", "DROP DATABASE IF EXISTS \"QSR\" WITH (FORCE)");
+            TestServer.Sql("postgres", "CREATE DATABASE \"QSR\"");
             for (var i = 0; i < Tables.Length; i++)
             {
                 _ids[i] = Guid.NewGuid();
-                Run("QSR", $"CREATE TABLE \"{Tables[i][1]}\" (\"ID\" uuid PRIMARY KEY, \"Name\" text NOT NULL)");
-                Run("QSR", $"INSERT INTO \"{Tables[i][1]}\" VALUES (@p0, @p1)", _ids[i], Tables[i][1]);
+                TestServer.Sql("QSR", $"CREATE TABLE \"{Tables[i][1]}\" (\"ID\" uuid PRIMARY KEY, \"Name\" text NOT NULL)");
+                TestServer.Sql("QSR", $"INSERT INTO \"{Tables[i][1]}\" VALUES (@p0, @p1)", _ids[i], Tables[i][1]);
             }
         }
 
         public void Dispose()
         {
             NpgsqlConnection.ClearAllPools();
-            Run("postgres", "DROP DATABASE IF EXISTS \"QSR\" WITH (FORCE)");
+            TestServer.Sql("postgres", "DROP DATABASE IF EXISTS \"QSR\" WITH (FORCE)");
             Directory.Delete(_dir, true);
-        }
-
-        private void Run(string database, string sql, params object[] values)
-        {
-            using (var connection = new NpgsqlConnection(_server + database))
-            using (var command = new NpgsqlCommand(sql, connection))
-            {
-                connection.Open();
-                for (var i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("p" + i, values[i]);
-                command.ExecuteNonQuery();
-            }
         }
 
         [Fact]
