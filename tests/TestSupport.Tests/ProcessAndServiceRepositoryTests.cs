@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Threading;
 using Garvovex.Backend.SDK;
 using Garvovex.Backend.Test.Support.Factories;
 using Xunit;
@@ -25,7 +26,9 @@ namespace Garvovex.Backend.Test.Support.Tests
             {
                 var manager = new HybridManagerMock.HybridManagerMock();
                 manager.Start(path, "60");
-                var process = Process.GetProcessesByName(Path.GetFileName(path)).Single();
+                // Mono gives a just started process its file name only once the program runs.
+                Process process = null;
+                Assert.True(SpinWait.SpinUntil(() => (process = Process.GetProcessesByName(Path.GetFileName(path)).SingleOrDefault()) != null, 5000));
                 var client = new RESTClient(Host, "/qrs", 4242, "INTERNAL", "sa_api");
                 manager.SendRequest(client, "first", "/about", HttpStatusCode.OK);
                 manager.SendRequest(client, "second", "/about", HttpStatusCode.OK);

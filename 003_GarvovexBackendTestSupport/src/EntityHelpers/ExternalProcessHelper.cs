@@ -1,4 +1,5 @@
 using System.Diagnostics;
+using System.IO;
 using NUnit.Framework;
 using Garvovex.Backend.Test.Support.ServiceHelpers;
 
@@ -16,8 +17,9 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
         {
             var process = Process.Start(path, flags);
             // Stays null when Process.Start reuses an existing process, and Stop then does
-            // nothing.
-            _processName = process?.ProcessName;
+            // nothing. The name is the started file's, as ProcessName gives it once the program
+            // runs; just after the start Mono may still give its own name or the whole path.
+            _processName = process == null ? null : Path.GetFileNameWithoutExtension(path);
         }
 
         public void Stop(string hostname)
