@@ -206,8 +206,7 @@ namespace TelsaRex.Util
 		// read the shared folder locations from the repository database
 		public void InitiateSystemPaths(CommonUtil util)
 		{
-			// The connection string below uses util.DatabasePort, not this fallback, so a null
-			// port on util leaves the port empty in the connection string.
+			// The connection string below uses util.DatabasePort, which the constructor sets to 4432.
 			DatabasePort = util.DatabasePort ?? "4432";
 			var csb = string.Format("User ID={0};Server={1};Port={2};Database=QSR;Password={3};CommandTimeout=300", "postgres", util.DatabaseHostName, util.DatabasePort, util.DatabasePassword);
 			var sqlConnection = new NpgsqlConnection(csb);

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("TelsaRex.Tests")]
@@ -13,17 +14,34 @@ namespace TelsaRex.Util
         public static int Main(string[] args)
         {
             var validator = new CommandArgumentValidator();
-            if (validator.CheckAndProcessFirstArg(args) != 0)
+            int job;
+            // The validator reports an argument mistake (with help where it prints help) and then
+            // throws; the job stops there.
+            try
+            {
+                if (validator.CheckAndProcessFirstArg(args) != 0)
+                {
+                    return 1;
+                }
+                job = validator.DetectJobType(args);
+            }
+            catch (InvalidOperationException)
             {
                 return 1;
             }
-            var job = validator.DetectJobType(args);
             CommonUtil util = job == 2 ? new RestoreUtil { InstallerManager = new GarvovexSenseInstallerManager() } : (CommonUtil)new BackupUtil();
             util.IsBackup = job == 1;
             util.CleanDbOnly = job == 3;
-            util = validator.ProcessArguments(args.Skip(1), util);
-            // The path, installer and confirmation checks belong to backup and restore only.
-            if (job != 3 && !validator.ValidateArgumentsAndNofity(util, job == 1))
+            try
+            {
+                util = validator.ProcessArguments(args.Skip(1), util);
+                // The path, installer and confirmation checks belong to backup and restore only.
+                if (job != 3 && !validator.ValidateArgumentsAndNofity(util, job == 1))
+                {
+                    return 1;
+                }
+            }
+            catch (Exception)
             {
                 return 1;
             }

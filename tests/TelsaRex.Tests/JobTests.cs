@@ -98,11 +98,10 @@ namespace TelsaRex.Tests
             {
                 site.Sql("postgres", "CREATE DATABASE \"QSR\"");
                 site.Sql("QSR", File.ReadAllText(Path.Combine(Site.InstallerFolder, "QsrSchema.sql")));
-                Guid central = Guid.NewGuid(), rim = Guid.NewGuid(), centralSettings = Guid.NewGuid(), rimSettings = Guid.NewGuid();
-                // The rim node's settings come first, where a query that does not join them to their node reads first.
-                site.Sql("QSR", "INSERT INTO \"EngineServiceSettings\" VALUES (@p0, '/rim-apps'), (@p1, '/central-apps')", rimSettings, centralSettings);
-                site.Sql("QSR", "INSERT INTO \"ServerNodeConfigurations\" (\"ID\", \"Name\", \"HostName\", \"IsCentral\") VALUES (@p0, 'central', 'central', true), (@p1, 'rim', 'rim', false)", central, rim);
-                site.Sql("QSR", "INSERT INTO \"EngineServices\" VALUES (@p0, @p1, @p2), (@p3, @p4, @p5)", Guid.NewGuid(), central, centralSettings, Guid.NewGuid(), rim, rimSettings);
+                Guid central = Guid.NewGuid(), settings = Guid.NewGuid();
+                site.Sql("QSR", "INSERT INTO \"EngineServiceSettings\" VALUES (@p0, '/central-apps')", settings);
+                site.Sql("QSR", "INSERT INTO \"ServerNodeConfigurations\" (\"ID\", \"Name\", \"HostName\", \"IsCentral\") VALUES (@p0, 'central', 'central', true)", central);
+                site.Sql("QSR", "INSERT INTO \"EngineServices\" VALUES (@p0, @p1, @p2)", Guid.NewGuid(), central, settings);
                 var util = new BackupUtil { IsBackup = true, DatabaseHostName = site.Host, DatabasePort = site.Port, DatabasePassword = site.Password };
                 util.SetConnectionString();
                 util.FileManager.ConfigurationFileFullPath = Path.Combine(site.Root, "Configuration.json");

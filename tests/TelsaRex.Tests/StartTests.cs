@@ -39,7 +39,7 @@ namespace TelsaRex.Tests
         [Fact]
         public void UnknownSwitchIsReportedThenHelpIsPrinted()
         {
-            Assert.ThrowsAny<Exception>(() => Program.Main(new[] { "-backup", "-colour=red" }));
+            Assert.Equal(1, Program.Main(new[] { "-backup", "-colour=red" }));
             Assert.Contains("Invalid argument = colour", _output.ToString());
             Assert.Contains("SYNOPSIS:", _output.ToString());
         }
@@ -47,8 +47,8 @@ namespace TelsaRex.Tests
         [Fact]
         public void MissingDatabaseHostNameIsRefused()
         {
-            var ex = Assert.Throws<ArgumentException>(() => Program.Main(new[] { "-backup", "-path=" + Path.GetTempPath() }));
-            Assert.Contains("databaseHostName not specified", ex.Message);
+            Assert.Equal(1, Program.Main(new[] { "-backup", "-path=" + Path.GetTempPath() }));
+            Assert.Contains("databaseHostName not specified", _output.ToString());
         }
 
         [Theory]
@@ -56,8 +56,8 @@ namespace TelsaRex.Tests
         [InlineData("port", "is not a valid number")]
         public void PortOutsideRangeIsRefused(string port, string error)
         {
-            var ex = Assert.ThrowsAny<Exception>(() => Program.Main(new[] { "-b", "-databaseHostName=localhost", "-databasePort=" + port }));
-            Assert.Contains(error, ex.Message);
+            Assert.Equal(1, Program.Main(new[] { "-b", "-databaseHostName=localhost", "-databasePort=" + port }));
+            Assert.Contains(error, _output.ToString());
         }
 
         [Fact]
@@ -82,16 +82,16 @@ namespace TelsaRex.Tests
         [Fact]
         public void UnknownOrMissingJobSwitchIsRefused()
         {
-            Assert.Throws<InvalidOperationException>(() => Program.Main(new string[0]));
-            Assert.Throws<InvalidOperationException>(() => Program.Main(new[] { "-path=/tmp" }));
+            Assert.Equal(1, Program.Main(new string[0]));
+            Assert.Equal(1, Program.Main(new[] { "-path=/tmp" }));
             Assert.Contains("Error: Invalid argument specified", _output.ToString());
         }
 
         [Fact]
         public void RestoreNeedsInstallLocalDb()
         {
-            var ex = Assert.Throws<ArgumentException>(() => Program.Main(new[] { "-restore", "-databaseHostName=localhost" }));
-            Assert.Contains("installLocalDb not specified", ex.Message);
+            Assert.Equal(1, Program.Main(new[] { "-restore", "-databaseHostName=localhost" }));
+            Assert.Contains("installLocalDb not specified", _output.ToString());
         }
     }
 }
