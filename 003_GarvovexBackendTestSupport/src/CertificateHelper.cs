@@ -90,7 +90,6 @@ namespace Garvovex.Backend.Test.Support
 
             Assert.IsTrue(Directory.Exists(path + "\\" + hostName), "The specified directory doesn't exist");
 
-            // Formats other than PFX and PEM get only the directory check above.
             switch (exportFormat)
             {
             case ExportFormatEnum.Windows:

@@ -113,7 +113,7 @@ namespace Garvovex.Backend.SDK.Interface
 
                     query.Add("facility", facility.ToString());
 
-                    // The explicit object cast picks the Post overload that takes a body and a
+                    // The explicit type arguments pick the Post overload that takes a body and a
                     // query; the body itself is null.
                     _repositoryTestMode.RESTClient.Post<object, byte[]>("/log/activate", null, query, null, false);
                 }

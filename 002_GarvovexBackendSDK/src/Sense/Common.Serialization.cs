@@ -14,7 +14,6 @@ namespace Garvovex.Sense.Common.Serialization
     [Flags]
     public enum SerializationContextFlags
     {
-        None = 0
     }
 
     /// <summary> Picks the concrete class to read for an interface-typed value. </summary>

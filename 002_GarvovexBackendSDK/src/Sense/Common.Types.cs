@@ -6,9 +6,6 @@ namespace Garvovex.Sense.Common.Types
     /// <summary> The two differing values of one property. </summary>
     public interface IPropertyValues
     {
-        object Left { get; }
-
-        object Right { get; }
     }
 
     public class PropertyValues<T> : IPropertyValues
@@ -22,10 +19,6 @@ namespace Garvovex.Sense.Common.Types
         public T Left { get; private set; }
 
         public T Right { get; private set; }
-
-        object IPropertyValues.Left => Left;
-
-        object IPropertyValues.Right => Right;
     }
 
     /// <summary>

@@ -11,8 +11,6 @@ namespace Garvovex.Sense.Communication.Security
         /// <summary> Null when the store holds no client certificate. </summary>
         X509Certificate2 ClientCertificate { get; }
 
-        X509Certificate2 RootCertificate { get; }
-
         bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors);
     }
 

@@ -39,8 +39,6 @@ namespace Garvovex.Sense.Net
     public interface ILocalHostInfoPersistence
     {
         bool TryGetLocalHostInfo(out LocalHostInfo localHostInfo);
-
-        void SaveLocalhostInfo(LocalHostInfo localHostInfo);
     }
 
     public class NetworkInterfaceInformation
