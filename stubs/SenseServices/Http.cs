@@ -249,7 +249,7 @@ namespace Garvovex.Sense.Stubs
             {
                 return Response.Error(400, request.Path, "Malformed JSON: " + e.Message);
             }
-            catch (FormatException e)
+            catch (Exception e) when (e is FormatException || e is InvalidDataException)
             {
                 return Response.Error(400, request.Path, e.Message);
             }

@@ -7,10 +7,12 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.Compression;
 using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
@@ -39,6 +41,16 @@ namespace Garvovex.Sense.Stubs
         private static readonly string[] Keywords = { "full", "count", "many", "table", "previewcreateprivilege" };
         private static readonly string Version = Assembly.GetExecutingAssembly().GetName().Version.ToString(3);
         private static readonly string ExportFolder = Path.Combine(Path.GetTempPath(), "Exported Certificates");
+        private static readonly string ImportFolder = Path.Combine(Path.GetTempPath(), "Imported Apps");
+        private static readonly string[] TaskTypes = { "reloadtask", "externalprogramtask", "usersynctask" };
+        private static readonly string[] NodeServices = { "repositoryservice", "proxyservice", "schedulerservice", "engineservice", "printingservice" };
+
+        // The engine's names ("engineName=name", or the same name) of apps, app objects and internals, and data connections.
+        private const string EngineApp = "qID=id qName=name modifiedDate published publishTime description qLastReloadTime=lastReloadTime qFileSize=fileSize qOwner=owner";
+        private const string EngineObject = "qID=id qEngineObjectID=engineObjectId qContentHash=contentHash qAttributes=attributes title=name description qType=objectType "
+            + "qEngineObjectType=engineObjectType modifiedDate published publishTime approved owner qSize=size sourceObject draftObject qAppObjectBlobId=appObjectBlobId";
+        private const string EngineConnection = "qID=id qName=name qConnectStatement=connectionstring qType=type qUsername=username qPassword=password qLogOn=logOn "
+            + "qArchitecture=architecture modifiedDate qEngineObjectID=engineObjectId";
 
         private delegate Response Handler(Request request, string[] args);
 
@@ -51,6 +63,7 @@ namespace Garvovex.Sense.Stubs
         private readonly Dictionary<Guid, Guid> _exportTokens = new Dictionary<Guid, Guid>();
         private readonly Dictionary<string, byte[]> _contentFiles = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<Guid, Tuple<string, Guid>> _executions = new Dictionary<Guid, Tuple<string, Guid>>();
+        private readonly Dictionary<Guid, byte[]> _downloads = new Dictionary<Guid, byte[]>();
         private readonly Dictionary<string, JObject> _sessions = new Dictionary<string, JObject>();
         private readonly Dictionary<string, JObject> _tickets = new Dictionary<string, JObject>();
         private readonly Dictionary<Guid, JObject> _testListeners = new Dictionary<Guid, JObject>();
@@ -95,13 +108,13 @@ namespace Garvovex.Sense.Stubs
             return root == "qrs" ? Entities(request, method, rest) : null;
         }
 
-        /// <summary>The engine: JSON-RPC over the websocket, for services only; a user gets no licence.</summary>
+        /// <summary>The engine: JSON-RPC over the websocket, for services only; a user, or a caller that names none, gets no licence.</summary>
         public void Engine(WebSocket socket)
         {
             var user = socket.Request.User;
-            if (user != null && !user.StartsWith("INTERNAL\\", StringComparison.OrdinalIgnoreCase))
+            if (user == null || !user.StartsWith("INTERNAL\\", StringComparison.OrdinalIgnoreCase))
             {
-                socket.Send(new JObject { ["jsonrpc"] = "2.0", ["method"] = "OnLicenseAccessDenied", ["params"] = new JObject { ["user"] = user, ["message"] = "No license is available for " + user } }
+                socket.Send(new JObject { ["jsonrpc"] = "2.0", ["method"] = "OnLicenseAccessDenied", ["params"] = new JObject { ["user"] = user, ["message"] = "No license is available for " + (user ?? "a caller that names no user") } }
                     .ToString(Newtonsoft.Json.Formatting.None));
                 return;
             }
@@ -166,23 +179,31 @@ namespace Garvovex.Sense.Stubs
 
         private JObject Node => _store.Get("servernodeconfiguration", _nodeId);
 
-        private JObject NodeReference => new JObject { ["id"] = _nodeId.ToString(), ["name"] = Node["name"], ["hostName"] = Node["hostName"] };
+        private JObject NodeReference => Reference(Node);
+
+        private static JObject Reference(JObject node) => new JObject { ["id"] = node["id"], ["name"] = node["name"], ["hostName"] = node["hostName"] };
 
         /// <summary>A single-node site: its central node and the services this program stands in for.</summary>
         private void Seed()
         {
             const string system = "INTERNAL\\sa_repository";
-            _nodeId = Guid.Parse((string)_store.Add("servernodeconfiguration", new JObject
+            var node = _store.Add("servernodeconfiguration", new JObject
             {
                 ["name"] = "Central", ["hostName"] = _host, ["isCentral"] = true, ["nodePurpose"] = 0,
-                ["engineEnabled"] = true, ["proxyEnabled"] = true, ["schedulerEnabled"] = true, ["printingEnabled"] = false
-            }, system)["id"]);
-            foreach (var service in new[] { "repositoryservice", "proxyservice", "schedulerservice", "engineservice" })
-                _store.Add(service, new JObject { ["serverNodeConfiguration"] = NodeReference, ["settings"] = new JObject() }, system);
+                ["engineEnabled"] = true, ["proxyEnabled"] = true, ["schedulerEnabled"] = true, ["printingEnabled"] = true
+            }, system);
+            _nodeId = Guid.Parse((string)node["id"]);
+            AddServices(node, system);
             _store.Add("servicecluster", new JObject { ["name"] = "ServiceCluster", ["settings"] = new JObject() }, system);
+            _store.Add("stream", new JObject { ["name"] = "Monitoring apps" }, system);
             for (var serviceType = 0; serviceType < 4; serviceType++)
                 _store.Add("servicestatus", new JObject { ["serverNodeConfiguration"] = NodeReference, ["serviceType"] = serviceType, ["serviceState"] = 2, ["timestamp"] = Store.Now() }, system);
         }
+
+        /// <summary>Adds the node's services, the repository and each that the node enables; gives their ids by type.</summary>
+        private JObject AddServices(JObject node, string user) => new JObject(NodeServices
+            .Where(service => service == "repositoryservice" || (bool?)node[service.Replace("service", "Enabled")] == true)
+            .Select(service => new JProperty(service + "ID", _store.Add(service, new JObject { ["serverNodeConfiguration"] = Reference(node), ["settings"] = new JObject() }, user)["id"])));
 
         private void OnChanged(Change change)
         {
@@ -190,6 +211,10 @@ namespace Garvovex.Sense.Stubs
             if (type == "app" && change.ChangeType == Store.Deleted)
                 lock (_gate)
                     _appFiles.Remove(Guid.Parse((string)change.Entity["id"]));
+            if (change.ChangeType == Store.Deleted)
+                lock (_gate)
+                    foreach (var reference in change.Entity["references"] as JArray ?? new JArray())
+                        _contentFiles.Remove((string)reference["logicalPath"]);
             if (change.ChangeType == Store.Updated && (type == "proxyservice" || type == "virtualproxyconfig"))
                 lock (_gate)
                     _proxyRestarted = true;
@@ -248,11 +273,11 @@ namespace Garvovex.Sense.Stubs
             switch (method + " " + (rest.Length == 0 ? "" : Guid.TryParse(rest[0], out _) ? "{id}" : rest[0]) + (rest.Length > 1 ? "/" + string.Join("/", rest.Skip(1)) : ""))
             {
                 case "GET ":
-                    return Response.Json(200, new JArray(_store.List(typePath, request["filter"], request["orderby"]).Select(e => Privileges(Condensed(e), request))));
+                    return Response.Json(200, new JArray(List(typePath, request["filter"], request["orderby"]).Select(e => Privileges(Condensed(e), request))));
                 case "GET full":
-                    return Response.Json(200, new JArray(_store.List(typePath, request["filter"], request["orderby"]).Select(e => Privileges(e, request))));
+                    return Response.Json(200, new JArray(List(typePath, request["filter"], request["orderby"]).Select(e => Privileges(e, request))));
                 case "GET count":
-                    return Response.Json(200, _store.List(typePath, request["filter"]).Count);
+                    return Response.Json(200, List(typePath, request["filter"]).Count);
                 case "POST ":
                     return Response.Json(201, Privileges(_store.Add(typePath, Object(request, name), user), request));
                 case "POST many":
@@ -261,7 +286,7 @@ namespace Garvovex.Sense.Stubs
                 case "POST previewcreateprivilege":
                     return Response.Json(200, true);
                 case "POST table":
-                    return Response.Json(201, Tables.Build(_store.List(typePath, request["filter"]), request.Json() as JObject, request));
+                    return Response.Json(201, Tables.Build(List(typePath, request["filter"]), request.Json() as JObject, request));
                 case "GET {id}":
                     return Response.Json(200, Privileges(_store.Get(typePath, Guid.Parse(rest[0])) ?? throw Store.NotFound(typePath, Guid.Parse(rest[0])), request));
                 case "PUT {id}":
@@ -274,6 +299,10 @@ namespace Garvovex.Sense.Stubs
             }
         }
 
+        /// <summary>The entities of the type; "task" is the view over the tasks of every type.</summary>
+        private List<JObject> List(string typePath, string filter, string orderBy = null) => typePath != "task" ? _store.List(typePath, filter, orderBy)
+            : Filter.Order(TaskTypes.SelectMany(type => _store.List(type, filter)), orderBy).ToList();
+
         private static JObject Object(Request request, string schemaPath) =>
             request.Json() as JObject ?? throw new ServiceException(400, schemaPath, "A JSON object is expected");
 
@@ -284,9 +313,11 @@ namespace Garvovex.Sense.Stubs
         private static JObject Privileges(JObject entity, Request request)
         {
             if (request["privileges"] == "true")
-                entity["privileges"] = new JArray("create", "read", "update", "delete");
+                entity["privileges"] = Everything;
             return entity;
         }
+
+        private static JArray Everything => new JArray("create", "read", "update", "delete");
 
         private void Repository()
         {
@@ -299,16 +330,37 @@ namespace Garvovex.Sense.Stubs
             }));
             On(qrs, "GET", "about/api/description", (r, a) =>
                 Response.Json(200, new JArray(_routes.SelectMany(root => root.Value.Select(route => route.Item1 + " /" + root.Key + "/" + string.Join("/", route.Item2))))));
-            On(qrs, "GET", "about/api/default/*", (r, a) => Response.Json(200, new JObject
-            {
-                ["id"] = Guid.Empty.ToString(), ["createdDate"] = "1753-01-01T00:00:00.000Z", ["modifiedDate"] = "1753-01-01T00:00:00.000Z",
-                ["modifiedByUserName"] = "", ["schemaPath"] = Store.TypeName(a[0].ToLowerInvariant())
-            }));
+            On(qrs, "GET", "about/api/default/*", (r, a) => Response.Json(200, Default(a[0].ToLowerInvariant())));
+            On(qrs, "GET", "about/api/default", (r, a) => Response.Json(200, new JObject(_store.Types().Select(type => new JProperty(Store.TypeName(type), Default(type))))));
+            // The model's enums are the real server's; this stand-in describes none (plain).
+            On(qrs, "GET", "about/api/enums", (r, a) => Response.Json(200, new JObject()));
             On(qrs + " qps", "GET", "about/testmode", (r, a) => Response.Json(200, true));
             Handler health = (r, a) => Response.Json(200, "Running since " + _start.ToString("o") + ", " + _requests + " requests served");
             On(qrs + " qps qss", "GET", "health", health);
             On("health", "GET", "", health);
             On(qrs, "GET", "servernodeconfiguration/local", (r, a) => Response.Json(200, Node));
+            foreach (var service in NodeServices)
+                On(qrs, "GET", service + "/local", (r, a) => Response.Json(200, _store.List(service, "serverNodeConfiguration.id eq '" + _nodeId + "'").FirstOrDefault()
+                    ?? throw new ServiceException(404, Store.TypeName(service), "This node has no " + service)));
+            // A new node: its configuration's defaults, then the node added with its services.
+            On(qrs, "GET", "servernodeconfiguration/container", (r, a) => Response.Json(200, new JObject { ["schemaPath"] = "ServerNodeCreationContainer", ["configuration"] = Default("servernodeconfiguration") }));
+            On(qrs, "POST", "servernodeconfiguration/container", (r, a) =>
+            {
+                var node = _store.Add("servernodeconfiguration", Object(r, "ServerNodeCreationContainer")["configuration"] as JObject
+                    ?? throw new ServiceException(400, "ServerNodeCreationContainer.Configuration", "The node's configuration is missing"), UserOf(r));
+                var result = AddServices(node, UserOf(r));
+                result["schemaPath"] = "ServerNodeResultContainer";
+                result["configuration"] = node;
+                return Response.Json(201, result);
+            });
+            // Everything is kept in memory, on this one node.
+            On(qrs, "GET", "capability", (r, a) => Response.Json(200, new JObject { ["schemaPath"] = "RepositoryCapabilities", ["sharedPersistence"] = false, ["appImportFolderOnShare"] = false }));
+            On(qrs, "GET", "schedulerservice/sharedpersistence", (r, a) => Response.Json(200, false));
+            // Distributing certificates to a node, registering it and failing over to it are the real services' work:
+            // a node held here is answered plainly.
+            foreach (var call in new[] { "GET certificatedistribution/distributeCertificate/{}", "GET certificatedistribution/redistributeCertificate/{}", "GET servernoderegistration/start/{}", "POST failover/tonode/{}" })
+                On(qrs, call.Split(' ')[0], call.Split(' ')[1], (r, a) => Response.Json(200, Entity("servernodeconfiguration", a[0])["hostName"]));
+            On(qrs, "GET", "certificatedistribution/exportCertificatesPath", (r, a) => Response.Json(200, ExportFolder));
             On(qrs, "DELETE", "cache", (r, a) => Response.Empty());
             // The snapshot a rim node restores; the first is taken at start.
             On(qrs, "POST", "sync/snapshot", (r, a) =>
@@ -325,8 +377,28 @@ namespace Garvovex.Sense.Stubs
             // Rule audits: the enabled rules of the category whose resource filter reaches the type,
             // on each resource and user the filters select. This stand-in has no rule engine: a
             // rule's condition is not evaluated, it applies wherever its resource filter reaches.
+            // A preview is the audit of the rules there are. Without a rule engine, rules are neither
+            // parsed nor counted per user or action, nor synced (plain); every caller may reach every
+            // object and transient resource.
             foreach (var category in new[] { "security", "license" })
+            {
                 On(qrs, "POST", "systemrule/" + category + "/audit", (r, a) => Response.Json(200, Audit(Object(r, "AuditParameters"), category)));
+                On(qrs, "POST", "systemrule/" + category + "/audit/preview", (r, a) => Response.Json(200, Audit(Object(r, "AuditPreviewParameters"), category)));
+                On(qrs, "POST", "systemrule/" + category + "/useractions", (r, a) => Response.Json(200, new JArray()));
+            }
+            foreach (var call in new[] { "security/audit/matrix", "license/audit/matrix", "sync/audit", "sync/audit/preview", "sync/audit/matrix" })
+                On(qrs, "POST", "systemrule/" + call, (r, a) => Response.Json(200, new JObject()));
+            On(qrs, "GET", "systemrule/{}/associatedrules", (r, a) => Response.Json(200, new JArray(Rules(a[0], r["resourcetype"] ?? "").Select(Condensed))));
+            On(qrs, "GET", "systemrule/security/parsetree", (r, a) => Response.Json(200, new JObject { ["schemaPath"] = "BacktrackedRule" }));
+            On(qrs, "POST", "systemrule/security/audit/accessibleObjects", (r, a) =>
+                Response.Json(200, new JArray(_store.List(Store.TypePath((string)Object(r, "AccessibleObjectParameters")["resourceType"] ?? "")).Select(Condensed))));
+            On(qrs, "POST", "systemrule/security/audit/countresources", (r, a) =>
+            {
+                var ask = Object(r, "AuditCountParameters");
+                return Response.Json(200, _store.List(Store.TypePath((string)ask["resourceType"] ?? ""), (string)ask["resourceFilter"]).Count);
+            });
+            On(qrs, "POST", "systemrule/security/evaluatetransientresources", (r, a) => Response.Json(200, r.Json() as JArray ?? new JArray()));
+            On(qrs, "POST", "systemrule/security/resetcache", (r, a) => Response.Empty());
             // Reads are filtered here, in the repository.
             On(qrs, "GET", "systemrule/security/readaccesscontrolmode", (r, a) => Response.Json(200, "RepositoryFiltering"));
 
@@ -335,12 +407,18 @@ namespace Garvovex.Sense.Stubs
             On(qrs, "GET", "license/datamarket", (r, a) => Response.Empty(200));
             On(qrs, "GET", "license/datamarket/termsacceptance", (r, a) => Response.Empty(200));
             On(qrs, "GET", "license/download", (r, a) => Refuse("License"));
+            On(qrs, "GET", "license/accesstypeinfo", (r, a) => Response.Json(200, new JObject { ["schemaPath"] = "AccessTypesInfo", ["totalTokens"] = 0, ["availableTokens"] = 0 }));
+            On(qrs, "GET", "datamarket/settings", (r, a) => Response.Json(200, new JObject { ["schemaPath"] = "DataMarketConnectorSettings", ["termsAcceptance"] = null }));
             On(qrs, "POST", "license", (r, a) => Refuse("License"));
             foreach (var method in new[] { "POST", "PUT" })
                 On(qrs, method, "license/*", (r, a) => a[0].EndsWith("table", StringComparison.OrdinalIgnoreCase) ? null : Refuse("License"));
 
             // User directory connectors: a sync reads the connector's source, and no connector here
-            // has one, so it finds no users; deleting a connector deletes its users and sync tasks.
+            // has one (nor a type), so it finds no users but those held; deleting a connector deletes
+            // its users and sync tasks.
+            On(qrs, "GET", "userdirectoryconnector", (r, a) => Response.Json(200, new JObject()));
+            On(qrs, "POST", "userdirectoryconnector/refreshudctypes", (r, a) => Response.Json(201, new JObject()));
+            On(qrs, "GET", "user/sync/{}/{}", (r, a) => Response.Json(200, _store.List("user", "userDirectory eq " + Quote(a[0]) + " and userId eq " + Quote(a[1])).Count > 0));
             On(qrs, "POST", "userdirectoryconnector/syncuserdirectories", (r, a) =>
             {
                 foreach (var id in (r.Json() as JArray ?? throw new ServiceException(400, "UserDirectory", "A list of ids is expected")).Select(t => Id((string)t, "UserDirectory")))
@@ -366,12 +444,8 @@ namespace Garvovex.Sense.Stubs
                 _store.Delete("userdirectory", id);
                 return Response.Empty();
             });
-            // The table of all tasks, of whatever type.
-            On(qrs, "POST", "task/table", (r, a) => Response.Json(201, Tables.Build(
-                new[] { "reloadtask", "externalprogramtask", "usersynctask" }.SelectMany(t => _store.List(t, r["filter"])), r.Json() as JObject, r)));
-
             // Selections.
-            On(qrs, "POST", "selection/*", (r, a) => Guid.TryParse(a[0].Split('/')[0], out _) ? null : Response.Json(201, Select(r, a[0].ToLowerInvariant())));
+            On(qrs, "POST", "selection/*", (r, a) => Guid.TryParse(a[0].Split('/')[0], out _) || Keywords.Contains(a[0].ToLowerInvariant()) ? null : Response.Json(201, Select(r, a[0].ToLowerInvariant())));
             foreach (var method in new[] { "GET", "PUT", "POST", "DELETE" })
                 On(qrs, method, "selection/{}/*", (r, a) => Selected(r, Id(a[0], "Selection"), a[1].ToLowerInvariant()));
 
@@ -411,13 +485,135 @@ namespace Garvovex.Sense.Stubs
                 return Response.Bytes(200, AppFile(a[0]), "application/octet-stream");
             });
 
-            // Content libraries: the uploaded file is kept and listed as a reference of its library.
-            On(qrs, "POST", "contentlibrary/{}/uploadfile", (r, a) => Response.Json(201, Content(r, a[0], r.Body)));
-            On(qrs, "DELETE", "contentlibrary/{}/deletecontent", (r, a) =>
+            // The engine's new app, with its objects.
+            On(qrs, "POST", "app/create", (r, a) =>
             {
-                Content(r, a[0], null);
+                var bundle = Object(r, "EngineAppBundle");
+                var app = AddApp(r, (string)(bundle["qApp"] as JObject)?["qName"], new byte[0]);
+                var objects = (bundle["qAppObjects"] as JArray ?? new JArray()).OfType<JObject>().Select(item => Rename(item, EngineObject, true)).ToList();
+                objects.ForEach(item => item["app"] = new JObject { ["id"] = app["id"], ["name"] = app["name"] });
+                return Response.Json(201, new JObject
+                {
+                    ["qApp"] = Rename(app, EngineApp), ["qAddedAppObjects"] = new JArray(objects.Select(item => _store.Add("app/object", item, UserOf(r)))
+                        .Select(item => new JObject { ["qEngineObjectID"] = item["engineObjectId"], ["qItemID"] = item["id"] }))
+                });
+            });
+            // The engine's reads of an app: the stored app and its objects. Its change sets (replace,
+            // bulk, migrate) and migration are the engine's logic: they answer the stored app (plain).
+            foreach (var open in new[] { "open", "open/full", "open/export", "open/exportable", "open/offlineaccess", "enginedatasegment" })
+                On(qrs, "GET", "app/{}/" + open, (r, a) => Response.Json(200, Bundle(a[0])));
+            foreach (var change in new[] { "replace", "bulk", "migrate" })
+                On(qrs, "POST", "app/{}/" + change, (r, a) => Response.Json(201, Bundle(a[0])));
+            On(qrs, "PUT", "app/{}/migrate", (r, a) => Response.Json(200, App(a[0])));
+            On(qrs, "POST", "app/{}/migrationcompleted", (r, a) => Response.Json(201, App(a[0])));
+            On(qrs, "GET", "app/{}/hubinfo", (r, a) => Response.Json(200, Privileges(App(a[0]), r)));
+            On(qrs, "GET", "app/{}/state", (r, a) => Response.Json(200, new JObject { ["schemaPath"] = "AppState", ["appIsEnabled"] = App(a[0]) != null }));
+            // Held on this one node, an app is available (1).
+            On(qrs, "GET", "app/{}/availabilitystatus", (r, a) => Response.Json(200, App(a[0]) != null ? 1 : 0));
+            On(qrs, "GET", "app/{}/privileges", (r, a) => Response.Json(200, new JArray(new JObject { ["schemaPath"] = "ResourcePrivilegesCondensed", ["id"] = App(a[0])["id"], ["privileges"] = Everything })));
+            On(qrs, "DELETE", "app/{}/delete", (r, a) =>
+            {
+                _store.Delete("app", Id(a[0], "App"));
                 return Response.Empty();
             });
+            // The target app (?app=) gets this app's file.
+            On(qrs, "PUT", "app/{}/replace", (r, a) =>
+            {
+                var file = AppFile(a[0]);
+                var target = Guid.Parse((string)App(r["app"])["id"]);
+                lock (_gate)
+                    _appFiles[target] = file;
+                return Response.Json(200, _store.Update("app", target, new JObject { ["fileSize"] = file.Length }, UserOf(r)));
+            });
+            // An app file put in the import folder.
+            On(qrs, "GET", "app/importFolder", (r, a) => Response.Json(200, ImportFolder));
+            On(qrs, "POST", "app/import", (r, a) =>
+            {
+                var file = Path.Combine(ImportFolder, Path.GetFileName((string)r.Json() ?? ""));
+                return File.Exists(file) ? Response.Json(201, AddApp(r, r["name"], File.ReadAllBytes(file))) : Response.Error(404, "App", "No file " + file);
+            });
+            // Every caller sees every app in the hub.
+            On(qrs, "GET", "app/list", (r, a) => Response.Json(200, new JArray(_store.List("app").Select(app => Rename(app, EngineApp)))));
+            On(qrs, "GET", "app/hublist", (r, a) => Response.Json(200, new JArray(_store.List("app").Select(Condensed))));
+            On(qrs, "GET", "app/hublist/full", (r, a) => Response.Json(200, new JArray(_store.List("app"))));
+            On(qrs, "GET", "stream/list", (r, a) => Response.Json(200, new JArray(_store.List("stream").Select(stream => Rename(stream, "qID=id qName=name")))));
+            On(qrs, "GET", "contentlibrary/library", (r, a) => Response.Json(200, new JArray(_store.List("contentlibrary").Select(library => Rename(library, "qID=id qName=name")))));
+            On(qrs, "GET", "stream/monitoringapps", (r, a) => Response.Json(200, Named("stream", "Monitoring apps")));
+            On(qrs, "GET", "app/defaultmonitoringapps", (r, a) => Response.Json(200, new JArray(_store.List("app", "stream.id eq '" + Named("stream", "Monitoring apps")["id"] + "'").Select(Condensed))));
+
+            // App objects in the engine's form; a draft is linked to its source object, and committed to it.
+            On(qrs, "GET", "app/object/get", (r, a) => Response.Json(200, new JArray(_store.List("app/object", r["filter"]).Select(item => item["id"]))));
+            On(qrs, "GET", "app/object/{}/get", (r, a) => Response.Json(200, EngineForm(Entity("app/object", a[0]))));
+            On(qrs, "GET", "app/internal/{}/get", (r, a) => Response.Json(200, EngineForm(Entity("app/internal", a[0]))));
+            On(qrs, "POST", "app/object/{}/draft", (r, a) =>
+            {
+                _store.Update("app/object", Id(r["objectid"], "App.Object"), new JObject { ["draftObject"] = a[0] }, UserOf(r));
+                return Response.Json(201, EngineForm(_store.Update("app/object", Id(a[0], "App.Object"), new JObject { ["sourceObject"] = r["objectid"] }, UserOf(r))));
+            });
+            On(qrs, "GET", "app/object/{}/getdraft", (r, a) => Response.Json(200, EngineForm(Source(a[0]))));
+            On(qrs, "POST", "app/object/{}/{}/commit", (r, a) =>
+                Response.Json(201, EngineForm(_store.Update("app/object", Guid.Parse((string)Source(a[0])["id"]), new JObject { ["contentHash"] = a[1] }, UserOf(r)))));
+            foreach (var publish in new[] { "publish", "unpublish", "internal-publish", "internal-unpublish" })
+                On(qrs, "PUT", "app/object/{}/" + publish, (r, a) =>
+                {
+                    var item = _store.Update("app/object", Id(a[0], "App.Object"), new JObject { ["published"] = !publish.EndsWith("unpublish"), ["publishTime"] = Store.Now() }, UserOf(r));
+                    return Response.Json(200, publish.StartsWith("internal") ? EngineForm(item) : item);
+                });
+
+            // Data connections in the engine's form; without a rule engine every transient one is allowed.
+            On(qrs, "GET", "dataconnection/all", (r, a) => Response.Json(200, new JArray(_store.List("dataconnection").Select(connection => Rename(connection, EngineConnection)))));
+            On(qrs, "GET", "dataconnection/{}/get", (r, a) => Response.Json(200, Rename(Entity("dataconnection", a[0]), EngineConnection)));
+            On(qrs, "POST", "dataconnection/add", (r, a) =>
+                Response.Json(201, Rename(_store.Add("dataconnection", Rename(Object(r, "EngineDataConnection"), EngineConnection, true), UserOf(r)), EngineConnection)));
+            On(qrs, "PUT", "dataconnection/{}/update", (r, a) => Response.Json(200,
+                Rename(_store.Update("dataconnection", Id(a[0], "DataConnection"), Rename(Object(r, "EngineDataConnection"), EngineConnection, true), UserOf(r)), EngineConnection)));
+            foreach (var allow in new[] { "allowtransientcreate", "allowtransientupdate" })
+                On(qrs, "POST", "dataconnection/" + allow, (r, a) => Response.Json(200, true));
+
+            // Files of content libraries, app content, extensions and shared content: each is kept and
+            // listed as a reference of its owner.
+            foreach (var kind in new[] { "contentlibrary", "appcontent", "extension", "sharedcontent" })
+            {
+                On(qrs, "POST", kind + "/{}/uploadfile", (r, a) => Response.Json(201, Content(r, kind, a[0], r["externalpath"], r.Body)));
+                On(qrs, "DELETE", kind + "/{}/deletecontent", (r, a) =>
+                {
+                    Content(r, kind, a[0], r["externalpath"], null);
+                    return Response.Empty();
+                });
+            }
+            // The stored files under a path.
+            On(qrs, "GET", "staticcontent/enumerateFiles", (r, a) =>
+            {
+                lock (_gate)
+                    return Response.Json(200, new JArray(_contentFiles.Keys.Where(url => url.StartsWith(r["path"] ?? "", StringComparison.OrdinalIgnoreCase)).Select(url => new JObject { ["path"] = url })));
+            });
+            On(qrs, "POST", "tempcontent/create", (r, a) => Response.Json(201, _store.Add("tempcontent", new JObject { ["fileName"] = r["filename"], ["serveOnce"] = r["serveonce"] == "true" }, UserOf(r))));
+            // Extensions come as zip files, each with one or more .qext files; their schemas are those files.
+            On(qrs, "POST", "extension/upload", (r, a) => Response.Json(201, new JArray(Unzip(r, null).Select(name => Privileges(Named("extension", name), r)))));
+            On(qrs, "POST", "extension/name/{}", (r, a) => Response.Json(201, Privileges(Named("extension", Unzip(r, a[0]).First()), r)));
+            On(qrs, "DELETE", "extension/name/{}", (r, a) =>
+            {
+                _store.Delete("extension", Guid.Parse((string)Named("extension", a[0])["id"]));
+                return Response.Empty();
+            });
+            On(qrs, "GET", "extension/schema", (r, a) =>
+            {
+                lock (_gate)
+                    return Response.Json(200, new JObject(_store.List("extension").Select(extension => new JProperty((string)extension["name"],
+                        _contentFiles.TryGetValue("/extension/" + extension["name"] + "/" + extension["name"] + ".qext", out var qext) ? Json.Parse(Encoding.UTF8.GetString(qext)) : new JObject()))));
+            });
+            // Streams are not synced to a cloud, and client logs and log files are not kept, here (plain).
+            On(qrs, "POST", "stream/sync", (r, a) => Response.Empty());
+            On(qrs, "POST", "applicationlog", (r, a) => Response.Empty());
+            On(qrs, "POST", "managementconsolelog", (r, a) => Response.Empty());
+            On(qrs, "POST", "log/rolled/{}", (r, a) => Response.Empty());
+            On(qrs, "POST", "log/archive/{}", (r, a) => Response.Json(201, Guid.NewGuid()));
+            // The engines an app may open on: this site's engine nodes.
+            On(qrs, "POST", "loadbalancing/validengines", (r, a) => Response.Json(200, new JObject
+            {
+                ["schemaPath"] = "LoadBalancingResult", ["appID"] = Object(r, "LoadBalancingRequest")["appID"], ["loadBalancingResultCode"] = 0,
+                ["validEngines"] = new JArray(_store.List("engineservice").Select(engine => engine["serverNodeConfiguration"]?["hostName"]))
+            }));
 
             // Tasks (the scheduler master's routes are the same).
             foreach (var root in new[] { qrs, "qss" })
@@ -440,6 +636,27 @@ namespace Garvovex.Sense.Stubs
                     Stop(r, id);
                 return Response.Empty();
             });
+            // Reload tasks with their schema and composite events.
+            On(qrs, "POST", "reloadtask/create", (r, a) => Response.Json(201, TaskBundle(r, false)));
+            On(qrs, "POST", "reloadtask/update", (r, a) => Response.Json(201, TaskBundle(r, true)));
+            // The script log of a task's last execution, once archived, is the messages the scheduler
+            // posted for it; it is downloaded with a ticket.
+            On(qrs, "GET", "reloadtask/{}/scriptlog", (r, a) =>
+            {
+                var result = (Entity("reloadtask", a[0])["operational"] as JObject)?["lastExecutionResult"] as JObject;
+                if (result == null || (string)result["fileReferenceID"] != Id(r["fileReferenceId"], "FileReference").ToString())
+                    throw new ServiceException(404, "ReloadTask", "No script log " + r["fileReferenceId"] + " of task " + a[0]);
+                return Response.Json(200, Ticket(Encoding.UTF8.GetBytes(string.Join("\n", (result["details"] as JArray ?? new JArray()).Select(detail => (string)detail["message"])))));
+            });
+            // A virtual proxy's SAML metadata is the real proxy's to write: a plain document naming it.
+            On(qrs, "GET", "virtualproxyconfig/{}/generate/samlmetadata", (r, a) =>
+                Response.Json(200, Ticket(Encoding.UTF8.GetBytes("<EntityDescriptor entityID=\"" + Entity("virtualproxyconfig", a[0])["id"] + "\"/>"))));
+            // Script logs and SAML metadata.
+            On(qrs, "GET", "download/{}/{}/{}", (r, a) =>
+            {
+                lock (_gate)
+                    return _downloads.TryGetValue(Id(a[1], "Download"), out var file) ? Response.Bytes(200, file, "application/octet-stream") : Response.Error(404, "Download", "No download " + a[1]);
+            });
 
             // Change notifications.
             On(qrs, "POST", "notification", (r, a) =>
@@ -458,9 +675,7 @@ namespace Garvovex.Sense.Stubs
             var type = (string)ask["resourceType"] ?? "";
             var resources = type.Length == 0 ? new List<JObject>() : _store.List(Store.TypePath(type), (string)ask["resourceFilter"]);
             var users = _store.List("user", (string)ask["userFilter"]);
-            var rules = _store.List("systemrule", "category eq '" + category + "' and disabled ne true")
-                .Where(rule => ((string)rule["resourceFilter"] ?? "").Split(',')
-                    .Any(f => Regex.IsMatch(type + "_", "^" + Regex.Escape(f.Trim()).Replace(@"\*", ".*") + "$", RegexOptions.IgnoreCase))).ToList();
+            var rules = Rules(category, type);
             JObject ById(IEnumerable<JObject> items, params string[] names) =>
                 new JObject(items.Select(i => new JProperty((string)i["id"], new JObject(names.Select(n => new JProperty(n, i[n]))))));
             return new JObject
@@ -472,31 +687,108 @@ namespace Garvovex.Sense.Stubs
             };
         }
 
-        /// <summary>Stores (or, for a null file, deletes) a library file; returns its URL.</summary>
-        private string Content(Request request, string name, byte[] file)
+        /// <summary>The enabled rules of the category whose resource filter reaches the type.</summary>
+        private List<JObject> Rules(string category, string type) => _store.List("systemrule", "category eq " + Quote(category) + " and disabled ne true")
+            .Where(rule => ((string)rule["resourceFilter"] ?? "").Split(',')
+                .Any(f => Regex.IsMatch(type + "_", "^" + Regex.Escape(f.Trim()).Replace(@"\*", ".*") + "$", RegexOptions.IgnoreCase))).ToList();
+
+        /// <summary>
+        /// Stores (or, for a null file, deletes) a file of a content library or an app's content (each
+        /// added with its first file), an extension or shared content (by id); returns its URL.
+        /// </summary>
+        private string Content(Request request, string kind, string owner, string path, byte[] file)
         {
-            var path = request["externalpath"] ?? throw new ServiceException(400, "ContentLibrary", "externalpath is missing");
-            var url = "/content/" + name + "/" + path;
+            var typePath = kind == "appcontent" ? "app/content" : kind;
+            var name = Store.TypeName(typePath);
+            path = path ?? throw new ServiceException(400, name, "externalpath is missing");
+            var url = "/" + (kind == "contentlibrary" ? "content" : kind) + "/" + owner + "/" + path;
             lock (_gate)
             {
                 if (file != null && _contentFiles.ContainsKey(url) && request["overwrite"] != "true")
-                    throw new ServiceException(409, "ContentLibrary", "The file " + url + " exists; set overwrite to replace it");
+                    throw new ServiceException(409, name, "The file " + url + " exists; set overwrite to replace it");
                 if (file == null && !_contentFiles.Remove(url))
-                    throw new ServiceException(404, "ContentLibrary", "No file " + path + " in " + name);
-                var library = _store.List("contentlibrary", "name eq '" + name.Replace("'", "''") + "'").FirstOrDefault()
-                    ?? _store.Add("contentlibrary", new JObject { ["name"] = name, ["type"] = 0, ["references"] = new JArray() }, UserOf(request));
-                var references = new JArray((library["references"] as JArray ?? new JArray()).Where(f => (string)f["logicalPath"] != url));
+                    throw new ServiceException(404, name, "No file " + path + " in " + owner);
+                var entity = _store.List(typePath, (kind == "appcontent" ? "app.id" : kind == "sharedcontent" ? "id" : "name") + " eq " + Quote(owner)).FirstOrDefault()
+                    ?? (kind == "contentlibrary" ? _store.Add(typePath, new JObject { ["name"] = owner, ["type"] = 0, ["references"] = new JArray() }, UserOf(request))
+                    : kind == "appcontent" ? _store.Add(typePath, new JObject { ["app"] = new JObject { ["id"] = App(owner)["id"] }, ["references"] = new JArray() }, UserOf(request))
+                    : throw new ServiceException(404, name, "No " + name + " " + owner));
+                var references = new JArray((entity["references"] as JArray ?? new JArray()).Where(f => (string)f["logicalPath"] != url));
                 if (file != null)
                 {
                     references.Add(new JObject { ["id"] = Guid.NewGuid().ToString(), ["logicalPath"] = url, ["externalPath"] = path, ["size"] = file.Length });
                     _contentFiles[url] = file;
                 }
-                _store.Update("contentlibrary", Guid.Parse((string)library["id"]), new JObject { ["references"] = references }, UserOf(request));
+                _store.Update(typePath, Guid.Parse((string)entity["id"]), new JObject { ["references"] = references }, UserOf(request));
             }
             return url;
         }
 
-        private JObject App(string id) => _store.Get("app", Id(id, "App")) ?? throw Store.NotFound("app", Guid.Parse(id));
+        /// <summary>
+        /// Stores the extensions of an uploaded zip file: each .qext file names one (or the given name
+        /// does), whose files are those of its folder. Gives their names.
+        /// </summary>
+        private List<string> Unzip(Request request, string name)
+        {
+            var names = new List<string>();
+            using (var zip = new ZipArchive(new MemoryStream(request.Body)))
+                foreach (var qext in zip.Entries.Where(e => e.Name.EndsWith(".qext", StringComparison.OrdinalIgnoreCase)).ToList())
+                {
+                    var folder = qext.FullName.Substring(0, qext.FullName.Length - qext.Name.Length);
+                    var extension = name ?? Path.GetFileNameWithoutExtension(qext.Name);
+                    if (_store.List("extension", "name eq " + Quote(extension)).Count == 0)
+                        _store.Add("extension", new JObject { ["name"] = extension, ["references"] = new JArray() }, UserOf(request));
+                    foreach (var entry in zip.Entries.Where(e => e.Name.Length > 0 && e.FullName.StartsWith(folder)))
+                        using (var file = new MemoryStream())
+                        {
+                            entry.Open().CopyTo(file);
+                            Content(request, "extension", extension, entry.FullName.Substring(folder.Length), file.ToArray());
+                        }
+                    names.Add(extension);
+                }
+            return names.Count > 0 ? names : throw new ServiceException(400, "Extension", "The zip file holds no .qext file");
+        }
+
+        private JObject App(string id) => Entity("app", id);
+
+        /// <summary>The source object of a draft.</summary>
+        private JObject Source(string draftId) =>
+            Entity("app/object", (string)Entity("app/object", draftId)["sourceObject"] ?? throw new ServiceException(404, "App.Object", "The object " + draftId + " is no draft"));
+
+        private JObject Entity(string typePath, string id) => _store.Get(typePath, Id(id, Store.TypeName(typePath))) ?? throw Store.NotFound(typePath, Guid.Parse(id));
+
+        private JObject Named(string typePath, string name) =>
+            _store.List(typePath, "name eq " + Quote(name)).FirstOrDefault() ?? throw new ServiceException(404, Store.TypeName(typePath), "No " + Store.TypeName(typePath) + " named " + name);
+
+        private static string Quote(string text) => "'" + (text ?? "").Replace("'", "''") + "'";
+
+        /// <summary>A new entity of the type, as the about defaults give it.</summary>
+        private static JObject Default(string typePath) => new JObject
+        {
+            ["id"] = Guid.Empty.ToString(), ["createdDate"] = "1753-01-01T00:00:00.000Z", ["modifiedDate"] = "1753-01-01T00:00:00.000Z",
+            ["modifiedByUserName"] = "", ["schemaPath"] = Store.TypeName(typePath)
+        };
+
+        /// <summary>The item's values of the names ("to=from", or one name for both) under their new names, or back; missing ones stay out.</summary>
+        private static JObject Rename(JObject item, string names, bool back = false) => new JObject(names.Split(' ').Select(n => n.Split('='))
+            .Select(n => back ? new[] { n.Last(), n[0] } : new[] { n[0], n.Last() })
+            .Select(n => new JProperty(n[0], item.GetValue(n[1], StringComparison.OrdinalIgnoreCase)))
+            .Where(p => p.Value.Type != JTokenType.Null));
+
+        /// <summary>An app object or internal in the engine's form, with its app.</summary>
+        private static JObject EngineForm(JObject item)
+        {
+            var engine = Rename(item, EngineObject);
+            if (item["app"] is JObject app)
+                engine["qApp"] = Rename(app, EngineApp);
+            return engine;
+        }
+
+        /// <summary>The app as the engine opens it, with its objects; the engine's data connections, data segments and internals are not kept here.</summary>
+        private JObject Bundle(string appId) => new JObject
+        {
+            ["qApp"] = Rename(App(appId), EngineApp), ["qAppObjects"] = new JArray(_store.List("app/object", "app.id eq " + Quote(appId)).Select(EngineForm)),
+            ["qDataConnections"] = new JArray(), ["qAppDataSegments"] = new JArray(), ["qAppInternals"] = new JArray()
+        };
 
         private byte[] AppFile(string id)
         {
@@ -603,8 +895,7 @@ namespace Garvovex.Sense.Stubs
 
         private Guid TaskNamed(string name)
         {
-            var types = new[] { "reloadtask", "externalprogramtask", "usersynctask" };
-            var task = types.SelectMany(t => _store.List(t, "name eq '" + (name ?? "").Replace("'", "''") + "'")).FirstOrDefault()
+            var task = TaskTypes.SelectMany(t => _store.List(t, "name eq '" + (name ?? "").Replace("'", "''") + "'")).FirstOrDefault()
                 ?? throw new ServiceException(404, "Task", "No task named " + name);
             return Guid.Parse((string)task["id"]);
         }
@@ -613,10 +904,10 @@ namespace Garvovex.Sense.Stubs
         /// Starts an execution of the task: its last execution result reads Started until the
         /// scheduler is told it completed, failed or stopped. Nothing is run here.
         /// </summary>
-        private Guid Start(Request request, Guid taskId)
+        private Guid Start(Request request, Guid taskId, Guid? executionId = null)
         {
             var task = _store.Find(taskId, IsTask) ?? throw new ServiceException(404, "Task", "No task with id " + taskId);
-            var execution = Guid.NewGuid();
+            var execution = executionId ?? Guid.NewGuid();
             lock (_gate)
                 _executions[execution] = Tuple.Create(task.Item1, taskId);
             SetResult(request, task.Item1, taskId, new JObject
@@ -626,6 +917,64 @@ namespace Garvovex.Sense.Stubs
                 ["appID"] = (task.Item2["app"] as JObject)?["id"] ?? Guid.Empty.ToString()
             });
             return execution;
+        }
+
+        /// <summary>Adds (or updates) a reload task with its schema and composite events, deleting those named; gives the task.</summary>
+        private JObject TaskBundle(Request request, bool update)
+        {
+            var bundle = Object(request, "ReloadTaskBundle");
+            var given = bundle["task"] as JObject ?? throw new ServiceException(400, "ReloadTaskBundle.Task", "The task is missing");
+            var task = update ? _store.Update("reloadtask", Id((string)given["id"], "ReloadTask"), given, UserOf(request)) : _store.Add("reloadtask", given, UserOf(request));
+            foreach (var type in new[] { "schemaEvent", "compositeEvent" })
+            {
+                var typePath = type.ToLowerInvariant();
+                foreach (var id in bundle[type + "sToDelete"] as JArray ?? new JArray())
+                    _store.Delete(typePath, Id((string)id, Store.TypeName(typePath)));
+                foreach (var item in (bundle[type + "s"] as JArray ?? new JArray()).OfType<JObject>())
+                {
+                    item["reloadTask"] = new JObject { ["id"] = task["id"], ["name"] = task["name"] };
+                    if (Guid.TryParse((string)item["id"], out var id) && _store.Get(typePath, id) != null)
+                        _store.Update(typePath, id, item, UserOf(request));
+                    else
+                        _store.Add(typePath, item, UserOf(request));
+                }
+            }
+            return task;
+        }
+
+        /// <summary>A ticket to download the file with.</summary>
+        private Guid Ticket(byte[] file)
+        {
+            var ticket = Guid.NewGuid();
+            lock (_gate)
+                _downloads[ticket] = file;
+            return ticket;
+        }
+
+        /// <summary>Changes the result of the task's execution, its last one.</summary>
+        private Response Report(Request request, string[] args, Action<JObject> change)
+        {
+            var task = _store.Find(Id(args[0], "Task"), IsTask) ?? throw new ServiceException(404, "Task", "No task with id " + args[0]);
+            var result = (task.Item2["operational"] as JObject)?["lastExecutionResult"] as JObject;
+            if (result == null || (string)result["executionID"] != Id(args[1], "ExecutionResult").ToString())
+                throw new ServiceException(404, "ExecutionResult", "No execution " + args[1] + " of task " + args[0]);
+            change(result);
+            SetResult(request, task.Item1, Guid.Parse(args[0]), result);
+            return Response.Empty();
+        }
+
+        private static void Detail(JObject result, string message)
+        {
+            var details = result["details"] as JArray ?? new JArray();
+            details.Add(new JObject { ["message"] = message, ["detailCreatedDate"] = Store.Now() });
+            result["details"] = details;
+        }
+
+        /// <summary>The one slave's load: its active executions.</summary>
+        private JObject Load()
+        {
+            lock (_gate)
+                return new JObject { ["schemaPath"] = "CurrentLoad", ["load"] = _executions.Count, ["uri"] = "https://" + _host + ":5151/qss", ["id"] = _nodeId };
         }
 
         private Response Stop(Request request, Guid taskId)
@@ -716,9 +1065,9 @@ namespace Garvovex.Sense.Stubs
                     }
                 });
             }
-            // The proxy's and the scheduler's one interface each: its OpenAPI description lists the
-            // routes served here and carries the service's version.
-            foreach (var root in new[] { qps, "qss" })
+            // The repository's, the proxy's and the scheduler's one interface each: its OpenAPI
+            // description lists the routes served here and carries the service's version.
+            foreach (var root in new[] { "qrs", qps, "qss" })
             {
                 On(root, "GET", "about/openapi", (r, a) => Response.Json(200, new JArray(root)));
                 On(root, "GET", "about/openapi/{}", (r, a) => a[0] != root ? null : Response.Json(200, new JObject
@@ -728,6 +1077,11 @@ namespace Garvovex.Sense.Stubs
                         .Select(path => new JProperty(path.Key, new JObject(path.Select(route => route.Item1.ToLowerInvariant()).Distinct().Select(m => new JProperty(m, new JObject()))))))
                 }));
             }
+            On(qps, "GET", "about/description", (r, a) => Response.Json(200, new JArray(_routes[qps].Select(route => route.Item1 + " /qps/" + string.Join("/", route.Item2)))));
+            // The proxy's model: its defaults, enums and relations are the real proxy's (plain).
+            On(qps, "GET", "about/default", (r, a) => Response.Json(200, new JObject()));
+            On(qps, "GET", "about/enums", (r, a) => Response.Json(200, new JObject()));
+            On(qps, "GET", "about/relations", (r, a) => Response.Json(200, new JArray()));
             On(qps, "GET", "alive", (r, a) => Response.Json(200, true));
             On(qps, "POST", "error", (r, a) => Response.Empty());
             On(qps, "POST", "notified", (r, a) => Response.Empty());
@@ -764,6 +1118,26 @@ namespace Garvovex.Sense.Stubs
             On(qss, "GET", "alive", (r, a) => Response.Json(200, new JObject { ["schemaPath"] = "AliveMessage", ["message"] = "Shatner Rules!", ["timestamp"] = Store.Now() }));
             On(qss, "POST", "execution/{}/{}/completed", (r, a) => Finished(r, a, FinishedSuccess));
             On(qss, "POST", "execution/{}/{}/failed", (r, a) => Finished(r, a, FinishedFail));
+            // What a slave reports of an execution: messages (kept as details of its result), a new
+            // state, the archived script log.
+            On(qss, "POST", "execution/{}/{}/message", (r, a) => Report(r, a, result => Detail(result, (string)r.Json())));
+            On(qss, "POST", "execution/{}/{}/statuschange", (r, a) => Report(r, a, result =>
+            {
+                result["status"] = int.Parse(r["newstate"] ?? "");
+                Detail(result, (string)r.Json());
+            }));
+            On(qss, "POST", "execution/{}/{}/scriptlog/archived", (r, a) => Report(r, a, result =>
+            {
+                result["fileReferenceID"] = Id((string)r.Json(), "FileReference").ToString();
+                result["scriptLogAvailable"] = true;
+            }));
+            // The slave's side: an execution the master names is started or stopped.
+            On(qss, "POST", "execution/{}/start/{}", (r, a) => Start(r, Id(a[0], "Task"), Id(a[1], "ExecutionResult")) == Guid.Empty ? null : Response.Empty());
+            On(qss, "POST", "execution/{}/stop/{}", (r, a) => Finished(r, a, Aborted));
+            // The one slave is this program: the load it reports is not kept (plain), and is its active executions.
+            On(qss, "POST", "slaves/{}/alive", (r, a) => Response.Empty());
+            On(qss, "GET", "loadbalancing/currentLoad", (r, a) => Response.Json(200, Load()));
+            On("monitor", "GET", "slaves/currentload", (r, a) => Response.Json(200, new JArray(Load())));
             On(qss, "POST", "notifier/notified", (r, a) => Response.Empty());
             On(qss, "GET", "verification/task/{}/canexecute", (r, a) =>
             {

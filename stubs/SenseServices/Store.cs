@@ -69,6 +69,13 @@ namespace Garvovex.Sense.Stubs
                 return Entities(typePath).TryGetValue(id, out var entity) ? (JObject)entity.DeepClone() : null;
         }
 
+        /// <summary>The type paths that hold entities.</summary>
+        public List<string> Types()
+        {
+            lock (_types)
+                return _types.Where(t => t.Value.Count > 0).Select(t => t.Key).ToList();
+        }
+
         /// <summary>The type path and copy of the entity with this id, of any type whose path passes.</summary>
         public Tuple<string, JObject> Find(Guid id, Func<string, bool> typePath)
         {
@@ -337,7 +344,7 @@ namespace Garvovex.Sense.Stubs
                 ["id"] = Guid.NewGuid().ToString(),
                 ["schemaPath"] = "Table",
                 ["columnNames"] = new JArray(names),
-                ["rows"] = new JArray(rows.Take(take).Skip(skip))
+                ["rows"] = new JArray(rows.Skip(skip).Take(take))
             };
         }
 
