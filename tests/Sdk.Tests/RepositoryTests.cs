@@ -187,6 +187,76 @@ namespace Garvovex.Backend.SDK.Tests
         }
 
         [Fact]
+        public void AppIsOpenedReadReplacedAndGetsContent()
+        {
+            var app = _main.AppUpload.Add(new byte[] { 1 }, Unique("open"));
+            var target = _main.AppUpload.Add(new byte[] { 2, 3 }, Unique("target"));
+
+            var bundle = _main.App.Open(app.ID);
+            var hub = _main.App.HubInfo(app.ID);
+            var state = _main.AppState.GetState(app.ID);
+            var privileges = _main.AppObjectPrivileges.GetPrivileges(app.ID);
+            var replaced = _main.AppReplace.Republish(app.ID, target.ID);
+            var url = _main.AppContent.UploadFile(new byte[] { 4 }, app.ID, "logo.png");
+            _main.App.DeleteApp(app.ID);
+            _main.App.DeleteApp(target.ID);
+
+            Assert.Equal(app.Name, bundle.QApp.qName);
+            Assert.Equal(app.Name, hub.Name);
+            Assert.True(state.AppIsEnabled);
+            Assert.Single(privileges);
+            Assert.Equal(1, replaced.FileSize);
+            Assert.EndsWith(app.ID + "/logo.png", url);
+            Assert.Null(_main.App.Get(app.ID));
+        }
+
+        [Fact]
+        public void ExtensionIsUploadedAsZipAndGetsContent()
+        {
+            var name = Unique("extension");
+            var zip = new System.IO.MemoryStream();
+            using (var archive = new System.IO.Compression.ZipArchive(zip, System.IO.Compression.ZipArchiveMode.Create, true))
+            using (var qext = new System.IO.StreamWriter(archive.CreateEntry(name + "/" + name + ".qext").Open()))
+                qext.Write("{\"type\":\"visualization\"}");
+
+            var added = Assert.Single(_main.Extension.Add(zip.ToArray()));
+            _main.Extension.UploadFile(new byte[] { 1 }, name, "main.js");
+            var schema = _main.Extension.GetSchemas()[name];
+            _main.Extension.DeleteContent(name, name + ".qext");
+            var stored = _main.Extension.Get(added.ID);
+            _main.Extension.Delete(name);
+
+            Assert.Equal(name, added.Name);
+            Assert.Contains("visualization", schema.ToString());
+            Assert.EndsWith("/main.js", Assert.Single(stored.References).LogicalPath);
+            Assert.Null(_main.Extension.Get(added.ID));
+        }
+
+        [Fact]
+        public void LocalNodeServicesAreRead()
+        {
+            var node = _main.ServerNodeConfiguration.GetLocal().ID;
+
+            Assert.Equal(node, _main.ProxyService.GetLocal().ServerNodeConfiguration.ID);
+            Assert.Equal(node, _main.EngineService.GetLocal().ServerNodeConfiguration.ID);
+            Assert.Equal(node, _main.PrintingService.GetLocal().ServerNodeConfiguration.ID);
+            Assert.Equal(node, _main.RepositoryService.GetLocal().ServerNodeConfiguration.ID);
+        }
+
+        [Fact]
+        public void TasksOfEveryTypeAreListed()
+        {
+            var prefix = Unique("tasks");
+            _main.ReloadTask.Add(new ReloadTask { Name = prefix + "-reload" });
+            _main.ExternalProgramTask.Add(new ExternalProgramTask { Name = prefix + "-external" });
+
+            var tasks = _main.Task.GetAllAsCondensed(filter: "name sw '" + prefix + "'", orderBy: "name");
+            _main.CleanUp();
+
+            Assert.Equal(new[] { prefix + "-external", prefix + "-reload" }, tasks.Select(x => x.Name));
+        }
+
+        [Fact]
         public void FileUploadedToAContentLibraryIsReferencedByIt()
         {
             var library = Unique("library");
