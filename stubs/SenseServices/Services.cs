@@ -437,7 +437,7 @@ namespace Garvovex.Sense.Stubs
             {
                 var id = Id(r["userDirectoryId"], "UserDirectory");
                 var directory = _store.Get("userdirectory", id) ?? throw Store.NotFound("userdirectory", id);
-                foreach (var user in _store.List("user", "userDirectory eq '" + ((string)directory["name"] ?? "").Replace("'", "''") + "'"))
+                foreach (var user in _store.List("user", "userDirectory eq " + Quote((string)directory["name"])))
                     _store.Delete("user", Guid.Parse((string)user["id"]));
                 foreach (var task in _store.List("usersynctask", "userDirectory.id eq '" + id + "'"))
                     _store.Delete("usersynctask", Guid.Parse((string)task["id"]));
@@ -643,7 +643,7 @@ namespace Garvovex.Sense.Stubs
             // posted for it; it is downloaded with a ticket.
             On(qrs, "GET", "reloadtask/{}/scriptlog", (r, a) =>
             {
-                var result = (Entity("reloadtask", a[0])["operational"] as JObject)?["lastExecutionResult"] as JObject;
+                var result = LastResult(Entity("reloadtask", a[0]));
                 if (result == null || (string)result["fileReferenceID"] != Id(r["fileReferenceId"], "FileReference").ToString())
                     throw new ServiceException(404, "ReloadTask", "No script log " + r["fileReferenceId"] + " of task " + a[0]);
                 return Response.Json(200, Ticket(Encoding.UTF8.GetBytes(string.Join("\n", (result["details"] as JArray ?? new JArray()).Select(detail => (string)detail["message"])))));
@@ -895,7 +895,7 @@ namespace Garvovex.Sense.Stubs
 
         private Guid TaskNamed(string name)
         {
-            var task = TaskTypes.SelectMany(t => _store.List(t, "name eq '" + (name ?? "").Replace("'", "''") + "'")).FirstOrDefault()
+            var task = TaskTypes.SelectMany(t => _store.List(t, "name eq " + Quote(name))).FirstOrDefault()
                 ?? throw new ServiceException(404, "Task", "No task named " + name);
             return Guid.Parse((string)task["id"]);
         }
@@ -955,13 +955,15 @@ namespace Garvovex.Sense.Stubs
         private Response Report(Request request, string[] args, Action<JObject> change)
         {
             var task = _store.Find(Id(args[0], "Task"), IsTask) ?? throw new ServiceException(404, "Task", "No task with id " + args[0]);
-            var result = (task.Item2["operational"] as JObject)?["lastExecutionResult"] as JObject;
+            var result = LastResult(task.Item2);
             if (result == null || (string)result["executionID"] != Id(args[1], "ExecutionResult").ToString())
                 throw new ServiceException(404, "ExecutionResult", "No execution " + args[1] + " of task " + args[0]);
             change(result);
             SetResult(request, task.Item1, Guid.Parse(args[0]), result);
             return Response.Empty();
         }
+
+        private static JObject LastResult(JObject task) => (task?["operational"] as JObject)?["lastExecutionResult"] as JObject;
 
         private static void Detail(JObject result, string message)
         {
@@ -994,7 +996,7 @@ namespace Garvovex.Sense.Stubs
             lock (_gate)
                 if (!_executions.TryGetValue(executionId, out execution) || !_executions.Remove(executionId))
                     throw new ServiceException(404, "ExecutionResult", "No active execution " + executionId);
-            var result = (_store.Get(execution.Item1, execution.Item2)?["operational"] as JObject)?["lastExecutionResult"] as JObject ?? new JObject();
+            var result = LastResult(_store.Get(execution.Item1, execution.Item2)) ?? new JObject();
             result["status"] = status;
             result["stopTime"] = Store.Now();
             var start = DateTime.Parse((string)result["startTime"] ?? Store.Now(), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal);
