@@ -15,7 +15,7 @@ namespace TelsaRex.Util
 
         /// <summary>
         /// Returns false only when certificate export fails; the services have already been
-        /// restarted by then. Exceptions from the copy steps propagate and skip the restart.
+        /// restarted by then. Exceptions from the copy steps propagate after the services are restarted.
         /// </summary>
         public bool DoBackup()
         {
@@ -25,6 +25,8 @@ namespace TelsaRex.Util
             // Services are stopped before the database dump and file copies so that the copied
             // data is not changing underneath them.
             ServiceManager.StopService();
+            try
+            {
             DataManager.BackupDatabase (this);
 
             if (!SkipLogs)
@@ -43,6 +45,13 @@ namespace TelsaRex.Util
             if (CleanDb) 
             {
                 DataManager.CleanDb (this);
+            }
+            }
+            catch
+            {
+                ServiceManager.StartServices();
+                ServiceManager.CloseServiceControllers();
+                throw;
             }
             // Services come back up before the certificate export, so a certificate failure does
             // not leave the server stopped.

@@ -50,6 +50,17 @@ namespace TelsaRex.Tests
         }
 
         [Fact]
+        public void BackupThatFailsAfterStoppingTheServicesStartsThemAgain()
+        {
+            using (var site = new Site())
+            {
+                site.Install();
+                Assert.NotEqual(0, site.TelsaRex(null, Arguments(site, "-backup", "-f", "-path=" + site.Backups, "-certificatePassword=pfx-secret", "-supportingContentLocation=" + Path.Combine(site.Root, "missing"))));
+                AssertInOrder(site.Log(), "Repository service stopped", "Supporting content directory", "Starting repository service", "Starting migration service", "All service controllers freed");
+            }
+        }
+
+        [Fact]
         public void CleanDbOnlyEmptiesTheRepositoryDatabaseWhileTheServicesAreStopped()
         {
             using (var site = new Site())
