@@ -280,7 +280,7 @@ namespace TelsaRex.Util
                 }
                 // Client keys are stored for the current user, which matches the CurrentUser store
                 // they are backed up from.
-                return new X509Certificate2(tempFile, CertificatePassword, X509KeyStorageFlags.Exportable);
+                return new X509Certificate2(tempFile, CertificatePassword, X509KeyStorageFlags.Exportable | X509KeyStorageFlags.PersistKeySet);
             }
             finally
             {
@@ -289,8 +289,8 @@ namespace TelsaRex.Util
         }
 
         /// <summary>
-        /// Failures while reading, loading or adding are logged and swallowed, so the caller is not
-        /// told the add failed.
+        /// Failures while reading, loading or adding are logged, the store is closed, and the
+        /// exception is rethrown to the caller.
         /// </summary>
         public void AddCertificate(X509Store givenCertificateStore, CertificateType certificateType)
         {
@@ -312,6 +312,8 @@ namespace TelsaRex.Util
             catch (Exception ex)
             {
                 _logger.Log(false, String.Format(CultureInfo.InvariantCulture, "Error: AddCertificate(X509Store, CertificateType): Exception: msg={0}, code={1}", ex.Message, ex.HResult));
+                givenCertificateStore.Close();
+                throw;
             }
             givenCertificateStore.Close();
         }
