@@ -55,6 +55,10 @@ namespace TelsaRex.Util
                 process.StartInfo = startInfo;
                 process.Start();
                 process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    throw new InvalidOperationException($"pg_dump failed with exit code {process.ExitCode}.");
+                }
             }
 
             _logger.Log(false, "Database backed up", false);
@@ -280,7 +284,8 @@ namespace TelsaRex.Util
             // Quotes are stripped from every piece because the whole pg_dump line is wrapped in
             // one quoted /C argument; an embedded quote would end it early. Example: port 4434,
             // dumpName "b", format "tar" gives output file b.tar.
-            string command = $"/C \"pg_dump -U postgres -p \"{StripQuotes(port)}\" QSR >\"{StripQuotes(dumpName)}.{StripQuotes(format)}\"\"";
+            string formatOption = string.Equals(StripQuotes(format), "tar", StringComparison.OrdinalIgnoreCase) ? "-F t " : string.Empty;
+            string command = $"/C \"pg_dump -U postgres -p \"{StripQuotes(port)}\" {formatOption}QSR >\"{StripQuotes(dumpName)}.{StripQuotes(format)}\"\"";
 
             //Doing a check to make sure that the service is up 
             ServiceHelper.VerifyServiceIsDown("Garvovex Sense Repository Service");
@@ -644,14 +649,13 @@ namespace TelsaRex.Util
 
                     if (!ParameterLess)
                     {
-                        // Prepare is called before parameters are added, so the statement is
-                        // prepared without them.
-                        command.Prepare();
+                        // Prepare is called after parameters are added, so the statement is
+                        // prepared with them.
                         for (var index = 0; index < ParameterSet.NameSet.Count; index++)
                         {
-                            command.Parameters.Add(ParameterSet.NameSet[index]);
-                            command.Parameters[index].Value = ParameterSet.ValueSet.First()[index];
+                            command.Parameters.AddWithValue(ParameterSet.NameSet[index], ParameterSet.ValueSet.First()[index]);
                         }
+                        command.Prepare();
                     }
                 }
                 catch
@@ -827,7 +831,12 @@ namespace TelsaRex.Util
                     var transaction = connection.BeginTransaction();
                     foreach (var query in this)
                     {
+                        var errorCount = query.ErrorResultSet.Count;
                         var result = query.ExecuteNonQuery(connection);
+                        if (result == PgOperationResult.Ok && query.ErrorResultSet.Count > errorCount)
+                        {
+                            result = new PgOperationResult(new Exception(query.ErrorResultSet.Last().ErrorLog));
+                        }
                         if (result != PgOperationResult.Ok)
                         {
                             transaction.Rollback();
