@@ -158,7 +158,7 @@ namespace TelsaRex.Util
                     $"{util.DatabaseHostName}",
                     $"{util.DatabasePort}",
                     $"{"postgres"}",
-                    $"{util.DatabasePassword}");
+                    $"{util.DatabasePassword.Replace(@"\", @"\\").Replace(":", @"\:")}");
                 sw.Close();
             }
         }
