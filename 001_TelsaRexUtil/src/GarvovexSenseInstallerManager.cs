@@ -90,8 +90,8 @@ namespace TelsaRex.Util
 				// not on the credentials being passed.
 				processInfo.Arguments =
 					string.IsNullOrEmpty(util.DatabasePassword) ?
-					util.SenseInstallerExe + "-s spc=" + util.SpcPath + " -installdir \"" + util.CustomInstallationPath + "\"" :
-					"-s spc=" + util.SpcPath + " userwithdomain=" + util.UserWithDomain + " userpassword=" + util.UserPassword + " installdir=\"" + util.CustomInstallationPath + "\" skipstartservices=1";
+					"-s spc=\"" + util.SpcPath + "\" -installdir \"" + util.CustomInstallationPath + "\"" :
+					"-s spc=\"" + util.SpcPath + "\" userwithdomain=" + util.UserWithDomain + " userpassword=\"" + util.UserPassword + "\" installdir=\"" + util.CustomInstallationPath + "\" skipstartservices=1";
 
 				// Same arguments with the user password replaced, used only for logging so the
 				// real password never reaches the log file.
@@ -104,7 +104,7 @@ namespace TelsaRex.Util
 			{
 				_logger.Log(false, "User credentials found, and will be passed to installer. Custom installation not used, Sense will be intalled to default location...");
 				processInfo.Arguments =
-					$"-s spc=\"{util.SpcPath}\" userwithdomain={util.UserWithDomain} userpassword={util.UserPassword} skipstartservices=1";
+					$"-s spc=\"{util.SpcPath}\" userwithdomain={util.UserWithDomain} userpassword=\"{util.UserPassword}\" skipstartservices=1";
 
 				util.PasswordCoverInstallerArguments =
 					$"-s spc=\"{util.SpcPath}\" userwithdomain={util.UserWithDomain} userpassword=YourPassword skipstartservices=1";
@@ -139,14 +139,15 @@ namespace TelsaRex.Util
 				_logger.Log(false, string.Format(CultureInfo.InvariantCulture, "Installer called with args={0}", util.PasswordCoverInstallerArguments));
 
 				processInfo.UseShellExecute = false;
-				// Standard error is redirected but never read, so a large amount of error output
-				// can fill the pipe and block the installer before WaitForExit returns.
+				// Standard error is redirected and read to the end before WaitForExit, so error
+				// output cannot fill the pipe and block the installer.
 				processInfo.RedirectStandardError = true;
 				processInfo.CreateNoWindow = true;
 				processInfo.WorkingDirectory = util.SenseInstallerPath;
 
 				proc.StartInfo = processInfo;
 				proc.Start();
+				proc.StandardError.ReadToEnd();
 				// Blocks until the installer ends; its exit code is not examined.
 				proc.WaitForExit();
 				proc.Close();
