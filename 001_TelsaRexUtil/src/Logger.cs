@@ -96,11 +96,8 @@ namespace TelsaRex.Util
 
 		public string GetLogfileName()
 		{
-			// Each call reads the clock again, so the name returned can differ from the file Log
-			// writes to and from earlier calls.
-			return _logExistsInDefaultDirectory
-				? Directory.GetCurrentDirectory() + "\\logs\\" + LogFileName + GetDateFormattedForFile() + DefaultLogSuffix
-				: Path.GetTempPath() + "\\" + LogFileName + GetDateFormattedForFile() + DefaultLogSuffix;
+			// Returns the name fixed at setup, so it matches the file Log writes to.
+			return Logfile;
 		}
 
 		public string GetUninstallerLog(string defaultExecutable)
