@@ -37,7 +37,12 @@ namespace TelsaRex.Util
 				{
 					_logger.Log(false, "Successfully obtained Garvovex Sense installation location while searching registry");
 					// Returns on the first product whose Name matches exactly; a missing
-					// InstallLocation value makes this line throw.
+					// InstallLocation value reports failure.
+					if (properties[INSTALL_LOCATION_FROM_REGISTRY].Value == null)
+					{
+						_logger.Log(false, "Error: Garvovex Sense product found in registry but no installation location is recorded");
+						return false;
+					}
 					util.SenseRootPath = properties[INSTALL_LOCATION_FROM_REGISTRY].Value.ToString();
 
 					if (!Directory.Exists(util.SenseRootPath))
