@@ -23,7 +23,7 @@ namespace TelsaRex.Util
         /// Runs through cmd so that the redirection operator writes the dump. The placeholders are
         /// {0} port, {1} file base name and {2} extension.
         /// </summary>
-        public const string DUMP_DB = "/C \"pg_dump -U postgres -p {0} QSR >{1}.{2}\"";
+        public const string DUMP_DB = "/C \"pg_dump -U postgres -p {0} -Fc QSR >{1}.{2}\"";
         public const string RESTORE_DB = "/C \"pg_restore.exe -U postgres -d QSR -p {0} {1}.{2}\"";
 
     }
