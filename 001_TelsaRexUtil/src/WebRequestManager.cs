@@ -99,10 +99,12 @@ namespace TelsaRex.Util
 			}
             var uri = CreateUri(QPS_SERVICE_ALIVE_ENDPOINT_SUFFIX, LocalHostName, DEFAULT_PROXY_PORT);
             var httpsRequest = CreateWebRequest(uri, "GET");
-			var responseMessage = SendWebRequest(httpsRequest, _logger);
-            _logger.Log(true, $"Sent web request to QPS path:{ uri.AbsolutePath}{ Environment.NewLine} Responce status: { responseMessage.StatusCode}. Response status description:{ responseMessage.StatusDescription}.");
+			using (var responseMessage = SendWebRequest(httpsRequest, _logger))
+			{
+                _logger.Log(true, $"Sent web request to QPS path:{ uri.AbsolutePath}{ Environment.NewLine} Responce status: { responseMessage.StatusCode}. Response status description:{ responseMessage.StatusDescription}.");
 
-            return responseMessage.StatusCode;
+                return responseMessage.StatusCode;
+			}
 		}
 
 	    /// <summary>
@@ -116,10 +118,12 @@ namespace TelsaRex.Util
 	        }
 	        var uri = CreateUri(QRS_SERVICE_PING_ENDPOINT_SUFFIX, LocalHostName, DEFAULT_REPOSITORY_PORT);
             var httpsRequest = CreateWebRequest(uri, "GET");
-            var responseMessage = SendWebRequest(httpsRequest, _logger);
-            _logger.Log(true, $"Sent web request to QRS path:{ uri.AbsolutePath}{ Environment.NewLine} Responce status: { responseMessage.StatusCode}. Response status description:{ responseMessage.StatusDescription}.");
+            using (var responseMessage = SendWebRequest(httpsRequest, _logger))
+            {
+                _logger.Log(true, $"Sent web request to QRS path:{ uri.AbsolutePath}{ Environment.NewLine} Responce status: { responseMessage.StatusCode}. Response status description:{ responseMessage.StatusDescription}.");
 
-            return responseMessage.StatusCode;
+                return responseMessage.StatusCode;
+            }
         }
 
         /// <summary>
@@ -168,7 +172,8 @@ namespace TelsaRex.Util
 
                         // No logger is passed here, so SendWebRequest leaves the shared _logger
                         // field as it is while the parallel workers run.
-                        var responseMessage = SendWebRequest(httpsRequest);
+                        using (var responseMessage = SendWebRequest(httpsRequest))
+                        {
 
                         //Just to be sure no weird formatting comes back, only accept empty body, which is the expected result
                         var httpStream = responseMessage.GetResponseStream();
@@ -198,6 +203,7 @@ namespace TelsaRex.Util
                         {
                             _logger.Log(false, $"Error: Did not obtain a response stream from the HttpWebResponse from node {rimNodeName}");
                             endResult = false;
+                        }
                         }
                     });
                 }                
