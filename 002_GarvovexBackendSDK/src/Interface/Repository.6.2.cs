@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Garvovex.Backend.SDK.Interface.Attributes;
 using Garvovex.Backend.SDK.Model;
@@ -151,10 +152,10 @@ namespace Garvovex.Backend.SDK.Interface
                     IDictionary<string, string> query = new Dictionary<string, string>();
 
                     query.Add("entityType", entityType);
-                    // double.ToString uses the current culture, so under a comma-decimal culture
-                    // 0.5 is sent as "0,5".
-                    query.Add("databaseCleaningThreshold", databaseCleaningThreshold.ToString());
-                    query.Add("inMemoryCleaningThreshold", inMemoryCleaningThreshold.ToString());
+                    // Formatted with the invariant culture, so 0.5 is sent as "0.5" under any
+                    // current culture.
+                    query.Add("databaseCleaningThreshold", databaseCleaningThreshold.ToString(CultureInfo.InvariantCulture));
+                    query.Add("inMemoryCleaningThreshold", inMemoryCleaningThreshold.ToString(CultureInfo.InvariantCulture));
 
                     _repositoryTestMode.RESTClient.Post<object, byte[]>("/cleanAgent/start", null, query, null, false);
                 }
