@@ -82,7 +82,7 @@ namespace Garvovex.Backend.SDK.Model
             return (test = obj as AnalyticConnection) != null && base.Equals(test) &&
                    (CustomProperties == null
                        ? test.CustomProperties == null
-                       : CustomProperties.Count == test.CustomProperties.Count &&
+                       : test.CustomProperties != null && CustomProperties.Count == test.CustomProperties.Count &&
                          CustomProperties.FullOuterJoin(test.CustomProperties, y => y.ID)
                              .All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right))) &&
                    (Name == null ? test.Name == null : Name.Equals(test.Name)) &&
