@@ -59,9 +59,9 @@ namespace Garvovex.Backend.SDK.Model
             // availability records unequal.
             return castObj != null
                 && base.Equals(castObj)
-            && (ServerNodeConfiguration == null ? castObj.ServerNodeConfiguration == null : ServerNodeConfiguration.ID.Equals(castObj.ServerNodeConfiguration.ID))
-            && (App == null ? castObj.App == null : App.ID.Equals(castObj.App.ID))
-            && (AppDataSegment == null ? castObj.AppDataSegment == null : AppDataSegment.ID.Equals(castObj.AppDataSegment.ID))
+            && (ServerNodeConfiguration == null ? castObj.ServerNodeConfiguration == null : castObj.ServerNodeConfiguration != null && ServerNodeConfiguration.ID.Equals(castObj.ServerNodeConfiguration.ID))
+            && (App == null ? castObj.App == null : castObj.App != null && App.ID.Equals(castObj.App.ID))
+            && (AppDataSegment == null ? castObj.AppDataSegment == null : castObj.AppDataSegment != null && AppDataSegment.ID.Equals(castObj.AppDataSegment.ID))
             && (Hash == null ? castObj.Hash == null : Hash.Equals(castObj.Hash))
             ;
         }
