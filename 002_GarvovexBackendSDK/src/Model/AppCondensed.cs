@@ -73,7 +73,7 @@ namespace Garvovex.Backend.SDK.Model
             && (AppId == null ? castObj.AppId == null : AppId.Equals(castObj.AppId))
             && PublishTime.Equals(castObj.PublishTime)
             && Published.Equals(castObj.Published)
-            && (Stream == null ? castObj.Stream == null : Stream.ID.Equals(castObj.Stream.ID))
+            && (Stream == null ? castObj.Stream == null : castObj.Stream != null && Stream.ID.Equals(castObj.Stream.ID))
             && (SavedInProductVersion == null ? castObj.SavedInProductVersion == null : SavedInProductVersion.Equals(castObj.SavedInProductVersion))
             && (MigrationHash == null ? castObj.MigrationHash == null : MigrationHash.Equals(castObj.MigrationHash))
             ;
