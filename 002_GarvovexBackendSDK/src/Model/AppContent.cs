@@ -65,8 +65,8 @@ namespace Garvovex.Backend.SDK.Model
             var castObj = obj as AppContent;
             return castObj != null
                 && base.Equals(castObj)
-            && (App == null ? castObj.App == null : App.ID.Equals(castObj.App.ID))
-            && (References == null ? castObj.References == null : References.Count == castObj.References.Count && References.FullOuterJoin(castObj.References, y => y.ID).All(y => y.Left != null && y.Right != null))
+            && (App == null ? castObj.App == null : castObj.App != null && App.ID.Equals(castObj.App.ID))
+            && (References == null ? castObj.References == null : castObj.References != null && References.Count == castObj.References.Count && References.FullOuterJoin(castObj.References, y => y.ID).All(y => y.Left != null && y.Right != null))
             ;
         }
 
