@@ -63,7 +63,7 @@ namespace Garvovex.Backend.SDK.Model
             // CustomProperties are compared as a set keyed by ID. Counts must match, and every ID
             // must pair with an equal entry on the other side, regardless of order. A null list
             // equals only a null list.
-            return (test = obj as AppContentQuota) != null && base.Equals(test) && (CustomProperties == null ? test.CustomProperties == null : CustomProperties.Count == test.CustomProperties.Count && CustomProperties.FullOuterJoin(test.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right))) && MaxFileSize.Equals(test.MaxFileSize) && MaxLibrarySize.Equals(test.MaxLibrarySize);
+            return (test = obj as AppContentQuota) != null && base.Equals(test) && (CustomProperties == null ? test.CustomProperties == null : test.CustomProperties != null && CustomProperties.Count == test.CustomProperties.Count && CustomProperties.FullOuterJoin(test.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right))) && MaxFileSize.Equals(test.MaxFileSize) && MaxLibrarySize.Equals(test.MaxLibrarySize);
         }
 
         public override int GetHashCode()
