@@ -69,8 +69,7 @@ namespace Garvovex.Backend.SDK.Model
 
         /// <summary>
         /// Properties match by ID and must also be equal item by item; list order does not matter.
-        /// If this list is non-null and the other's is null, the Count access on the other side
-        /// throws.
+        /// If only one of the two lists is null, the objects are not equal.
         /// </summary>
         public override bool Equals(System.Object obj)
         {
@@ -81,7 +80,7 @@ namespace Garvovex.Backend.SDK.Model
                 this.EntityID.Equals(x.EntityID) &&
                 (this.Hash == null ? x.Hash == null : this.Hash.Equals(x.Hash)) &&
                 this.BinaryType.Equals(x.BinaryType) &&
-                (this.Properties != null ? (this.Properties.Count == x.Properties.Count && (this.Properties.FullOuterJoin(x.Properties, y=>y.ID)).All(y => (y.Left != null && y.Right != null && y.Left.Equals(y.Right)))) : x.Properties == null);
+                (this.Properties != null ? (x.Properties != null && this.Properties.Count == x.Properties.Count && (this.Properties.FullOuterJoin(x.Properties, y=>y.ID)).All(y => (y.Left != null && y.Right != null && y.Left.Equals(y.Right)))) : x.Properties == null);
         }
 
         /// <summary>
