@@ -75,24 +75,23 @@ namespace Garvovex.Backend.SDK.Model
         public override bool Equals(object obj)
         {
             CompositeEvent x = obj as CompositeEvent;
-            // When this side has a rule list but x's is null, x.CompositeRules.Count throws. Only
-            // the case where this side is null is guarded.
+            // Each reference is checked for null on both sides before its members are read.
             return x != null && base.Equals(x)
                 && (TimeConstraint == null ? x.TimeConstraint == null : TimeConstraint.Equals(x.TimeConstraint))
-                && (CompositeRules == null ? x.CompositeRules == null : CompositeRules.Count == x.CompositeRules.Count && CompositeRules.FullOuterJoin(x.CompositeRules, xx => xx.ID).All(i => i.Left != null && i.Right != null && i.Left.Equals(i.Right)))
-                && (Operational == null ? x.Operational == null : Operational.ID.Equals(x.Operational.ID))
+                && (CompositeRules == null ? x.CompositeRules == null : x.CompositeRules != null && CompositeRules.Count == x.CompositeRules.Count && CompositeRules.FullOuterJoin(x.CompositeRules, xx => xx.ID).All(i => i.Left != null && i.Right != null && i.Left.Equals(i.Right)))
+                && (Operational == null ? x.Operational == null : x.Operational != null && Operational.ID.Equals(x.Operational.ID))
                 && (Name == null ? x.Name == null : Name.Equals(x.Name))
                 && Enabled.Equals(x.Enabled)
                 && EventType.Equals(x.EventType)
-                && (ReloadTask == null ? x.ReloadTask == null : ReloadTask.ID.Equals(x.ReloadTask.ID))
-                && (UserSyncTask == null ? x.UserSyncTask == null : UserSyncTask.ID.Equals(x.UserSyncTask.ID))
-                && (ExternalProgramTask == null ? x.ExternalProgramTask == null : ExternalProgramTask.ID.Equals(x.ExternalProgramTask.ID))
+                && (ReloadTask == null ? x.ReloadTask == null : x.ReloadTask != null && ReloadTask.ID.Equals(x.ReloadTask.ID))
+                && (UserSyncTask == null ? x.UserSyncTask == null : x.UserSyncTask != null && UserSyncTask.ID.Equals(x.UserSyncTask.ID))
+                && (ExternalProgramTask == null ? x.ExternalProgramTask == null : x.ExternalProgramTask != null && ExternalProgramTask.ID.Equals(x.ExternalProgramTask.ID))
                 && (Name == null ? x.Name == null : Name.Equals(x.Name))
                 && Enabled.Equals(x.Enabled)
                 && EventType.Equals(x.EventType)
-                && (ReloadTask == null ? x.ReloadTask == null : ReloadTask.ID.Equals(x.ReloadTask.ID))
-                && (UserSyncTask == null ? x.UserSyncTask == null : UserSyncTask.ID.Equals(x.UserSyncTask.ID))
-                && (ExternalProgramTask == null ? x.ExternalProgramTask == null : ExternalProgramTask.ID.Equals(x.ExternalProgramTask.ID))
+                && (ReloadTask == null ? x.ReloadTask == null : x.ReloadTask != null && ReloadTask.ID.Equals(x.ReloadTask.ID))
+                && (UserSyncTask == null ? x.UserSyncTask == null : x.UserSyncTask != null && UserSyncTask.ID.Equals(x.UserSyncTask.ID))
+                && (ExternalProgramTask == null ? x.ExternalProgramTask == null : x.ExternalProgramTask != null && ExternalProgramTask.ID.Equals(x.ExternalProgramTask.ID))
                 ;
         }
         /// <summary>
@@ -136,9 +135,8 @@ namespace Garvovex.Backend.SDK.Model
             if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName))) { diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName)); }
 
             if ((x1.TimeConstraint == null && x2.TimeConstraint != null) || (x1.TimeConstraint != null && x2.TimeConstraint == null)) { diff.Add(propertyNamePath + "TimeConstraint.IsNull", new PropertyValues<bool>(x1.TimeConstraint == null, x2.TimeConstraint == null)); }
-            // This call runs even when one or both constraints are null, so
-            // CompositeEventTimeConstraint.GetDiff is relied on to accept null arguments.
-            CompositeEventTimeConstraint.GetDiff(diff, propertyNamePath + "TimeConstraint.", x1.TimeConstraint, x2.TimeConstraint);
+            // The nested diff runs only when both constraints are present.
+            if (x1.TimeConstraint != null && x2.TimeConstraint != null) { CompositeEventTimeConstraint.GetDiff(diff, propertyNamePath + "TimeConstraint.", x1.TimeConstraint, x2.TimeConstraint); }
             if ((x1.CompositeRules == null && x2.CompositeRules != null) || (x1.CompositeRules != null && x2.CompositeRules == null)) { diff.Add(propertyNamePath + "CompositeRules.IsNull", new PropertyValues<bool>(x1.CompositeRules == null, x2.CompositeRules == null)); }
             if (x1.CompositeRules != null && x2.CompositeRules != null)
             {
