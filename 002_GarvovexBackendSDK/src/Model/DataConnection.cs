@@ -105,8 +105,8 @@ namespace Garvovex.Backend.SDK.Model
             // one side can unbalance the join and make equal-looking lists unequal.
             return o != null
                  && base.Equals(o)
-                 && (CustomProperties == null ? o.CustomProperties == null : CustomProperties.Count == o.CustomProperties.Count && CustomProperties.FullOuterJoin(o.CustomProperties, p => p.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
-                 && (Owner == null ? o.Owner == null : Owner.ID.Equals(o.Owner.ID))
+                 && (CustomProperties == null ? o.CustomProperties == null : o.CustomProperties != null && CustomProperties.Count == o.CustomProperties.Count && CustomProperties.FullOuterJoin(o.CustomProperties, p => p.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
+                 && (Owner == null ? o.Owner == null : o.Owner != null && Owner.ID.Equals(o.Owner.ID))
                  && (Name == null ? o.Name == null : Name.Equals(o.Name))
                  && (Connectionstring == null ? o.Connectionstring == null : Connectionstring.Equals(o.Connectionstring))
                  && (Type == null ? o.Type == null : Type.Equals(o.Type))
@@ -115,7 +115,7 @@ namespace Garvovex.Backend.SDK.Model
                  && (Password == null ? o.Password == null : Password.Equals(o.Password))
                  && (LogOn.Equals(o.LogOn))
                  && (Architecture.Equals(o.Architecture))
-                 && (Tags == null ? o.Tags == null : Tags.Count == o.Tags.Count && Tags.FullOuterJoin(o.Tags, p => p.ID).All(y => y.Left != null && y.Right != null));
+                 && (Tags == null ? o.Tags == null : o.Tags != null && Tags.Count == o.Tags.Count && Tags.FullOuterJoin(o.Tags, p => p.ID).All(y => y.Left != null && y.Right != null));
         }
 
         /// <summary>
