@@ -111,7 +111,7 @@ namespace Garvovex.Backend.SDK.Model
 				(description == null ? cast.description == null : description.Equals(cast.description)) &&
 				qLastReloadTime.Equals(cast.qLastReloadTime) &&
 				(qThumbnail == null ? cast.qThumbnail == null : qThumbnail.Equals(cast.qThumbnail)) &&
-				(qOwner == null ? cast.qOwner == null : qOwner.ID.Equals(cast.qOwner.ID)) &&
+				(qOwner == null ? cast.qOwner == null : cast.qOwner != null && qOwner.ID.Equals(cast.qOwner.ID)) &&
 				(qSavedInProductVersion == null ? cast.qSavedInProductVersion == null : qSavedInProductVersion.Equals(cast.qSavedInProductVersion)) &&
 				(dynamicColor == null ? cast.dynamicColor == null : dynamicColor.Equals(cast.dynamicColor));
 		}
