@@ -102,24 +102,24 @@ namespace Garvovex.Backend.SDK.Model
 				// base model fields
 				&& base.Equals(t)
 				// Model Definition fields
-				&& (CustomProperties != null ? CustomProperties.Count == t.CustomProperties.Count && CustomProperties.FullOuterJoin(t.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)) : t.CustomProperties == null)
+				&& (CustomProperties != null ? t.CustomProperties != null && CustomProperties.Count == t.CustomProperties.Count && CustomProperties.FullOuterJoin(t.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)) : t.CustomProperties == null)
 				&& (Path != null ? Path.Equals(t.Path) : t.Path == null)
 				&& (Parameters != null ? Parameters.Equals(t.Parameters) : t.Parameters == null)
-				&& (GarvovexUser != null ? GarvovexUser.ID.Equals(t.GarvovexUser.ID) : t.GarvovexUser == null)
-				&& (Operational != null ? Operational.ID.Equals(t.Operational.ID) : t.Operational == null)
+				&& (GarvovexUser != null ? t.GarvovexUser != null && GarvovexUser.ID.Equals(t.GarvovexUser.ID) : t.GarvovexUser == null)
+				&& (Operational != null ? t.Operational != null && Operational.ID.Equals(t.Operational.ID) : t.Operational == null)
 				&& (Name != null ? Name.Equals(t.Name) : t.Name == null)
 				&& TaskType.Equals(t.TaskType)
 				&& Enabled.Equals(t.Enabled)
 				&& TaskSessionTimeout.Equals(t.TaskSessionTimeout)
 				&& MaxRetries.Equals(t.MaxRetries)
-				&& (Tags != null ? Tags.Count == t.Tags.Count && Tags.FullOuterJoin(t.Tags, y => y.ID).All(y => y.Left != null && y.Right != null) : t.Tags == null)
+				&& (Tags != null ? t.Tags != null && Tags.Count == t.Tags.Count && Tags.FullOuterJoin(t.Tags, y => y.ID).All(y => y.Left != null && y.Right != null) : t.Tags == null)
 				// Extended model fields
 				&& (Name != null ? Name.Equals(t.Name) : t.Name == null)
 				&& TaskType.Equals(t.TaskType)
 				&& Enabled.Equals(t.Enabled)
 				&& TaskSessionTimeout.Equals(t.TaskSessionTimeout)
 				&& MaxRetries.Equals(t.MaxRetries)
-				&& (Tags != null ? Tags.Count == t.Tags.Count && Tags.FullOuterJoin(t.Tags, y => y.ID).All(y => y.Left != null && y.Right != null) : t.Tags == null);
+				&& (Tags != null ? t.Tags != null && Tags.Count == t.Tags.Count && Tags.FullOuterJoin(t.Tags, y => y.ID).All(y => y.Left != null && y.Right != null) : t.Tags == null);
 		}
 
 		public override int GetHashCode()
