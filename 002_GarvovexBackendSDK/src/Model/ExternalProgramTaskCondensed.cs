@@ -56,7 +56,7 @@ namespace Garvovex.Backend.SDK.Model
 			ExternalProgramTaskCondensed i = obj as ExternalProgramTaskCondensed;
 			return i != null 
 				&& base.Equals(i)
-				&& ((this.Operational == null) ? (i.Operational == null) : this.Operational.ID.Equals(i.Operational.ID))
+				&& ((this.Operational == null) ? (i.Operational == null) : (i.Operational != null && this.Operational.ID.Equals(i.Operational.ID)))
 				&& ((this.Name == null) ? (i.Name == null) : this.Name.Equals(i.Name))
 				&& this.TaskType.Equals(i.TaskType)
 				&& this.Enabled.Equals(i.Enabled)
