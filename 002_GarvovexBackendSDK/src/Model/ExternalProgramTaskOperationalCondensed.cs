@@ -43,9 +43,9 @@ namespace Garvovex.Backend.SDK.Model
 			ExternalProgramTaskOperationalCondensed i = obj as ExternalProgramTaskOperationalCondensed;
 			return i != null 
 				&& base.Equals(i)
-				&& ((this.LastExecutionResult == null) ? (i.LastExecutionResult == null) : this.LastExecutionResult.ID.Equals(i.LastExecutionResult.ID))
+				&& ((this.LastExecutionResult == null) ? (i.LastExecutionResult == null) : (i.LastExecutionResult != null && this.LastExecutionResult.ID.Equals(i.LastExecutionResult.ID)))
 				&& this.NextExecution.Equals(i.NextExecution)
-				&& ((this.LastExecutionResult == null) ? (i.LastExecutionResult == null) : this.LastExecutionResult.ID.Equals(i.LastExecutionResult.ID))
+				&& ((this.LastExecutionResult == null) ? (i.LastExecutionResult == null) : (i.LastExecutionResult != null && this.LastExecutionResult.ID.Equals(i.LastExecutionResult.ID)))
 				&& this.NextExecution.Equals(i.NextExecution);
 		}
 
