@@ -74,15 +74,15 @@ namespace Garvovex.Backend.SDK.Model
             var other = obj as OdagRequestCondensed;
             
             // Link and GeneratedApp compare only by their ID, so two requests pointing at
-            // differently populated objects with the same ID count as equal; if this side is
-            // non-null and the other is null, reading other.Link.ID throws.
+            // differently populated objects with the same ID count as equal; if only one side is
+            // null, the requests differ.
             return other != null && base.Equals(other) && 
-                (Link == null ? other.Link == null : Link.ID.Equals(other.Link.ID)) && 
+                (Link == null ? other.Link == null : other.Link != null && Link.ID.Equals(other.Link.ID)) && 
                 (SelectionAppId == null ? other.SelectionAppId == null : SelectionAppId.Equals(other.SelectionAppId)) && 
                 (SelectionAppOrigName == null ? other.SelectionAppOrigName == null : SelectionAppOrigName.Equals(other.SelectionAppOrigName)) && 
                 (Sheetname == null ? other.Sheetname == null : Sheetname.Equals(other.Sheetname)) && 
                 (ClientContextHandle == null ? other.ClientContextHandle == null : ClientContextHandle.Equals(other.ClientContextHandle)) && 
-                (GeneratedApp == null ? other.GeneratedApp == null : GeneratedApp.ID.Equals(other.GeneratedApp.ID)) && 
+                (GeneratedApp == null ? other.GeneratedApp == null : other.GeneratedApp != null && GeneratedApp.ID.Equals(other.GeneratedApp.ID)) && 
                 (ParentRequestId == null ? other.ParentRequestId == null : ParentRequestId.Equals(other.ParentRequestId)) && 
                 OdagRequestKind.Equals(other.OdagRequestKind) && 
                 OdagRequestState.Equals(other.OdagRequestState) && 
