@@ -41,6 +41,16 @@ namespace Garvovex.Backend.SDK.Tests
         }
 
         [Fact]
+        public void EqualsIsFalseWhereOnlyOneSideHasTheReferenceOrTheList()
+        {
+            var task = new ReloadTask { App = new App { ID = Guid.NewGuid() } };
+
+            Assert.False(task.Equals(new ReloadTask()));
+            Assert.False(task.Equals(new ReloadTask { App = task.App, Tags = null }));
+            Assert.True(task.Equals(new ReloadTask { App = task.App }));
+        }
+
+        [Fact]
         public void FullOuterJoinPairsEveryMatchAndKeepsTheUnmatched()
         {
             var pairs = new[] { "a1", "b1", "b2" }.FullOuterJoin(new[] { "c1", "b3", "b4" }, x => x[0])

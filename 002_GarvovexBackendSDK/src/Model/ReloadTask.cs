@@ -103,24 +103,24 @@ namespace Garvovex.Backend.SDK.Model
             // need the same set of IDs, and App and Operational only the same ID, so their other
             // contents never affect equality. List order never matters.
             return (item != null && base.Equals(item))
-               && (CustomProperties == null ? item.CustomProperties == null : CustomProperties.Count == item.CustomProperties.Count && CustomProperties.FullOuterJoin(item.CustomProperties, (y) => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
-               && (App == null ? item.App == null : App.ID.Equals(item.App.ID))
+               && (CustomProperties == null ? item.CustomProperties == null : item.CustomProperties != null && CustomProperties.Count == item.CustomProperties.Count && CustomProperties.FullOuterJoin(item.CustomProperties, (y) => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
+               && (App == null ? item.App == null : item.App != null && App.ID.Equals(item.App.ID))
                && (IsManuallyTriggered.Equals(item.IsManuallyTriggered))
-               && (Operational == null ? item.Operational == null : Operational.ID.Equals(item.Operational.ID))
+               && (Operational == null ? item.Operational == null : item.Operational != null && Operational.ID.Equals(item.Operational.ID))
                && (Name == null ? item.Name == null : Name.Equals(item.Name))
                && (TaskType.Equals(item.TaskType))
                && (Enabled.Equals(item.Enabled))
                && (TaskSessionTimeout.Equals(item.TaskSessionTimeout))
                && (MaxRetries.Equals(item.MaxRetries))
                &&
-               (Tags == null ? item.Tags == null : Tags.Count == item.Tags.Count && Tags.FullOuterJoin(item.Tags, (y) => y.ID).All(y => y.Left != null && y.Right != null))
+               (Tags == null ? item.Tags == null : item.Tags != null && Tags.Count == item.Tags.Count && Tags.FullOuterJoin(item.Tags, (y) => y.ID).All(y => y.Left != null && y.Right != null))
                && (Name == null ? item.Name == null : Name.Equals(item.Name))
                && (TaskType.Equals(item.TaskType))
                && (Enabled.Equals(item.Enabled))
                && (TaskSessionTimeout.Equals(item.TaskSessionTimeout))
                && (MaxRetries.Equals(item.MaxRetries))
                &&
-               (Tags == null ? item.Tags == null : Tags.Count == item.Tags.Count && Tags.FullOuterJoin(item.Tags, (y) => y.ID).All(y => y.Left != null && y.Right != null));
+               (Tags == null ? item.Tags == null : item.Tags != null && Tags.Count == item.Tags.Count && Tags.FullOuterJoin(item.Tags, (y) => y.ID).All(y => y.Left != null && y.Right != null));
         }
 
         public override int GetHashCode()
