@@ -60,7 +60,7 @@ namespace Garvovex.Backend.SDK.Model
          // Subclass instances still pass the cast and are compared on these fields.
          ReloadTaskCondensed x = obj as ReloadTaskCondensed;
          return (x != null
-                 && base.Equals( x ) && (Operational == null ? x.Operational == null : Operational.ID.Equals( x.Operational.ID ))
+                 && base.Equals( x ) && (Operational == null ? x.Operational == null : x.Operational != null && Operational.ID.Equals( x.Operational.ID ))
                  && (Name == null ? x.Name == null : Name.Equals( x.Name )) && TaskType.Equals( x.TaskType ) && Enabled.Equals( x.Enabled ) && TaskSessionTimeout.Equals( x.TaskSessionTimeout ) && MaxRetries.Equals( x.MaxRetries )              
                  && (Name == null ? x.Name == null : Name.Equals( x.Name )) && TaskType.Equals( x.TaskType ) && Enabled.Equals( x.Enabled ) && TaskSessionTimeout.Equals( x.TaskSessionTimeout ) && MaxRetries.Equals( x.MaxRetries ));
       }
