@@ -62,8 +62,8 @@ namespace Garvovex.Backend.SDK.Model
          // LastExecutionResult is compared by ID only, so two results with the same ID but other
          // differing fields count as equal. Both null also counts as equal.
          return (x != null
-                 && base.Equals( x ) && (LastExecutionResult == null ? x.LastExecutionResult == null : LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
-                 && NextExecution.Equals( x.NextExecution ) && (LastExecutionResult == null ? x.LastExecutionResult == null : LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
+                 && base.Equals( x ) && (LastExecutionResult == null ? x.LastExecutionResult == null : x.LastExecutionResult != null && LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
+                 && NextExecution.Equals( x.NextExecution ) && (LastExecutionResult == null ? x.LastExecutionResult == null : x.LastExecutionResult != null && LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
                  && NextExecution.Equals( x.NextExecution ));
       }
 
