@@ -45,8 +45,8 @@ namespace Garvovex.Backend.SDK.Model
          // The result object is matched by ID only. A null on one side and a non-null on the other
          // makes the objects unequal, and null on both sides matches.
          return (x != null
-                 && base.Equals( x ) && (LastExecutionResult == null ? x.LastExecutionResult == null : LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
-                 && NextExecution.Equals( x.NextExecution ) && (LastExecutionResult == null ? x.LastExecutionResult == null : LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
+                 && base.Equals( x ) && (LastExecutionResult == null ? x.LastExecutionResult == null : x.LastExecutionResult != null && LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
+                 && NextExecution.Equals( x.NextExecution ) && (LastExecutionResult == null ? x.LastExecutionResult == null : x.LastExecutionResult != null && LastExecutionResult.ID.Equals( x.LastExecutionResult.ID ))
                  && NextExecution.Equals( x.NextExecution ));
       }
 
