@@ -76,10 +76,10 @@ namespace Garvovex.Backend.SDK.Model {
             // only, so a tag whose other fields change still compares equal.
             return that != null &&
                    base.Equals(that) &&
-                   (CustomProperties == null ? that.CustomProperties == null : ( CustomProperties.Count == that.CustomProperties.Count && CustomProperties.FullOuterJoin(that.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right) ))) &&
-                   (ServerNodeConfiguration == null ? that.ServerNodeConfiguration == null : ServerNodeConfiguration.ID.Equals( that.ServerNodeConfiguration.ID )) &&
+                   (CustomProperties == null ? that.CustomProperties == null : ( that.CustomProperties != null && CustomProperties.Count == that.CustomProperties.Count && CustomProperties.FullOuterJoin(that.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right) ))) &&
+                   (ServerNodeConfiguration == null ? that.ServerNodeConfiguration == null : that.ServerNodeConfiguration != null && ServerNodeConfiguration.ID.Equals( that.ServerNodeConfiguration.ID )) &&
                    (Settings == null ? that.Settings == null : Settings.Equals( that.Settings )) &&
-                   (Tags == null ? that.Tags == null : ( Tags.Count == that.Tags.Count && Tags.FullOuterJoin(that.Tags, y => y.ID).All(y => y.Left != null && y.Right != null ))) &&
+                   (Tags == null ? that.Tags == null : ( that.Tags != null && Tags.Count == that.Tags.Count && Tags.FullOuterJoin(that.Tags, y => y.ID).All(y => y.Left != null && y.Right != null ))) &&
 
                     true;
         }
@@ -138,8 +138,8 @@ namespace Garvovex.Backend.SDK.Model {
             if (x1.ServerNodeConfiguration != null && x2.ServerNodeConfiguration == null || x1.ServerNodeConfiguration == null && x2.ServerNodeConfiguration != null) diff.Add(propertyNamePath + "ServerNodeConfiguration.IsNull", new PropertyValues<bool>(x1.ServerNodeConfiguration == null, x2.ServerNodeConfiguration == null));
             else if (x1.ServerNodeConfiguration != null && x2.ServerNodeConfiguration != null && !x1.ServerNodeConfiguration.ID.Equals(x2.ServerNodeConfiguration.ID)) diff.Add(propertyNamePath + "ServerNodeConfiguration.ID", new PropertyValues<Guid>( x1.ServerNodeConfiguration.ID, x2.ServerNodeConfiguration.ID ));
             if (x1.Settings != null && x2.Settings == null || x1.Settings == null && x2.Settings != null) diff.Add(propertyNamePath + "Settings.IsNull", new PropertyValues<bool>(x1.Settings == null, x2.Settings == null));
-            // Called even when one side is null, so the nested GetDiff receives the null.
-            RepositoryServiceSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings);
+            // Called only when both sides are present.
+            if (x1.Settings != null && x2.Settings != null) RepositoryServiceSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings);
             if (x1.Tags != null && x2.Tags == null || x1.Tags == null && x2.Tags != null) diff.Add(propertyNamePath + "Tags.IsNull", new PropertyValues<bool>(x1.Tags == null, x2.Tags == null));
             if (x1.Tags != null && x2.Tags != null) {
                 // Tags report only how many IDs appear on just one side; matched tags are not
