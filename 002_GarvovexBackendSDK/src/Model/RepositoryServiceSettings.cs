@@ -121,17 +121,16 @@ namespace Garvovex.Backend.SDK.Model {
             if (!x1.ModifiedDate.Equals(x2.ModifiedDate)) diff.Add(propertyNamePath + "ModifiedDate", new PropertyValues<DateTime>( x1.ModifiedDate, x2.ModifiedDate ));
             if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals( x2.ModifiedByUserName ))) diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>( x1.ModifiedByUserName, x2.ModifiedByUserName ));
             if (x1.ExternalCertificate != null && x2.ExternalCertificate == null || x1.ExternalCertificate == null && x2.ExternalCertificate != null) diff.Add(propertyNamePath + "ExternalCertificate.IsNull", new PropertyValues<bool>(x1.ExternalCertificate == null, x2.ExternalCertificate == null));
-            // Runs even after an IsNull entry, so a null nested value is passed on to the nested
-            // GetDiff.
-            RepositoryServiceSettingsExternalCert.GetDiff(diff, propertyNamePath + "ExternalCertificate.", x1.ExternalCertificate, x2.ExternalCertificate);
+            // The nested GetDiff runs only when both sides are present.
+            if (x1.ExternalCertificate != null && x2.ExternalCertificate != null) RepositoryServiceSettingsExternalCert.GetDiff(diff, propertyNamePath + "ExternalCertificate.", x1.ExternalCertificate, x2.ExternalCertificate);
             if (x1.Synchronization != null && x2.Synchronization == null || x1.Synchronization == null && x2.Synchronization != null) diff.Add(propertyNamePath + "Synchronization.IsNull", new PropertyValues<bool>(x1.Synchronization == null, x2.Synchronization == null));
-            RepositoryServiceSettingsSynchronization.GetDiff(diff, propertyNamePath + "Synchronization.", x1.Synchronization, x2.Synchronization);
+            if (x1.Synchronization != null && x2.Synchronization != null) RepositoryServiceSettingsSynchronization.GetDiff(diff, propertyNamePath + "Synchronization.", x1.Synchronization, x2.Synchronization);
             if (x1.CleaningAgent != null && x2.CleaningAgent == null || x1.CleaningAgent == null && x2.CleaningAgent != null) diff.Add(propertyNamePath + "CleaningAgent.IsNull", new PropertyValues<bool>(x1.CleaningAgent == null, x2.CleaningAgent == null));
-            RepositoryServiceSettingsCleaningAgent.GetDiff(diff, propertyNamePath + "CleaningAgent.", x1.CleaningAgent, x2.CleaningAgent);
+            if (x1.CleaningAgent != null && x2.CleaningAgent != null) RepositoryServiceSettingsCleaningAgent.GetDiff(diff, propertyNamePath + "CleaningAgent.", x1.CleaningAgent, x2.CleaningAgent);
             // A plain string is reported as its old and new values rather than as an IsNull flag.
             if (!(x1.AppImportFolder == null ? x2.AppImportFolder == null : x1.AppImportFolder.Equals( x2.AppImportFolder ))) diff.Add(propertyNamePath + "AppImportFolder", new PropertyValues<string>( x1.AppImportFolder, x2.AppImportFolder ));
             if (x1.LogVerbosity != null && x2.LogVerbosity == null || x1.LogVerbosity == null && x2.LogVerbosity != null) diff.Add(propertyNamePath + "LogVerbosity.IsNull", new PropertyValues<bool>(x1.LogVerbosity == null, x2.LogVerbosity == null));
-            RepositoryServiceSettingsLogVerbosity.GetDiff(diff, propertyNamePath + "LogVerbosity.", x1.LogVerbosity, x2.LogVerbosity);
+            if (x1.LogVerbosity != null && x2.LogVerbosity != null) RepositoryServiceSettingsLogVerbosity.GetDiff(diff, propertyNamePath + "LogVerbosity.", x1.LogVerbosity, x2.LogVerbosity);
             if (!x1.UseRuleTrace.Equals(x2.UseRuleTrace)) diff.Add(propertyNamePath + "UseRuleTrace", new PropertyValues<bool>( x1.UseRuleTrace, x2.UseRuleTrace ));
 
             return diff;
