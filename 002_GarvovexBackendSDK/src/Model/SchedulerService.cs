@@ -308,8 +308,9 @@ namespace Garvovex.Backend.SDK.Model {
 			}
 			if ((x1.LogVerbosity == null && x2.LogVerbosity != null) || (x1.LogVerbosity != null && x2.LogVerbosity == null)) {
 				diff.Add(propertyNamePath + "LogVerbosity.IsNull", new PropertyValues<bool>(x1.LogVerbosity == null ? true : false, x2.LogVerbosity == null ? true : false));
+			} else if (x1.LogVerbosity != null && x2.LogVerbosity != null) {
+				SchedulerServiceSettingsLogVerbosity.GetDiff(diff, propertyNamePath + "LogVerbosity.", x1.LogVerbosity, x2.LogVerbosity);
 			}
-			SchedulerServiceSettingsLogVerbosity.GetDiff(diff, propertyNamePath + "LogVerbosity.", x1.LogVerbosity, x2.LogVerbosity);
 			return diff;
 		}
 	}
