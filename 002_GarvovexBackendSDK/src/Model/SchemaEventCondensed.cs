@@ -38,7 +38,7 @@ namespace Garvovex.Backend.SDK.Model
 				var x = obj as SchemaEventCondensed;
 				return x != null
 				 && base.Equals(x)
-				 && (Operational == null ? x.Operational == null : Operational.ID.Equals(x.Operational.ID))
+				 && (Operational == null ? x.Operational == null : x.Operational != null && Operational.ID.Equals(x.Operational.ID))
 				 && (Name == null ? x.Name == null : Name.Equals(x.Name))
 				 && (Enabled.Equals(x.Enabled))
 				 && (EventType.Equals(x.EventType))
