@@ -59,10 +59,6 @@ namespace Garvovex.Backend.SDK.Model {
 			if( !x1.ID.Equals( x2.ID ) ) diff.Add( propertyNamePath+"ID", new PropertyValues<Guid>( x1.ID, x2.ID ) );
 			if( !x1.NextExecution.Equals( x2.NextExecution ) ) diff.Add( propertyNamePath+"NextExecution", new PropertyValues<DateTime>( x1.NextExecution, x2.NextExecution ) );
 			if( !x1.TimesTriggered.Equals( x2.TimesTriggered ) ) diff.Add( propertyNamePath+"TimesTriggered", new PropertyValues<int>( x1.TimesTriggered, x2.TimesTriggered ) );
-			// ID and TimesTriggered are checked a second time, so a difference in either is added
-			// twice.
-			if( !x1.ID.Equals( x2.ID ) ) diff.Add( propertyNamePath+"ID", new PropertyValues<Guid>( x1.ID, x2.ID ) );
-			if( !x1.TimesTriggered.Equals( x2.TimesTriggered ) ) diff.Add( propertyNamePath+"TimesTriggered", new PropertyValues<int>( x1.TimesTriggered, x2.TimesTriggered ) );
 			return diff;
 		}
 	}
