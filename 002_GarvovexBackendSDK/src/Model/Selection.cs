@@ -49,10 +49,10 @@ namespace Garvovex.Backend.SDK.Model
             
             // Items with equal counts are joined on ID and every pair must match. A one-sided
             // match would break this, so duplicate IDs, or an item missing on either side, make
-            // the selections unequal. If Items is set here and null on the other side, reading
-            // other.Items.Count throws.
+            // the selections unequal. If Items is set here and null on the other side, the
+            // selections are unequal.
             return other != null && base.Equals(other) && 
-                (Items == null ? other.Items == null : Items.Count == other.Items.Count && Items.FullOuterJoin(other.Items, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)));
+                (Items == null ? other.Items == null : other.Items != null && Items.Count == other.Items.Count && Items.FullOuterJoin(other.Items, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)));
         }
 
         public override int GetHashCode()
