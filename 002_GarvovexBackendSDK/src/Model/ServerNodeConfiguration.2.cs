@@ -350,9 +350,12 @@ namespace Garvovex.Backend.SDK.Model
 				diff.Add(propertyNamePath + "Settings.IsNull", new PropertyValues<bool>((x1.Settings == null), (x2.Settings == null)));
 			}
 			// Nested keys get the "Settings." prefix, so a changed user name appears as
-			// "Settings.DatabaseCredentials.UserName". The call is made even after an IsNull entry
-			// was added.
-			ServiceClusterSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings);
+			// "Settings.DatabaseCredentials.UserName". The call is made only when both sides have
+			// settings.
+			if (x1.Settings != null && x2.Settings != null)
+			{
+				ServiceClusterSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings);
+			}
 			return diff;
 		}
 	}
@@ -500,18 +503,24 @@ namespace Garvovex.Backend.SDK.Model
 			{
 				diff.Add(propertyNamePath + "PersistenceMode", new PropertyValues<PersistenceModeEnum>(x1.PersistenceMode, x2.PersistenceMode));
 			}
-			// Same pattern as for Settings: a one-sided null produces an "IsNull" flag pair before
-			// the nested diff is attempted.
+			// Same pattern as for Settings: a one-sided null produces an "IsNull" flag pair, and
+			// the nested diff runs only when both sides are present.
 			if ((x1.DatabaseCredentials != null && x2.DatabaseCredentials == null) || (x1.DatabaseCredentials == null && x2.DatabaseCredentials != null))
 			{
 				diff.Add(propertyNamePath + "DatabaseCredentials.IsNull", new PropertyValues<bool>((x1.DatabaseCredentials == null), (x2.DatabaseCredentials == null)));
 			}
-			ServiceClusterSettingsDbCredentials.GetDiff(diff, propertyNamePath + "DatabaseCredentials.", x1.DatabaseCredentials, x2.DatabaseCredentials);
+			if (x1.DatabaseCredentials != null && x2.DatabaseCredentials != null)
+			{
+				ServiceClusterSettingsDbCredentials.GetDiff(diff, propertyNamePath + "DatabaseCredentials.", x1.DatabaseCredentials, x2.DatabaseCredentials);
+			}
 			if ((x1.SharedPersistenceProperties != null && x2.SharedPersistenceProperties == null) || (x1.SharedPersistenceProperties == null && x2.SharedPersistenceProperties != null))
 			{
 				diff.Add(propertyNamePath + "SharedPersistenceProperties.IsNull", new PropertyValues<bool>((x1.SharedPersistenceProperties == null), (x2.SharedPersistenceProperties == null)));
 			}
-			ServiceClusterSettingsSharedPersistenceProperties.GetDiff(diff, propertyNamePath + "SharedPersistenceProperties.", x1.SharedPersistenceProperties, x2.SharedPersistenceProperties);
+			if (x1.SharedPersistenceProperties != null && x2.SharedPersistenceProperties != null)
+			{
+				ServiceClusterSettingsSharedPersistenceProperties.GetDiff(diff, propertyNamePath + "SharedPersistenceProperties.", x1.SharedPersistenceProperties, x2.SharedPersistenceProperties);
+			}
 			return diff;
 		}
 	}
