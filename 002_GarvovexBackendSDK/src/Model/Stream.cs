@@ -73,15 +73,14 @@ namespace Garvovex.Backend.SDK.Model
         public override bool Equals(System.Object obj)
         {
             var x = obj as Stream;
-            // If this list is non-null and the other's is null, the Count access on the other side
-            // throws instead of returning false.
+            // If this list is non-null and the other's is null, the result is false.
             return
                x != null &&
                base.Equals(x) &&
-               (this.CustomProperties == null ? x.CustomProperties == null : this.CustomProperties.Count == x.CustomProperties.Count && (this.CustomProperties.FullOuterJoin(x.CustomProperties,y=>y.ID)).All(y => (y.Left != null && y.Right != null && y.Left.Equals(y.Right)))) &&
-                (this.Owner == null ? x.Owner == null : this.Owner.ID.Equals(x.Owner.ID)) &&
+               (this.CustomProperties == null ? x.CustomProperties == null : x.CustomProperties != null && this.CustomProperties.Count == x.CustomProperties.Count && (this.CustomProperties.FullOuterJoin(x.CustomProperties,y=>y.ID)).All(y => (y.Left != null && y.Right != null && y.Left.Equals(y.Right)))) &&
+                (this.Owner == null ? x.Owner == null : x.Owner != null && this.Owner.ID.Equals(x.Owner.ID)) &&
                 (this.Name == null ? x.Name == null : this.Name.Equals(x.Name)) &&
-                (this.Tags != null ? (this.Tags.Count == x.Tags.Count && (this.Tags.FullOuterJoin(x.Tags, y => y.ID)).All(y => (y.Left != null && y.Right != null))) : x.Tags == null);
+                (this.Tags != null ? (x.Tags != null && this.Tags.Count == x.Tags.Count && (this.Tags.FullOuterJoin(x.Tags, y => y.ID)).All(y => (y.Left != null && y.Right != null))) : x.Tags == null);
         }
 
         /// <summary>
