@@ -79,9 +79,6 @@ namespace Garvovex.Backend.SDK.Model
 			if (!x1.ID.Equals(x2.ID))
 				diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
 
-			if (!x1.ID.Equals(x2.ID))
-				diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
-
 			return diff;
 		}
         #endregion // Methods
