@@ -138,11 +138,11 @@ namespace Garvovex.Backend.SDK.Model
 		{
 			var y = obj as User;
 
-			// When this side's collection is non-null but the other's is null, the Count
-			// comparison throws instead of returning false.
+			// When this side's collection is non-null but the other's is null, the comparison
+			// returns false.
 			return y != null &&
 				   base.Equals(y) &&
-				   (CustomProperties == null ? y.CustomProperties == null : CustomProperties.Count == y.CustomProperties.Count &&
+				   (CustomProperties == null ? y.CustomProperties == null : y.CustomProperties != null && CustomProperties.Count == y.CustomProperties.Count &&
 				   CustomProperties
 				   .FullOuterJoin(y.CustomProperties, x => x.ID)
 				   .All(x => x.Left != null && x.Right != null && x.Left.Equals(x.Right)))
@@ -150,8 +150,8 @@ namespace Garvovex.Backend.SDK.Model
 				   && ((UserId == null) ? (y.UserId == null) : UserId.Equals(y.UserId))
 				   && ((UserDirectory == null) ? (y.UserDirectory == null) : UserDirectory.Equals(y.UserDirectory))
 				   && ((Name == null) ? (y.Name == null) : Name.Equals(y.Name))
-				   && (Roles == null ? y.Roles == null : Roles.Length == y.Roles.Length && ((IEnumerable<string>)Roles).OrderBy(z => z).SequenceEqual(((IEnumerable<string>)y.Roles).OrderBy(z => z)))
-				   && (Attributes == null ? y.Attributes == null : Attributes.Count == y.Attributes.Count &&
+				   && (Roles == null ? y.Roles == null : y.Roles != null && Roles.Length == y.Roles.Length && ((IEnumerable<string>)Roles).OrderBy(z => z).SequenceEqual(((IEnumerable<string>)y.Roles).OrderBy(z => z)))
+				   && (Attributes == null ? y.Attributes == null : y.Attributes != null && Attributes.Count == y.Attributes.Count &&
 				   Attributes
 				   .FullOuterJoin(y.Attributes, x => x.ID)
 				   .All(x => x.Left != null && x.Right != null && x.Left.Equals(x.Right)))
@@ -161,7 +161,7 @@ namespace Garvovex.Backend.SDK.Model
 				   && Blacklisted.Equals(y.Blacklisted)
 				   && DeleteProhibited.Equals(y.DeleteProhibited)
 
-				   && (Tags == null ? y.Tags == null : Tags.Count == y.Tags.Count &&
+				   && (Tags == null ? y.Tags == null : y.Tags != null && Tags.Count == y.Tags.Count &&
 				   Tags
 				   .FullOuterJoin(y.Tags, x => x.ID)
 				   .All(x => x.Left != null && x.Right != null))
