@@ -105,7 +105,7 @@ namespace Garvovex.Backend.SDK.Model
             // Tags match by ID alone, while Settings match by ID and then by each setting's own
             // Equals. Two lists of equal count match only when every ID pairs up; duplicate IDs in
             // one list leave no unmatched row and can slip through. When Settings or Tags is
-            // non-null here but null on the other object, this throws.
+            // non-null here but null on the other object, the objects are not equal.
             return (other != null)
                 && base.Equals(other)
                 && Equals(Name, other.Name)
@@ -114,8 +114,8 @@ namespace Garvovex.Backend.SDK.Model
                 && SyncStatus.Equals(other.SyncStatus)
                 && SyncLastStarted.Equals(other.SyncLastStarted)
                 && SyncLastSuccessfulEnded.Equals(other.SyncLastSuccessfulEnded)
-                && (Settings == null ? other.Settings == null : Settings.Count == other.Settings.Count && Settings.FullOuterJoin(other.Settings, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
-                && (Tags == null ? other.Tags == null : Tags.Count == other.Tags.Count && Tags.FullOuterJoin(other.Tags, y => y.ID).All(y => y.Left != null && y.Right != null))
+                && (Settings == null ? other.Settings == null : other.Settings != null && Settings.Count == other.Settings.Count && Settings.FullOuterJoin(other.Settings, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
+                && (Tags == null ? other.Tags == null : other.Tags != null && Tags.Count == other.Tags.Count && Tags.FullOuterJoin(other.Tags, y => y.ID).All(y => y.Left != null && y.Right != null))
                 && CreationType.Equals(other.CreationType);
         }
 
