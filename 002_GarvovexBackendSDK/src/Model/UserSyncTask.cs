@@ -132,21 +132,21 @@ namespace Garvovex.Backend.SDK.Model
             // lists with the paired values Equal. List order does not matter. For example, [A,B]
             // equals [B,A] when A and B are Equal to their counterparts.
             if (x != null && base.Equals(x))
-                if (CustomProperties == null ? x.CustomProperties == null : CustomProperties.Count == x.CustomProperties.Count && CustomProperties.FullOuterJoin(x.CustomProperties, z => z.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
-                    if (this.UserDirectory == null ? x.UserDirectory == null : (this.UserDirectory.ID.Equals(x.UserDirectory.ID)))
-                        if (this.Operational == null ? x.Operational == null : (this.Operational.ID.Equals(x.Operational.ID)))
+                if (CustomProperties == null ? x.CustomProperties == null : x.CustomProperties != null && CustomProperties.Count == x.CustomProperties.Count && CustomProperties.FullOuterJoin(x.CustomProperties, z => z.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
+                    if (this.UserDirectory == null ? x.UserDirectory == null : (x.UserDirectory != null && this.UserDirectory.ID.Equals(x.UserDirectory.ID)))
+                        if (this.Operational == null ? x.Operational == null : (x.Operational != null && this.Operational.ID.Equals(x.Operational.ID)))
                             if (this.Name == null ? x.Name == null : (this.Name.Equals(x.Name)))
                                 if ((this.TaskType.Equals(x.TaskType)))
                                     if ((this.Enabled.Equals(x.Enabled)))
                                         if ((this.TaskSessionTimeout.Equals(x.TaskSessionTimeout)))
                                             if ((this.MaxRetries.Equals(x.MaxRetries)))
-                                                if (this.Tags == null ? x.Tags == null : Tags.Count == x.Tags.Count && Tags.FullOuterJoin(x.Tags, z => z.ID).All(y => y.Left != null && y.Right != null))
+                                                if (this.Tags == null ? x.Tags == null : x.Tags != null && Tags.Count == x.Tags.Count && Tags.FullOuterJoin(x.Tags, z => z.ID).All(y => y.Left != null && y.Right != null))
                                                     if (this.Name == null ? x.Name == null : (this.Name.Equals(x.Name)))
                                                         if ((this.TaskType.Equals(x.TaskType)))
                                                             if ((this.Enabled.Equals(x.Enabled)))
                                                                 if ((this.TaskSessionTimeout.Equals(x.TaskSessionTimeout)))
                                                                     if ((this.MaxRetries.Equals(x.MaxRetries)))
-                                                                        b = Tags == null ? x.Tags == null : Tags.Count == x.Tags.Count && Tags.FullOuterJoin(x.Tags, z => z.ID).All(y => y.Left != null && y.Right != null);
+                                                                        b = Tags == null ? x.Tags == null : x.Tags != null && Tags.Count == x.Tags.Count && Tags.FullOuterJoin(x.Tags, z => z.ID).All(y => y.Left != null && y.Right != null);
             return b;
         }
 		/// <summary>
