@@ -70,7 +70,7 @@ namespace Garvovex.Backend.SDK.Model
 			UserSyncTaskCondensed i = obj as UserSyncTaskCondensed;
 			// The name check is null-safe: two null names are equal, and a null name never equals
 			// an empty one.
-			return i != null && base.Equals ( i ) && (Operational == null ? i.Operational == null : Operational.ID.Equals ( i.Operational.ID )) && (Name == null ? i.Name == null : Name.Equals ( i.Name )) && TaskType.Equals ( i.TaskType ) && Enabled.Equals ( i.Enabled ) && TaskSessionTimeout.Equals ( i.TaskSessionTimeout ) && MaxRetries.Equals ( i.MaxRetries ) && (Name == null ? i.Name == null : Name.Equals ( i.Name )) && TaskType.Equals ( i.TaskType ) && Enabled.Equals ( i.Enabled ) && TaskSessionTimeout.Equals ( i.TaskSessionTimeout ) && MaxRetries.Equals ( i.MaxRetries );
+			return i != null && base.Equals ( i ) && (Operational == null ? i.Operational == null : i.Operational != null && Operational.ID.Equals ( i.Operational.ID )) && (Name == null ? i.Name == null : Name.Equals ( i.Name )) && TaskType.Equals ( i.TaskType ) && Enabled.Equals ( i.Enabled ) && TaskSessionTimeout.Equals ( i.TaskSessionTimeout ) && MaxRetries.Equals ( i.MaxRetries ) && (Name == null ? i.Name == null : Name.Equals ( i.Name )) && TaskType.Equals ( i.TaskType ) && Enabled.Equals ( i.Enabled ) && TaskSessionTimeout.Equals ( i.TaskSessionTimeout ) && MaxRetries.Equals ( i.MaxRetries );
 		}
 
 		/// <summary>
