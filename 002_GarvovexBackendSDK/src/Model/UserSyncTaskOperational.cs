@@ -67,7 +67,7 @@ namespace Garvovex.Backend.SDK.Model
 		public override bool Equals ( object obj )
 		{
 			UserSyncTaskOperational i = obj as UserSyncTaskOperational;
-			return i != null && base.Equals ( i ) && (LastExecutionResult == null ? i.LastExecutionResult == null : LastExecutionResult.ID.Equals ( i.LastExecutionResult.ID )) && NextExecution.Equals ( i.NextExecution );
+			return i != null && base.Equals ( i ) && (LastExecutionResult == null ? i.LastExecutionResult == null : i.LastExecutionResult != null && LastExecutionResult.ID.Equals ( i.LastExecutionResult.ID )) && NextExecution.Equals ( i.NextExecution );
 		}
 
 		/// <summary>
@@ -121,27 +121,6 @@ namespace Garvovex.Backend.SDK.Model
 
 			// DateTime.Equals compares ticks only, so two values with the same ticks but a
 			// different Kind produce no entry.
-			if ( !x1.NextExecution.Equals ( x2.NextExecution ) )
-				diff.Add ( propertyNamePath + "NextExecution", new PropertyValues< System.DateTime > ( x1.NextExecution, x2.NextExecution ) );
-
-			if ( !x1.ID.Equals ( x2.ID ) )
-				diff.Add ( propertyNamePath + "ID", new PropertyValues< System.Guid > ( x1.ID, x2.ID ) );
-
-			if ( !x1.CreatedDate.Equals ( x2.CreatedDate ) )
-				diff.Add ( propertyNamePath + "CreatedDate", new PropertyValues< System.DateTime > ( x1.CreatedDate, x2.CreatedDate ) );
-
-			if ( !x1.ModifiedDate.Equals ( x2.ModifiedDate ) )
-				diff.Add ( propertyNamePath + "ModifiedDate", new PropertyValues< System.DateTime > ( x1.ModifiedDate, x2.ModifiedDate ) );
-
-			if ( !(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals ( x2.ModifiedByUserName )) )
-				diff.Add ( propertyNamePath + "ModifiedByUserName", new PropertyValues< string > ( x1.ModifiedByUserName, x2.ModifiedByUserName ) );
-
-			if ( x1.LastExecutionResult == null ^ x2.LastExecutionResult == null )
-				diff.Add ( propertyNamePath + "LastExecutionResult.IsNull", new PropertyValues< bool > ( x1.LastExecutionResult == null, x2.LastExecutionResult == null ) );
-			else
-				if ( x1.LastExecutionResult != null && x2.LastExecutionResult != null && !x1.LastExecutionResult.ID.Equals ( x2.LastExecutionResult.ID ) )
-				diff.Add ( propertyNamePath + "LastExecutionResult.ID", new PropertyValues< System.Guid > ( x1.LastExecutionResult.ID, x2.LastExecutionResult.ID ) );
-
 			if ( !x1.NextExecution.Equals ( x2.NextExecution ) )
 				diff.Add ( propertyNamePath + "NextExecution", new PropertyValues< System.DateTime > ( x1.NextExecution, x2.NextExecution ) );
 
