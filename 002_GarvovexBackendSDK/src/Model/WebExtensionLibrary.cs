@@ -75,13 +75,13 @@ namespace Garvovex.Backend.SDK.Model
 			// All. Duplicate IDs within one list can make this pass or fail unexpectedly.
 			return other != null && base.Equals(other)
 				  && (this.CustomProperties == null ? other.CustomProperties == null :
-					  this.CustomProperties.Count == other.CustomProperties.Count &&
+					  other.CustomProperties != null && this.CustomProperties.Count == other.CustomProperties.Count &&
 						  this.CustomProperties.FullOuterJoin(other.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))
-				  && (this.Owner == null ? other.Owner == null : this.Owner.ID.Equals(other.Owner.ID))
+				  && (this.Owner == null ? other.Owner == null : other.Owner != null && this.Owner.ID.Equals(other.Owner.ID))
 				  && (this.Name == null ? other.Name == null : this.Name.Equals(other.Name))
 				  && (this.Description == null ? other.Description == null : this.Description.Equals(other.Description))
 				  && (this.Tags == null ? other.Tags == null :
-					  this.Tags.Count == other.Tags.Count &&
+					  other.Tags != null && this.Tags.Count == other.Tags.Count &&
 						  this.Tags.FullOuterJoin(other.Tags, y => y.ID).All(y => y.Left != null && y.Right != null))
 				  && (this.Image == null ? other.Image == null : this.Image.Equals(other.Image));
 		}
