@@ -453,9 +453,8 @@ namespace Garvovex.Backend.SDK {
         }
 
         /// <summary>
-        /// Merge order is defaults, then the user header, then per-call headers; ToDictionary
-        /// throws on a duplicate key, so a per-call header cannot override a default with the same
-        /// name.
+        /// Merge order is defaults, then the user header, then per-call headers; a later entry
+        /// overrides an earlier one with the same name.
         /// </summary>
         private IDictionary<string, string> GetHeaders(IDictionary<string, string> headers)
         {
@@ -466,7 +465,7 @@ namespace Garvovex.Backend.SDK {
                 result = result.Concat(headers);
             // Builds a new dictionary each call, so Headers itself is never changed by per-call
             // values.
-            return result.ToDictionary(x => x.Key, x => x.Value);
+            return result.GroupBy(x => x.Key).ToDictionary(g => g.Key, g => g.Last().Value);
         }
 
         /// <summary>
