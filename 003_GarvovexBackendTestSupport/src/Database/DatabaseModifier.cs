@@ -32,11 +32,14 @@ namespace Garvovex.Backend.Test.Support.Database
             {
                 var ownedType = property.PropertyType;
                 var ownedValue = property.GetValue(@this);
+                if (ownedValue == null)
+                {
+                    continue;
+                }
 
                 if (typeof(AbstractRepositoryObject).IsAssignableFrom(ownedType))
                 {
-                    // A null owned property or null collection is passed on and throws a
-                    // NullReferenceException.
+                    // A null owned property or null collection is skipped above.
                     UpdateModifiedDateRecursively((AbstractRepositoryObject)ownedValue, now);
                 }
                 else if (typeof(IEnumerable<AbstractRepositoryObject>).IsAssignableFrom(ownedType))
