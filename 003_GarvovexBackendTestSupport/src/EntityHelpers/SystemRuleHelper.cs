@@ -285,9 +285,9 @@ namespace Garvovex.Backend.Test.Support.EntityHelpers
                 {
                     ResourceType = resourceType // = "Resource"
                 });
-                // The check is strictly greater than, so with minAmountOfResources = 3 it needs at
-                // least 4 resources to pass.
-                if (audit.Resources.Count > minAmountOfResources)
+                // The check is greater than or equal, so with minAmountOfResources = 3 it needs at
+                // least 3 resources to pass.
+                if (audit.Resources.Count >= minAmountOfResources)
                 {
                     return true;
                 }
