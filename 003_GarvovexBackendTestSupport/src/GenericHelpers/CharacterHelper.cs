@@ -18,7 +18,7 @@ namespace Garvovex.Backend.Test.Support.GenericHelpers
             get
             {
                 // Wraps back to zero at char.MaxValue so the cast to char does not overflow.
-                if (_currentVal == char.MaxValue)
+                if (_currentVal >= char.MaxValue)
                 {
                     ResetCounter();
                 }
