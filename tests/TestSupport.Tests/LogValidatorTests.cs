@@ -33,6 +33,13 @@ namespace Garvovex.Backend.Test.Support.Tests
                 Assert.Contains("'VERBOSE'", failure.Message);
                 Assert.Contains(GenericIdentifiers.SEVERITY_FIELD, failure.Message);
                 Assert.Equal(3, new Logfile(path, true).LastLineNumberThatContains("VERBOSE"));
+
+                // A check that is asked to clear the marker clears it also when it succeeds while polling.
+                validator.AddStartRowIdentifier(GenericIdentifiers.SEQUENCE_FIELD, "2");
+                validator.AddValidationPair(GenericIdentifiers.SEQUENCE_FIELD, "2");
+                validator.CheckLogFile(5, clearStartRowIdentifier: true);
+                validator.AddValidationPair(GenericIdentifiers.SEQUENCE_FIELD, "1");
+                validator.CheckLogFile();
             }
             finally
             {

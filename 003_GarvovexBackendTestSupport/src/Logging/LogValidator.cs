@@ -104,9 +104,9 @@ namespace Garvovex.Backend.Test.Support.Logging
                     {
                         GetPartOfInterest();
                         ValidateLogFile();
-                        // Called without the flag, so a success inside the loop keeps the
-                        // start-row identifiers.
-                        ClearIdentifiers();
+                        // Called with the caller's flag, so a success inside the loop clears
+                        // start-row identifiers only on request.
+                        ClearIdentifiers(clearStartRowIdentifier);
                         return;
                     }
                     catch (AssertionException)
