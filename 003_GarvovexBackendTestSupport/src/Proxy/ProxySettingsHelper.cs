@@ -226,11 +226,13 @@ namespace Garvovex.Backend.Test.Support.Proxy
                 // Change the proxy settings if a function as been supplied
                 changeCentralProxySettings(proxy.Settings);
             }
+            var restartStatusHelper = new ProxyStatusHelper(null, "INTERNAL", "sa_proxy", optionalRestartStatusPort);
+            Assert.IsTrue(restartStatusHelper.ResetProxyRestarted(), "Not able to reset proxy restart endpoint");
             repository.ProxyService.Update(proxy.ID, proxy);
             Assert.AreEqual(HttpStatusCode.OK, repository.LastResponse.StatusCode, "Proxy settings wasn't successfully updated; repository returned body: {0}", repository.LastResponse.Body);
             // Waits on the restart status with a null host and the sa_proxy account; the port can
             // be overridden.
-            Assert.IsTrue(new ProxyStatusHelper(null, "INTERNAL", "sa_proxy", optionalRestartStatusPort).WaitForProxyToRestart(), "Proxy didn't restart after update of settings");
+            Assert.IsTrue(restartStatusHelper.WaitForProxyToRestart(), "Proxy didn't restart after update of settings");
         }
 
         /// <summary>
@@ -310,7 +312,10 @@ namespace Garvovex.Backend.Test.Support.Proxy
             Assert.AreEqual(HttpStatusCode.OK, repository.LastResponse.StatusCode, repository.LastResponse.Body);
             // Deletion is deferred to the repository's cleanup actions, so the user exists until
             // then.
-            repository.AddDeleteAction(() => repository.User.Delete(testUser.ID)); 
+            if (testUser != null)
+            {
+                repository.AddDeleteAction(() => repository.User.Delete(testUser.ID));
+            }
             return restClient;
         }
 
