@@ -10,10 +10,11 @@ namespace Garvovex.Backend.Test.Support.SyncHelpers
         /// </summary>
         public static bool AppendLine(this byte[][] transactionLineBytes, string filePath)
         {
-            var stream = new FileStream(filePath,
+            using (var stream = new FileStream(filePath,
                                         FileMode.Open,
                                         FileAccess.ReadWrite,
-                                        FileShare.ReadWrite);
+                                        FileShare.ReadWrite))
+            {
 
             int writtenlen = 0;
 
@@ -54,6 +55,7 @@ namespace Garvovex.Backend.Test.Support.SyncHelpers
 
             stream.Flush(false);
             return false;
+            }
         }
     }
 }
