@@ -20,10 +20,12 @@ namespace Garvovex.Backend.Test.Support.SyncHelpers
                 throw new FileNotFoundException();
             }
             // FileShare.ReadWrite lets the server keep writing the log while it is read. The
-            // stream is handed to the reader and is not closed here.
-            Stream stream = new FileStream(filePath,FileMode.Open,
-                            FileAccess.Read, FileShare.ReadWrite);
-            _fileLineList = TransactionLogReader.ReadTransactionLogFile(stream);
+            // stream is closed once the reader is done.
+            using (Stream stream = new FileStream(filePath,FileMode.Open,
+                            FileAccess.Read, FileShare.ReadWrite))
+            {
+                _fileLineList = TransactionLogReader.ReadTransactionLogFile(stream);
+            }
         }
 
         public ArrayList GetFileLines()
