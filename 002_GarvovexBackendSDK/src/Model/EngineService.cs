@@ -146,9 +146,8 @@ namespace Garvovex.Backend.SDK.Model
 				}
 			} 
 			if(!(x1.Settings == null || x2.Settings != null) || (x1.Settings == null && x2.Settings != null)) { diff.Add(propertyNamePath + "Settings.IsNull", new PropertyValues<bool>(x1.Settings == null, x2.Settings == null)); }
-			// Called even when one Settings is null, so EngineServiceSettings.GetDiff receives
-			// that null as it stands.
-			EngineServiceSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings);
+			// Called only when both Settings are present.
+			if(x1.Settings != null && x2.Settings != null) { EngineServiceSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings); }
 			// A null change is reported instead of an ID change, never both.
 			if(!(x1.ServerNodeConfiguration == null || x2.ServerNodeConfiguration != null) || (x1.ServerNodeConfiguration == null && x2.ServerNodeConfiguration != null)) { diff.Add(propertyNamePath + "ServerNodeConfiguration.IsNull", new PropertyValues<bool>(x1.ServerNodeConfiguration == null, x2.ServerNodeConfiguration == null)); }
 			else if(x1.ServerNodeConfiguration != null && x2.ServerNodeConfiguration != null && !(x1.ServerNodeConfiguration.ID.Equals(x2.ServerNodeConfiguration.ID))) { diff.Add(propertyNamePath + "ServerNodeConfiguration.ID", new PropertyValues<Guid>(x1.ServerNodeConfiguration.ID, x2.ServerNodeConfiguration.ID)); } 
