@@ -115,8 +115,8 @@ namespace Garvovex.Backend.SDK.Model
             // CustomProperties are matched by ID regardless of order and must be equal element by
             // element, while Tags only need the same set of IDs. ServerNodeConfiguration is
             // compared by ID alone. If one side's list or configuration is null while this side's
-            // is not, i's member is dereferenced and throws.
-            return i != null && base.Equals(i) && (CustomProperties == null ? i.CustomProperties == null : CustomProperties.Count == i.CustomProperties.Count && CustomProperties.FullOuterJoin(i.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right))) && (Settings == null ? i.Settings == null : Settings.Equals(i.Settings)) && (ServerNodeConfiguration == null ? i.ServerNodeConfiguration == null : ServerNodeConfiguration.ID.Equals(i.ServerNodeConfiguration.ID)) && (Tags != null ? Tags.Count == i.Tags.Count && Tags.FullOuterJoin(i.Tags, y => y.ID).All(y => y.Left != null && y.Right != null) : i.Tags == null);
+            // is not, the services are not equal.
+            return i != null && base.Equals(i) && (CustomProperties == null ? i.CustomProperties == null : i.CustomProperties != null && CustomProperties.Count == i.CustomProperties.Count && CustomProperties.FullOuterJoin(i.CustomProperties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right))) && (Settings == null ? i.Settings == null : Settings.Equals(i.Settings)) && (ServerNodeConfiguration == null ? i.ServerNodeConfiguration == null : i.ServerNodeConfiguration != null && ServerNodeConfiguration.ID.Equals(i.ServerNodeConfiguration.ID)) && (Tags != null ? i.Tags != null && Tags.Count == i.Tags.Count && Tags.FullOuterJoin(i.Tags, y => y.ID).All(y => y.Left != null && y.Right != null) : i.Tags == null);
         }
         #endregion
 
@@ -169,12 +169,12 @@ namespace Garvovex.Backend.SDK.Model
                 // holding the counts that exist only on the left and only on the right.
                 foreach (IGrouping<bool, Sense.ExtendedFramework.Extensions.Support.JoinPair<CustomPropertyValue, CustomPropertyValue>> arrays in x1.CustomProperties.FullOuterJoin(x2.CustomProperties, x => x.ID).GroupBy(x => x.Left != null && x.Right != null)) { if (arrays.Key) arrays.ToList().ForEach(match => CustomPropertyValue.GetDiff(diff, propertyNamePath + "CustomProperties[" + match.Left.ID + "].", match.Left, match.Right)); else diff.Add(propertyNamePath + "CustomProperties.DiffCount", new PropertyValues<int>(arrays.Count(m => m.Left != null), arrays.Count(m => m.Right != null))); }
             }
-            // This only records a null mismatch. The nested diff below still runs in every case,
-            // so it receives whatever is here, including nulls.
+            // This only records a null mismatch. The nested diff below runs only when both
+            // sides are present.
             if ((x1.Settings != null && x2.Settings == null) || (x1.Settings == null && x2.Settings != null)) diff.Add(propertyNamePath + "Settings.IsNull", new PropertyValues<bool>(x1.Settings == null, x2.Settings == null));
             // The "Settings." prefix nests the nested property names, for example as
             // "Settings.<name>".
-            ProxyServiceSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings);
+            if (x1.Settings != null && x2.Settings != null) ProxyServiceSettings.GetDiff(diff, propertyNamePath + "Settings.", x1.Settings, x2.Settings);
             // A reference that is null on only one side is reported as IsNull; otherwise only a
             // change of ID is reported, never changes within the configuration itself.
             if ((x1.ServerNodeConfiguration != null && x2.ServerNodeConfiguration == null) || (x1.ServerNodeConfiguration == null && x2.ServerNodeConfiguration != null)) diff.Add(propertyNamePath + "ServerNodeConfiguration.IsNull", new PropertyValues<bool>(x1.ServerNodeConfiguration == null, x2.ServerNodeConfiguration == null));
