@@ -94,8 +94,8 @@ namespace Garvovex.Backend.SDK.Model
             var i = obj as ProxyServiceCertificate;
 
             // ProxyService is compared only by ID. If this side has one and i's is null,
-            // i.ProxyService.ID throws. The certificate text is compared ordinally.
-            return i != null && base.Equals(i) && (ProxyService == null ? i.ProxyService == null : ProxyService.ID.Equals(i.ProxyService.ID)) && (X509Certificate == null ? i.X509Certificate == null : X509Certificate.Equals(i.X509Certificate));
+            // they are not equal. The certificate text is compared ordinally.
+            return i != null && base.Equals(i) && (ProxyService == null ? i.ProxyService == null : i.ProxyService != null && ProxyService.ID.Equals(i.ProxyService.ID)) && (X509Certificate == null ? i.X509Certificate == null : X509Certificate.Equals(i.X509Certificate));
         }
         #endregion
 
