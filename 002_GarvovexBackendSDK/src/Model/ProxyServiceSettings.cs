@@ -167,9 +167,9 @@ namespace Garvovex.Backend.SDK.Model
 			if (!x1.MaxHeaderLines.Equals(x2.MaxHeaderLines)) diff.Add($@"{propertyNamePath}MaxHeaderLines", new PropertyValues<int>(x1.MaxHeaderLines, x2.MaxHeaderLines));
 			// A null on only one side is reported as an IsNull pair before the nested comparison.
 			if ((x1.LogVerbosity != null && x2.LogVerbosity == null) || (x1.LogVerbosity == null && x2.LogVerbosity != null)) diff.Add($@"{propertyNamePath}LogVerbosity.IsNull", new PropertyValues<bool>(x1.LogVerbosity == null, x2.LogVerbosity == null));
-            // The nested diff is called even when either side is null, and its keys are prefixed
-            // with "LogVerbosity.".
-            ProxyServiceSettingsLogVerbosity.GetDiff(diff, $@"{propertyNamePath}LogVerbosity.", x1.LogVerbosity, x2.LogVerbosity);
+            // The nested diff is called only when both sides are present, and its keys are
+            // prefixed with "LogVerbosity.".
+            if (x1.LogVerbosity != null && x2.LogVerbosity != null) ProxyServiceSettingsLogVerbosity.GetDiff(diff, $@"{propertyNamePath}LogVerbosity.", x1.LogVerbosity, x2.LogVerbosity);
 			if (!x1.UseWsTrace.Equals(x2.UseWsTrace)) diff.Add($@"{propertyNamePath}UseWsTrace", new PropertyValues<bool>(x1.UseWsTrace, x2.UseWsTrace));
 			if (!x1.PerformanceLoggingInterval.Equals(x2.PerformanceLoggingInterval)) diff.Add($@"{propertyNamePath}PerformanceLoggingInterval", new PropertyValues<int>(x1.PerformanceLoggingInterval, x2.PerformanceLoggingInterval));
 			if (!x1.RestListenPort.Equals(x2.RestListenPort)) diff.Add($@"{propertyNamePath}RestListenPort", new PropertyValues<int>(x1.RestListenPort, x2.RestListenPort));
