@@ -44,9 +44,9 @@ namespace Garvovex.Backend.SDK.Model
         {
             var p = obj as TableDefinition;
             // Columns are matched by ID, so column order does not affect equality; a null
-            // p.Columns with non-null Columns throws rather than returning false, and duplicate
+            // p.Columns with non-null Columns returns false, and duplicate
             // column IDs can fail the pairing.
-            return p != null && base.Equals(p) && string.Equals(Type, p.Type) && ((Columns != null && (Columns.Count == p.Columns.Count && Columns.FullOuterJoin(p.Columns, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))) || (Columns == null && p.Columns == null));
+            return p != null && base.Equals(p) && string.Equals(Type, p.Type) && ((Columns != null && p.Columns != null && (Columns.Count == p.Columns.Count && Columns.FullOuterJoin(p.Columns, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right)))) || (Columns == null && p.Columns == null));
         }
 
         public override int GetHashCode()
