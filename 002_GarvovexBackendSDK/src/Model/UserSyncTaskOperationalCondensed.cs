@@ -54,7 +54,7 @@ namespace Garvovex.Backend.SDK.Model
 		public override bool Equals ( object obj )
 		{
 			UserSyncTaskOperationalCondensed i = obj as UserSyncTaskOperationalCondensed;
-			return i != null && base.Equals ( i ) && (LastExecutionResult == null ? i.LastExecutionResult == null : LastExecutionResult.ID.Equals ( i.LastExecutionResult.ID )) && NextExecution.Equals ( i.NextExecution );
+			return i != null && base.Equals ( i ) && (LastExecutionResult == null ? i.LastExecutionResult == null : i.LastExecutionResult != null && LastExecutionResult.ID.Equals ( i.LastExecutionResult.ID )) && NextExecution.Equals ( i.NextExecution );
 		}
 
 		/// <summary>
