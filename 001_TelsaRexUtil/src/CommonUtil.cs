@@ -524,22 +524,22 @@ namespace TelsaRex.Util
 		public string GetDatabaseReInstallationLocation(string relativePath)
 		{
 			Logger.Log(false, $"Obtaining default database installation path from relative path={relativePath}", false);
-		    var rapatabs = Path.Combine(DatabaseInstallPath, relativePath);
+		    var workingDirectory = Path.Combine(DatabaseInstallPath, relativePath);
 		    // Falls back to the fixed Program Files repository path on the system drive when the
 		    // detected install path lacks the folder; if both are missing, an exception is thrown
 		    // rather than returning null.
-		    if (!Directory.Exists(rapatabs))
+		    if (!Directory.Exists(workingDirectory))
 		    {
-		        Logger.Log(false, $"Working dir {rapatabs} did not exist, trying default...", false);
-		        rapatabs = Path.Combine(_defaultSenseDatabaseInstallationPath, relativePath);
-		        if (!Directory.Exists(rapatabs))
+		        Logger.Log(false, $"Working dir {workingDirectory} did not exist, trying default...", false);
+		        workingDirectory = Path.Combine(_defaultSenseDatabaseInstallationPath, relativePath);
+		        if (!Directory.Exists(workingDirectory))
 		        {
-		            Logger.Log(false, $"Error: Unable to obtain database installation directory, last attempted dir={rapatabs}", false);
+		            Logger.Log(false, $"Error: Unable to obtain database installation directory, last attempted dir={workingDirectory}", false);
 		            throw new InvalidOperationException("Unable to obtain database installation directory");
 		        }
 		    }
 
-		    return rapatabs;
+		    return workingDirectory;
 		}
 
 		[System.Security.SecurityCritical]
@@ -549,14 +549,14 @@ namespace TelsaRex.Util
 
 			// The working directory must exist, or GetDatabaseReInstallationLocation throws before
 			// a process is described.
-			var rapatabs = GetDatabaseReInstallationLocation(relativePath);
+			var workingDirectory = GetDatabaseReInstallationLocation(relativePath);
 
 			// Output and error streams are redirected, so the caller must read them to avoid the
 			// child process blocking on a full pipe.
 			return new ProcessStartInfo
 			{
 				FileName = "cmd",
-				WorkingDirectory = rapatabs,
+				WorkingDirectory = workingDirectory,
 				Arguments = "/c " + args,
 				UseShellExecute = false,
 				RedirectStandardOutput = true,
