@@ -207,7 +207,7 @@ namespace TelsaRex.Util
 		public void InitiateSystemPaths(CommonUtil util)
 		{
 			// The connection string below uses util.DatabasePort, which the constructor sets to 4432.
-			DatabasePort = util.DatabasePort ?? "4432";
+			DatabasePort = util.DatabasePort ?? DefaultPgDatabasePort;
 			var csb = string.Format("User ID={0};Server={1};Port={2};Database=QSR;Password={3};CommandTimeout=300", "postgres", util.DatabaseHostName, util.DatabasePort, util.DatabasePassword);
 			var sqlConnection = new NpgsqlConnection(csb);
 			// Each lookup takes the first value of the first row; an empty table leaves the path
@@ -231,7 +231,7 @@ namespace TelsaRex.Util
 			UserPassword = util.UserPassword;
 			DatabasePassword = util.DatabasePassword;
 			DatabaseHostName = util.DatabaseHostName ?? "localhost";
-			DatabasePort = util.DatabasePort ?? "4432";
+			DatabasePort = util.DatabasePort ?? DefaultPgDatabasePort;
 			SharedRootPath = util.SharedRootPath;
 			IpRange = util.IpRange ?? "0.0.0.0";
 			ListenAddress = util.ListenAddress ?? "*";
