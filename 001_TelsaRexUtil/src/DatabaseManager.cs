@@ -155,9 +155,9 @@ namespace TelsaRex.Util
             {
                 _logger.Log(false, "Now restoring database...", false);
                 _binaryRelativeLocation = "PostgreSQL\\" + util.PostgreSqlVersion + "\\bin";
-                using (var procBU = new Process())
+                using (var restoreProcess = new Process())
                 {
-                    var startInfoBU = new ProcessStartInfo
+                    var restoreStartInfo = new ProcessStartInfo
                     {
                         FileName = "pg_restore.exe",
                         Arguments =
@@ -171,9 +171,9 @@ namespace TelsaRex.Util
                         WorkingDirectory = util.GetDatabaseReInstallationLocation(_binaryRelativeLocation),
                         CreateNoWindow = true
                     };
-                    procBU.StartInfo = startInfoBU;
-                    procBU.Start();
-                    procBU.WaitForExit();
+                    restoreProcess.StartInfo = restoreStartInfo;
+                    restoreProcess.Start();
+                    restoreProcess.WaitForExit();
                 }
 
                 _logger.Log(false, "Database restore complete...", false);
