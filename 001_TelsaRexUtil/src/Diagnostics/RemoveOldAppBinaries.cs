@@ -39,15 +39,15 @@ namespace TelsaRex.Util.Diagnostics
                 {
                     foreach (string item in items)
                     {
-                        string directoryName = Path.GetFileName(item);
-                        if (directoryName != null)
+                        string fileName = Path.GetFileName(item);
+                        if (fileName != null)
                         {
                             try
                             {
                                 // The first 36 characters must be a hyphenated GUID; shorter or
                                 // non-GUID names throw and are skipped by the empty catch, as are
                                 // failed deletes.
-                                Guid fileId = Guid.Parse(directoryName.Substring(0, 36));
+                                Guid fileId = Guid.Parse(fileName.Substring(0, 36));
                                 /* old app binaries case */
                                 if (deletedApps.Any(i => i.ID == fileId))
                                 {
