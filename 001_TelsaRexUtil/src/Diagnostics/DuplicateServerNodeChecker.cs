@@ -17,8 +17,8 @@ namespace TelsaRex.Util.Diagnostics
         /// <returns>A list of string, where each entry is the Hostname, ID and number of occurrences of a server node</returns>
         public static List<string> Execute(NpgsqlConnection connection, string path)
         {
-            // Despite the name, this collects every node id, including ids that occur only once.
-            var duplicateIDs = new List<string>();
+            // Collects every node id, including ids that occur only once.
+            var occurrences = new List<string>();
             var logger = Logger.InstanceNewFile(path, "DuplicateServerNodeChecker_");
 
             string singularText = " time.";
@@ -44,11 +44,11 @@ namespace TelsaRex.Util.Diagnostics
                 {
                     whichPlural = singularText;
                 };
-                duplicateIDs.Add(item.HostName + " with id " + item.ID + " occurs " + item.NumberOfOccurances + whichPlural);
+                occurrences.Add(item.HostName + " with id " + item.ID + " occurs " + item.NumberOfOccurances + whichPlural);
             }
 
-            duplicateIDs.ForEach(x => logger.Log(false, x));
-            return duplicateIDs;
+            occurrences.ForEach(x => logger.Log(false, x));
+            return occurrences;
         }
     }
 }
