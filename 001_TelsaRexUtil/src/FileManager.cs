@@ -91,22 +91,22 @@ namespace TelsaRex.Util
 
                 // Searches the whole package cache recursively, so every installer or update
                 // package whose name starts with the product prefix becomes a candidate.
-                var goodFileNames = Directory.GetFiles(executablePath, @"Garvovex_Sense*.*", SearchOption.AllDirectories);
-                var dictyFiles = new Dictionary<Version, string>();
+                var packageFiles = Directory.GetFiles(executablePath, @"Garvovex_Sense*.*", SearchOption.AllDirectories);
+                var packagesByVersion = new Dictionary<Version, string>();
 
-                foreach (var file in goodFileNames)
+                foreach (var file in packageFiles)
                 {
                     string fileVer = FileVersionInfo.GetVersionInfo(file).FileVersion;
                     // Two packages with the same file version make Add throw, and a package with
                     // no file version makes the Version constructor throw. Either case lands in
                     // the catch below.
-                    dictyFiles.Add(new Version(fileVer), file);
+                    packagesByVersion.Add(new Version(fileVer), file);
                 }
 
                 // Picks the highest version. On an empty cache Aggregate throws
                 // InvalidOperationException, which is handled by the catch as a failed detection.
-                var max = dictyFiles.Aggregate((l, r) => l.Key > r.Key ? l : r).Key;
-                var executableFilename = dictyFiles[max];
+                var max = packagesByVersion.Aggregate((l, r) => l.Key > r.Key ? l : r).Key;
+                var executableFilename = packagesByVersion[max];
                 SenseVersion = max.ToString();
                 _logger.Log(false, string.Format(CultureInfo.InvariantCulture, "Garvovex Sense Version Detected: {0}.", SenseVersion));
                 WriteJsonInfoToFile(SenseVersionKey, SenseVersion);
