@@ -15,14 +15,14 @@ namespace Garvovex.Backend.Test.Support.GenericHelpers
         public static string SerializeEngineMessage(string message, List<string> parameters = null)
         {
             parameters = parameters ?? new List<string>();
-            const int id = -1;
+            const int handle = -1;
             const string jsonrpc = "2.0";
             var contractResolver = new JsonSerializerSettings
             {
                 ContractResolver = new LowercaseContractResolver()
             };
-            var message1 = new EngineMessage(message, id, parameters, 1, jsonrpc);
-            return JsonConvert.SerializeObject(message1, Formatting.None, contractResolver);
+            var engineMessage = new EngineMessage(message, handle, parameters, 1, jsonrpc);
+            return JsonConvert.SerializeObject(engineMessage, Formatting.None, contractResolver);
         }
 
         /// <summary>
