@@ -69,9 +69,8 @@ namespace Garvovex.Backend.Test.Support
             // The passed repository is only used to create the user. The returned instance is a
             // new connection acting as that user on hostName. With an empty userRole, UserId is
             // just the test name and Roles holds one empty string.
-            var r = repository;
-            var u = UserHelper.AddUser(
-                r,
+            var user = UserHelper.AddUser(
+                repository,
                 new User()
                 {
                     UserDirectory = "QTSEL",
@@ -80,7 +79,7 @@ namespace Garvovex.Backend.Test.Support
                     Roles = new[] {userRole}
                 });
 
-            return new Backend.SDK.Interface.Repository.Main(hostName, u.UserDirectory, u.UserId);
+            return new Backend.SDK.Interface.Repository.Main(hostName, user.UserDirectory, user.UserId);
         }
 
         public enum HttpWebRequestType
