@@ -9,7 +9,7 @@ namespace Garvovex.Backend.Test.Support.SyncHelpers
         /// </summary>
         public static bool IsDataSizeCorrect(this byte[] dataSizeBytes)
         {
-            const int expectedSizeLength = 4;
+            const int expectedSizeLength = TransactionDataStructureHandler.SIZE_LENGTH;
             if (! (dataSizeBytes.Length == expectedSizeLength))
             {
                 return false;
@@ -31,7 +31,7 @@ namespace Garvovex.Backend.Test.Support.SyncHelpers
         }
         public static bool IsCheckSumCorrect(this byte[] dataBytes, byte[] checksumBytes)
         {
-            const int md5Length = 16; //MD5 calculated checksum length
+            const int md5Length = TransactionDataStructureHandler.CHECKSUM_LENGTH; //MD5 calculated checksum length
 
             if (!(checksumBytes.Length == md5Length))
             {
