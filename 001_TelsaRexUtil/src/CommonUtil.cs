@@ -328,9 +328,7 @@ namespace TelsaRex.Util
 		{
 			try
 			{
-				var pr = SenseRootPath;
-
-				DatabaseInstallPath = Path.Combine(pr, Repository);
+				DatabaseInstallPath = Path.Combine(SenseRootPath, Repository);
 
 				if (!Directory.Exists(DatabaseInstallPath))
 				{
