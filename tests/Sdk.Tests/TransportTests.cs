@@ -24,7 +24,7 @@ namespace Garvovex.Backend.SDK.Tests
         }
 
         [Fact]
-        public void PerCallHeaderOverridesTheDefaultOfTheSameName()
+        public async System.Threading.Tasks.Task PerCallHeaderOverridesTheDefaultOfTheSameName()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -48,7 +48,7 @@ namespace Garvovex.Backend.SDK.Tests
             listener.Stop();
 
             Assert.Equal(HttpStatusCode.NoContent, client.LastResponse.StatusCode);
-            Assert.Contains("X-Marker: call", request.Result);
+            Assert.Contains("X-Marker: call", await request);
         }
     }
 }
