@@ -4,21 +4,6 @@ using Garvovex.Sense.Common.Types;
 using Garvovex.Sense.ExtendedFramework;
 using Garvovex.Sense.ExtendedFramework.Attributes;
 using Garvovex.Backend.SDK.Model.Common;
-using PropertyValues = Garvovex.Sense.Common.Types.PropertyValues<System.Guid>;
-using PropertyValues0 = Garvovex.Sense.Common.Types.PropertyValues<System.DateTime>;
-using PropertyValues1 = Garvovex.Sense.Common.Types.PropertyValues<string>;
-using PropertyValues2 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.AuditActivityLogVerbosityEnum>;
-using PropertyValues3 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.AuditActivityLogVerbosityEnum>;
-using PropertyValues4 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues5 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues6 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues7 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.LogVerbosityLicenseEnum>;
-using PropertyValues8 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues9 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues10 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues11 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues12 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
-using PropertyValues13 = Garvovex.Sense.Common.Types.PropertyValues<Garvovex.Backend.SDK.Model.ServiceLogVerbosityEnum>;
 
 #pragma warning disable 0617, 0612
 
@@ -305,41 +290,41 @@ namespace Garvovex.Backend.SDK.Model
       // Null arguments throw. Entries are added in declaration order, one for each field that
       // differs, keyed by path plus property name.
       if (!x1.ID.Equals(x2.ID))
-        diff.Add((propertyNamePath + "ID"), (IPropertyValues)new PropertyValues(x1.ID, x2.ID));
+        diff.Add((propertyNamePath + "ID"), (IPropertyValues)new PropertyValues<Guid>(x1.ID, x2.ID));
       if (!x1.CreatedDate.Equals(x2.CreatedDate))
-        diff.Add((propertyNamePath + "CreatedDate"), (IPropertyValues)new PropertyValues0(x1.CreatedDate, x2.CreatedDate));
+        diff.Add((propertyNamePath + "CreatedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
       if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-        diff.Add((propertyNamePath + "ModifiedDate"), (IPropertyValues)new PropertyValues0(x1.ModifiedDate, x2.ModifiedDate));
+        diff.Add((propertyNamePath + "ModifiedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
       if (!((object)x1.ModifiedByUserName == null ? (object)x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-        diff.Add((propertyNamePath + "ModifiedByUserName"), (IPropertyValues)new PropertyValues1(x1.ModifiedByUserName, x2.ModifiedByUserName));
+        diff.Add((propertyNamePath + "ModifiedByUserName"), (IPropertyValues)new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
       if (!x1.LogVerbosityAuditActivity.Equals((object)x2.LogVerbosityAuditActivity))
-        diff.Add((propertyNamePath + "LogVerbosityAuditActivity"), (IPropertyValues)new PropertyValues2(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
+        diff.Add((propertyNamePath + "LogVerbosityAuditActivity"), (IPropertyValues)new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
       if (!x1.LogVerbosityAuditSecurity.Equals((object)x2.LogVerbosityAuditSecurity))
-        diff.Add((propertyNamePath + "LogVerbosityAuditSecurity"), (IPropertyValues)new PropertyValues3(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
+        diff.Add((propertyNamePath + "LogVerbosityAuditSecurity"), (IPropertyValues)new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
       if (!x1.LogVerbosityService.Equals((object)x2.LogVerbosityService))
-        diff.Add((propertyNamePath + "LogVerbosityService"), (IPropertyValues)new PropertyValues4(x1.LogVerbosityService, x2.LogVerbosityService));
+        diff.Add((propertyNamePath + "LogVerbosityService"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
       if (!x1.LogVerbosityApplication.Equals((object)x2.LogVerbosityApplication))
-        diff.Add((propertyNamePath + "LogVerbosityApplication"), (IPropertyValues)new PropertyValues5(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
+        diff.Add((propertyNamePath + "LogVerbosityApplication"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
       if (!x1.LogVerbosityAudit.Equals((object)x2.LogVerbosityAudit))
-        diff.Add((propertyNamePath + "LogVerbosityAudit"), (IPropertyValues)new PropertyValues6(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
+        diff.Add((propertyNamePath + "LogVerbosityAudit"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
       if (!x1.LogVerbosityLicense.Equals((object)x2.LogVerbosityLicense))
-        diff.Add((propertyNamePath + "LogVerbosityLicense"), (IPropertyValues)new PropertyValues7(x1.LogVerbosityLicense, x2.LogVerbosityLicense));
+        diff.Add((propertyNamePath + "LogVerbosityLicense"), (IPropertyValues)new PropertyValues<LogVerbosityLicenseEnum>(x1.LogVerbosityLicense, x2.LogVerbosityLicense));
       if (!x1.LogVerbosityManagementConsole.Equals((object)x2.LogVerbosityManagementConsole))
-        diff.Add((propertyNamePath + "LogVerbosityManagementConsole"), (IPropertyValues)new PropertyValues8(x1.LogVerbosityManagementConsole, x2.LogVerbosityManagementConsole));
+        diff.Add((propertyNamePath + "LogVerbosityManagementConsole"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityManagementConsole, x2.LogVerbosityManagementConsole));
       if (!x1.LogVerbosityPerformance.Equals((object)x2.LogVerbosityPerformance))
-        diff.Add((propertyNamePath + "LogVerbosityPerformance"), (IPropertyValues)new PropertyValues9(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
+        diff.Add((propertyNamePath + "LogVerbosityPerformance"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
       if (!x1.LogVerbositySecurity.Equals((object)x2.LogVerbositySecurity))
-        diff.Add((propertyNamePath + "LogVerbositySecurity"), (IPropertyValues)new PropertyValues10(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
+        diff.Add((propertyNamePath + "LogVerbositySecurity"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
       if (!x1.LogVerbositySynchronization.Equals((object)x2.LogVerbositySynchronization))
-        diff.Add((propertyNamePath + "LogVerbositySynchronization"), (IPropertyValues)new PropertyValues11(x1.LogVerbositySynchronization, x2.LogVerbositySynchronization));
+        diff.Add((propertyNamePath + "LogVerbositySynchronization"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySynchronization, x2.LogVerbositySynchronization));
       if (!x1.LogVerbositySystem.Equals((object)x2.LogVerbositySystem))
-        diff.Add((propertyNamePath + "LogVerbositySystem"), (IPropertyValues)new PropertyValues12(x1.LogVerbositySystem, x2.LogVerbositySystem));
+        diff.Add((propertyNamePath + "LogVerbositySystem"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
       if (!x1.LogVerbosityUserManagement.Equals((object)x2.LogVerbosityUserManagement))
-        diff.Add((propertyNamePath + "LogVerbosityUserManagement"), (IPropertyValues)new PropertyValues13(x1.LogVerbosityUserManagement, x2.LogVerbosityUserManagement));
+        diff.Add((propertyNamePath + "LogVerbosityUserManagement"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityUserManagement, x2.LogVerbosityUserManagement));
       // The rule-audit entry uses the same ServiceLogVerbosityEnum value type as the entry before
       // it, so the recorded values match the field's declared type.
       if (!x1.LogVerbosityRuleAudit.Equals((object)x2.LogVerbosityRuleAudit))
-        diff.Add((propertyNamePath + "LogVerbosityRuleAudit"), (IPropertyValues)new PropertyValues13(x1.LogVerbosityRuleAudit, x2.LogVerbosityRuleAudit));
+        diff.Add((propertyNamePath + "LogVerbosityRuleAudit"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityRuleAudit, x2.LogVerbosityRuleAudit));
       return diff;
     }
   }
