@@ -385,11 +385,11 @@ namespace Garvovex.Backend.SDK.Model
                 // Server nodes are compared only by ID membership. A node whose ID is on both
                 // sides but whose other settings changed adds nothing to the diff, which matches
                 // how Equals treats this list.
-                List<JoinPair<ServerNodeConfiguration, ServerNodeConfiguration>> dummy19;
+                List<JoinPair<ServerNodeConfiguration, ServerNodeConfiguration>> unmatchedServerNodes;
                 // The unmatched pairs are collected once and then counted twice. Example: x1 has
                 // IDs {A,B} and x2 has {B,C}. This yields pairs (A,null) and (null,C) and reports
                 // DiffCount 1 against 1. No entry is added when every ID matches.
-                if ((dummy19 = x1.LoadBalancingServerNodes.FullOuterJoin(x2.LoadBalancingServerNodes, x => x.ID).Where(x => x.Left == null || x.Right == null).ToList()).Count > 0) diff.Add(propertyNamePath + "LoadBalancingServerNodes.DiffCount", new PropertyValues<int>(dummy19.Count(m => m.Left != null), dummy19.Count(m => m.Right != null)));
+                if ((unmatchedServerNodes = x1.LoadBalancingServerNodes.FullOuterJoin(x2.LoadBalancingServerNodes, x => x.ID).Where(x => x.Left == null || x.Right == null).ToList()).Count > 0) diff.Add(propertyNamePath + "LoadBalancingServerNodes.DiffCount", new PropertyValues<int>(unmatchedServerNodes.Count(m => m.Left != null), unmatchedServerNodes.Count(m => m.Right != null)));
             }
             if (!x1.AuthenticationMethod.Equals(x2.AuthenticationMethod)) diff.Add(propertyNamePath + "AuthenticationMethod", new PropertyValues<AuthenticationMethodEnum>(x1.AuthenticationMethod, x2.AuthenticationMethod));
             if (!x1.HeaderAuthenticationMode.Equals(x2.HeaderAuthenticationMode)) diff.Add(propertyNamePath + "HeaderAuthenticationMode", new PropertyValues<HeaderAuthenticationModeEnum>(x1.HeaderAuthenticationMode, x2.HeaderAuthenticationMode));
@@ -408,16 +408,16 @@ namespace Garvovex.Backend.SDK.Model
             // part, and only origins present on one side are counted. This is consistent with
             // Equals sorting both arrays before comparing.
             if (x1.WebsocketCrossOriginWhiteList != null && x2.WebsocketCrossOriginWhiteList != null) {
-                List<JoinPair<String, String>> dummy31;
-                if ((dummy31 = x1.WebsocketCrossOriginWhiteList.FullOuterJoin(x2.WebsocketCrossOriginWhiteList, x => x).Where(x => x.Left == null || x.Right == null).ToList()).Count > 0) diff.Add(propertyNamePath + "WebsocketCrossOriginWhiteList.DiffCount", new PropertyValues<int>(dummy31.Count(m => m.Left != null), dummy31.Count(m => m.Right != null)));
+                List<JoinPair<String, String>> unmatchedOrigins;
+                if ((unmatchedOrigins = x1.WebsocketCrossOriginWhiteList.FullOuterJoin(x2.WebsocketCrossOriginWhiteList, x => x).Where(x => x.Left == null || x.Right == null).ToList()).Count > 0) diff.Add(propertyNamePath + "WebsocketCrossOriginWhiteList.DiffCount", new PropertyValues<int>(unmatchedOrigins.Count(m => m.Left != null), unmatchedOrigins.Count(m => m.Right != null)));
             }
             if (!x1.DefaultVirtualProxy.Equals(x2.DefaultVirtualProxy)) diff.Add(propertyNamePath + "DefaultVirtualProxy", new PropertyValues<bool>(x1.DefaultVirtualProxy, x2.DefaultVirtualProxy));
             if ((x1.Tags == null && x2.Tags != null) || (x1.Tags != null && x2.Tags == null)) diff.Add(propertyNamePath + "Tags.IsNull", new PropertyValues<bool>(x1.Tags == null, x2.Tags == null));
             if (x1.Tags != null && x2.Tags != null) {
                 // Tags, like server nodes, are matched only by ID, so a tag's own fields are never
                 // diffed here.
-                List<JoinPair<Tag, Tag>> dummy33;
-                if ((dummy33 = x1.Tags.FullOuterJoin(x2.Tags, x => x.ID).Where(x => x.Left == null || x.Right == null).ToList()).Count > 0) diff.Add(propertyNamePath + "Tags.DiffCount", new PropertyValues<int>(dummy33.Count(m => m.Left != null), dummy33.Count(m => m.Right != null)));
+                List<JoinPair<Tag, Tag>> unmatchedTags;
+                if ((unmatchedTags = x1.Tags.FullOuterJoin(x2.Tags, x => x.ID).Where(x => x.Left == null || x.Right == null).ToList()).Count > 0) diff.Add(propertyNamePath + "Tags.DiffCount", new PropertyValues<int>(unmatchedTags.Count(m => m.Left != null), unmatchedTags.Count(m => m.Right != null)));
             }
             if (!(x1.SamlMetadataIdP == null ? x2.SamlMetadataIdP == null : x1.SamlMetadataIdP.Equals(x2.SamlMetadataIdP))) diff.Add(propertyNamePath + "SamlMetadataIdP", new PropertyValues<String>(x1.SamlMetadataIdP, x2.SamlMetadataIdP));
             if (!(x1.SamlHostUri == null ? x2.SamlHostUri == null : x1.SamlHostUri.Equals(x2.SamlHostUri))) diff.Add(propertyNamePath + "SamlHostUri", new PropertyValues<String>(x1.SamlHostUri, x2.SamlHostUri));
