@@ -201,9 +201,9 @@ public class ExecutionResultCondensed : AbstractCondensedRepositoryRootObject
 			// how many unmatched IDs came from the old list and how many from the new. For
 			// example, old {A,B} and new {B,C} give 1 and 1. Details whose IDs match but whose
 			// contents differ are not reported.
-			var youngerGuys = x1.Details.FullOuterJoin(x2.Details, x => x.ID).Where(x => x.Left == null || x.Right == null).ToList();
-			if (youngerGuys.Count > 0)
-				diff.Add(propertyNamePath + "Details.DiffCount", new PropertyValues<int>(youngerGuys.Count(m => m.Left != null), youngerGuys.Count(m => m.Right != null)));
+			var unmatchedDetails = x1.Details.FullOuterJoin(x2.Details, x => x.ID).Where(x => x.Left == null || x.Right == null).ToList();
+			if (unmatchedDetails.Count > 0)
+				diff.Add(propertyNamePath + "Details.DiffCount", new PropertyValues<int>(unmatchedDetails.Count(m => m.Left != null), unmatchedDetails.Count(m => m.Right != null)));
 		}
 
 		return diff;
