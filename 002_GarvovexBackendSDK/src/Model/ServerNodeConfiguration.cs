@@ -150,12 +150,12 @@ namespace Garvovex.Backend.SDK.Model
 			    // Grouping on "present on both sides" gives at most two groups: matched pairs are
 			    // diffed recursively, and unmatched ones become a single count entry.
 			    var custompropertiesDiffs = x1.CustomProperties.FullOuterJoin(x2.CustomProperties, x => x.ID).GroupBy(x => x.Left != null && x.Right != null);
-				foreach (var z1 in custompropertiesDiffs)
+				foreach (var customPropertyGroup in custompropertiesDiffs)
 				{
-					if (z1.Key)
-						z1.ToList().ForEach(match => CustomPropertyValue.GetDiff(diff, $"{propertyNamePath}CustomProperties[{match.Left.ID}].", match.Left, match.Right));
+					if (customPropertyGroup.Key)
+						customPropertyGroup.ToList().ForEach(match => CustomPropertyValue.GetDiff(diff, $"{propertyNamePath}CustomProperties[{match.Left.ID}].", match.Left, match.Right));
 					else
-						diff.Add($"{propertyNamePath}CustomProperties.DiffCount", new PropertyValues<int>(z1.Count(m => m.Left != null), z1.Count(m => m.Right != null)));
+						diff.Add($"{propertyNamePath}CustomProperties.DiffCount", new PropertyValues<int>(customPropertyGroup.Count(m => m.Left != null), customPropertyGroup.Count(m => m.Right != null)));
 				}
 			}
 			if (!(x1.Name == null ? x2.Name == null : x1.Name.Equals(x2.Name)))
@@ -193,12 +193,12 @@ namespace Garvovex.Backend.SDK.Model
 			    // Roles follow the same pattern as custom properties, with each matched role's
 			    // path keyed by its ID.
 			    var rolesDiffs = x1.Roles.FullOuterJoin(x2.Roles, x => x.ID).GroupBy(x => x.Left != null && x.Right != null);
-				foreach (var z1 in rolesDiffs)
+				foreach (var roleGroup in rolesDiffs)
 				{
-					if (z1.Key)
-						z1.ToList().ForEach(match => ServerNodeConfigurationRole.GetDiff(diff, $"{propertyNamePath}Roles[{match.Left.ID}].", match.Left, match.Right));
+					if (roleGroup.Key)
+						roleGroup.ToList().ForEach(match => ServerNodeConfigurationRole.GetDiff(diff, $"{propertyNamePath}Roles[{match.Left.ID}].", match.Left, match.Right));
 					else
-						diff.Add($"{propertyNamePath}Roles.DiffCount", new PropertyValues<int>(z1.Count(m => m.Left != null), z1.Count(m => m.Right != null)));
+						diff.Add($"{propertyNamePath}Roles.DiffCount", new PropertyValues<int>(roleGroup.Count(m => m.Left != null), roleGroup.Count(m => m.Right != null)));
 				}
 			}
 			// The else keeps a null-state change from also being reported as an ID change.
