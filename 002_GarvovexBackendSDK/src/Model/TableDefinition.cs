@@ -82,14 +82,14 @@ namespace Garvovex.Backend.SDK.Model
             {
                 // Grouping by "matched on both sides" splits columns present in both versions from
                 // those only in one.
-                foreach (var item3 in x1.Columns.FullOuterJoin(x2.Columns, x => x.ID).GroupBy(x => x.Left != null && x.Right != null))
+                foreach (var columnGroup in x1.Columns.FullOuterJoin(x2.Columns, x => x.ID).GroupBy(x => x.Left != null && x.Right != null))
                 {
                     // Matched columns recurse with a path such as "Columns[<id>]." so nested keys
                     // name the column.
-                    if (item3.Key)
-                        item3.ToList().ForEach(match => TableDefinitionColumn.GetDiff(diff, propertyNamePath + "Columns[" + match.Left.ID + "].", match.Left, match.Right));
+                    if (columnGroup.Key)
+                        columnGroup.ToList().ForEach(match => TableDefinitionColumn.GetDiff(diff, propertyNamePath + "Columns[" + match.Left.ID + "].", match.Left, match.Right));
                     else
-                        diff.Add(propertyNamePath + "Columns.DiffCount", new PropertyValues<int>(item3.Count(m => m.Left != null), item3.Count(m => m.Right != null)));
+                        diff.Add(propertyNamePath + "Columns.DiffCount", new PropertyValues<int>(columnGroup.Count(m => m.Left != null), columnGroup.Count(m => m.Right != null)));
                 }
             }
             return diff;
