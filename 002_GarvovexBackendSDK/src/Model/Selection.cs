@@ -90,15 +90,15 @@ namespace Garvovex.Backend.SDK.Model
             {
                 // The join result is split into two groups: pairs present on both sides, and
                 // unmatched items.
-                foreach (var match in x1.Items.FullOuterJoin(x2.Items, x => x.ID).GroupBy(x => x.Left != null && x.Right != null))
+                foreach (var itemGroup in x1.Items.FullOuterJoin(x2.Items, x => x.ID).GroupBy(x => x.Left != null && x.Right != null))
                 {
                     // Matched items are diffed under a path such as "Items[<id>].Type"; all
                     // unmatched items together give one Items.DiffCount entry, counting the
                     // unmatched items on each side.
-                    if (match.Key)
-                        match.ToList().ForEach(match2 => SelectionItem.GetDiff(diff, propertyNamePath + "Items[" + match2.Left.ID + "].", match2.Left, match2.Right));
+                    if (itemGroup.Key)
+                        itemGroup.ToList().ForEach(match => SelectionItem.GetDiff(diff, propertyNamePath + "Items[" + match.Left.ID + "].", match.Left, match.Right));
                     else
-                        diff.Add(propertyNamePath + "Items.DiffCount", new PropertyValues<int>(match.Count(m => m.Left != null), match.Count(m => m.Right != null)));
+                        diff.Add(propertyNamePath + "Items.DiffCount", new PropertyValues<int>(itemGroup.Count(m => m.Left != null), itemGroup.Count(m => m.Right != null)));
                 }
             }
 
