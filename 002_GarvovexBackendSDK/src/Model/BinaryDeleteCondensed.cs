@@ -41,11 +41,11 @@ namespace Garvovex.Backend.SDK.Model
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return obj is BinaryDeleteCondensed cond1 && 
-			       base.Equals(cond1) && 
-			       EntityID.Equals(cond1.EntityID) && 
-			       (Hash == null ? cond1.Hash == null : Hash.Equals(cond1.Hash)) && 
-			       BinaryType.Equals(cond1.BinaryType);
+			return obj is BinaryDeleteCondensed other && 
+			       base.Equals(other) && 
+			       EntityID.Equals(other.EntityID) && 
+			       (Hash == null ? other.Hash == null : Hash.Equals(other.Hash)) && 
+			       BinaryType.Equals(other.BinaryType);
 		}
 
 		/// <summary>

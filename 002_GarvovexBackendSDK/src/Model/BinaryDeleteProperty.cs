@@ -52,10 +52,10 @@ namespace Garvovex.Backend.SDK.Model
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			return obj is BinaryDeleteProperty property1 && 
-			       base.Equals(property1) && 
-			       (Name == null ? property1.Name == null : Name.Equals(property1.Name)) && 
-			       (Value == null ? property1.Value == null : Value.Equals(property1.Value));
+			return obj is BinaryDeleteProperty other && 
+			       base.Equals(other) && 
+			       (Name == null ? other.Name == null : Name.Equals(other.Name)) && 
+			       (Value == null ? other.Value == null : Value.Equals(other.Value));
 		}
 
 		/// <summary>

@@ -32,10 +32,10 @@ namespace Garvovex.Backend.SDK.Model
 			// is then judged by the base class and Name.
 			if (obj == null)
 				return false;
-			var condensed1 = obj as BinaryDeletePropertyCondensed;
-			return condensed1 != null && 
-			       base.Equals(condensed1) && 
-			       (Name == null ? condensed1.Name == null : Name.Equals(condensed1.Name));
+			var other = obj as BinaryDeletePropertyCondensed;
+			return other != null && 
+			       base.Equals(other) && 
+			       (Name == null ? other.Name == null : Name.Equals(other.Name));
 		}
 
 		public override int GetHashCode()

@@ -99,24 +99,24 @@ namespace Garvovex.Backend.SDK.Model
 
 		public override bool Equals(object obj)
 		{
-			if (!(obj is BinaryDownload download1) 
-			    || !base.Equals(download1) 
-			    || !State.Equals(download1.State) 
-			    || !FileReferenceID.Equals(download1.FileReferenceID) 
-			    || !(ChunkAvailability == null ? download1.ChunkAvailability == null : ChunkAvailability.Equals(download1.ChunkAvailability)) 
-			    || !DownloadedBytes.Equals(download1.DownloadedBytes) 
-			    || !(ProgressPercent == null ? download1.ProgressPercent == null : ProgressPercent.Equals(download1.ProgressPercent)) 
-			    || !Size.Equals(download1.Size) 
-			    || !(Hash == null ? download1.Hash == null : Hash.Equals(download1.Hash)) 
-			    || !DownloadAttemptTime.Equals(download1.DownloadAttemptTime) 
-			    || !DownloadAttempts.Equals(download1.DownloadAttempts) 
-			    || !BinaryType.Equals(download1.BinaryType)) return false;
+			if (!(obj is BinaryDownload other) 
+			    || !base.Equals(other) 
+			    || !State.Equals(other.State) 
+			    || !FileReferenceID.Equals(other.FileReferenceID) 
+			    || !(ChunkAvailability == null ? other.ChunkAvailability == null : ChunkAvailability.Equals(other.ChunkAvailability)) 
+			    || !DownloadedBytes.Equals(other.DownloadedBytes) 
+			    || !(ProgressPercent == null ? other.ProgressPercent == null : ProgressPercent.Equals(other.ProgressPercent)) 
+			    || !Size.Equals(other.Size) 
+			    || !(Hash == null ? other.Hash == null : Hash.Equals(other.Hash)) 
+			    || !DownloadAttemptTime.Equals(other.DownloadAttemptTime) 
+			    || !DownloadAttempts.Equals(other.DownloadAttempts) 
+			    || !BinaryType.Equals(other.BinaryType)) return false;
 			// Properties are matched by ID rather than by position, so list order does not affect
 			// equality. Counts must match and every ID must pair with an equal entry. A null list
 			// equals only another null list.
 			return Properties == null
-				? download1.Properties == null
-				: download1.Properties != null && Properties.Count == download1.Properties.Count && Properties.FullOuterJoin(download1.Properties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right));
+				? other.Properties == null
+				: other.Properties != null && Properties.Count == other.Properties.Count && Properties.FullOuterJoin(other.Properties, y => y.ID).All(y => y.Left != null && y.Right != null && y.Left.Equals(y.Right));
 		}
 
 		public override int GetHashCode()
