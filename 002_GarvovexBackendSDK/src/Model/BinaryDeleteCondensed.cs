@@ -70,16 +70,16 @@ namespace Garvovex.Backend.SDK.Model
 		internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, BinaryDeleteCondensed x1, BinaryDeleteCondensed x2)
 		{
 			if (!x1.ID.Equals(x2.ID))
-				diff.Add(propertyNamePath + "ID", (IPropertyValues) new PropertyValues<Guid>(x1.ID, x2.ID));
+				diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
 
 			if (!x1.EntityID.Equals(x2.EntityID))
-				diff.Add(propertyNamePath + "EntityID", (IPropertyValues) new PropertyValues<Guid>(x1.EntityID, x2.EntityID));
+				diff.Add(propertyNamePath + "EntityID", new PropertyValues<Guid>(x1.EntityID, x2.EntityID));
 
 			if (!(x1.Hash == null ? x2.Hash == null : x1.Hash.Equals(x2.Hash)))
-				diff.Add(propertyNamePath + "Hash", (IPropertyValues) new PropertyValues<string>(x1.Hash, x2.Hash));
+				diff.Add(propertyNamePath + "Hash", new PropertyValues<string>(x1.Hash, x2.Hash));
 
 			if (!x1.BinaryType.Equals(x2.BinaryType))
-				diff.Add(propertyNamePath + "BinaryType", (IPropertyValues) new PropertyValues<FileTypeEnum>(x1.BinaryType, x2.BinaryType));
+				diff.Add(propertyNamePath + "BinaryType", new PropertyValues<FileTypeEnum>(x1.BinaryType, x2.BinaryType));
 
 			return diff;
 		}

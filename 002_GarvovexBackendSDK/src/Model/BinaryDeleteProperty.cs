@@ -79,24 +79,24 @@ namespace Garvovex.Backend.SDK.Model
 		internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, BinaryDeleteProperty x1, BinaryDeleteProperty x2)
 		{
 			if (!x1.ID.Equals(x2.ID))
-				diff.Add(propertyNamePath + "ID", (IPropertyValues) new PropertyValues<Guid>(x1.ID, x2.ID));
+				diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
 
 			if (!x1.CreatedDate.Equals(x2.CreatedDate))
-				diff.Add(propertyNamePath + "CreatedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+				diff.Add(propertyNamePath + "CreatedDate", new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
 
 			if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-				diff.Add(propertyNamePath + "ModifiedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+				diff.Add(propertyNamePath + "ModifiedDate", new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
 
 			if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-				diff.Add(propertyNamePath + "ModifiedByUserName", (IPropertyValues) new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+				diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
 
 			if (!(x1.Name == null ? x2.Name == null : x1.Name.Equals(x2.Name)))
-				diff.Add(propertyNamePath + "Name", (IPropertyValues) new PropertyValues<string>(x1.Name, x2.Name));
+				diff.Add(propertyNamePath + "Name", new PropertyValues<string>(x1.Name, x2.Name));
 
 			// Each differing field adds one entry holding the old and new values; identical fields
 			// add nothing, so an empty diff means no field changed.
 			if (!(x1.Value == null ? x2.Value == null : x1.Value.Equals(x2.Value)))
-				diff.Add(propertyNamePath + "Value", (IPropertyValues)new PropertyValues<string>(x1.Value, x2.Value));
+				diff.Add(propertyNamePath + "Value", new PropertyValues<string>(x1.Value, x2.Value));
 
 			return diff;
 		}

@@ -56,10 +56,10 @@ namespace Garvovex.Backend.SDK.Model
 		internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, BinaryDeletePropertyCondensed x1, BinaryDeletePropertyCondensed x2)
 		{
 			if (!x1.ID.Equals(x2.ID))
-				diff.Add(propertyNamePath + "ID", (IPropertyValues) new PropertyValues<Guid>(x1.ID, x2.ID));
+				diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
 
 			if (!(x1.Name == null ? x2.Name == null : x1.Name.Equals(x2.Name)))
-				diff.Add(propertyNamePath + "Name", (IPropertyValues) new PropertyValues<string>(x1.Name, x2.Name));
+				diff.Add(propertyNamePath + "Name", new PropertyValues<string>(x1.Name, x2.Name));
 
 			return diff;
 		}

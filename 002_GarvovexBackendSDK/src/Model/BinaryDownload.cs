@@ -139,37 +139,37 @@ namespace Garvovex.Backend.SDK.Model
 		internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, BinaryDownload x1, BinaryDownload x2)
 		{
 			if (!x1.ID.Equals(x2.ID))
-				diff.Add(propertyNamePath + "ID", (IPropertyValues) new PropertyValues<Guid>(x1.ID, x2.ID));
+				diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
 			if (!x1.CreatedDate.Equals(x2.CreatedDate))
-				diff.Add(propertyNamePath + "CreatedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+				diff.Add(propertyNamePath + "CreatedDate", new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
 			if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-				diff.Add(propertyNamePath + "ModifiedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+				diff.Add(propertyNamePath + "ModifiedDate", new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
 			if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-				diff.Add(propertyNamePath + "ModifiedByUserName", (IPropertyValues) new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+				diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
 			if (!x1.State.Equals(x2.State))
-				diff.Add(propertyNamePath + "State", (IPropertyValues) new PropertyValues<StateEnum>(x1.State, x2.State));
+				diff.Add(propertyNamePath + "State", new PropertyValues<StateEnum>(x1.State, x2.State));
 			if (!x1.FileReferenceID.Equals(x2.FileReferenceID))
-				diff.Add(propertyNamePath + "FileReferenceID", (IPropertyValues) new PropertyValues<Guid>(x1.FileReferenceID, x2.FileReferenceID));
+				diff.Add(propertyNamePath + "FileReferenceID", new PropertyValues<Guid>(x1.FileReferenceID, x2.FileReferenceID));
 			if (!(x1.ChunkAvailability == null ? x2.ChunkAvailability == null : x1.ChunkAvailability.Equals(x2.ChunkAvailability)))
-				diff.Add(propertyNamePath + "ChunkAvailability", (IPropertyValues) new PropertyValues<string>(x1.ChunkAvailability, x2.ChunkAvailability));
+				diff.Add(propertyNamePath + "ChunkAvailability", new PropertyValues<string>(x1.ChunkAvailability, x2.ChunkAvailability));
 			if (!x1.DownloadedBytes.Equals(x2.DownloadedBytes))
-				diff.Add(propertyNamePath + "DownloadedBytes", (IPropertyValues) new PropertyValues<long>(x1.DownloadedBytes, x2.DownloadedBytes));
+				diff.Add(propertyNamePath + "DownloadedBytes", new PropertyValues<long>(x1.DownloadedBytes, x2.DownloadedBytes));
 			if (!(x1.ProgressPercent == null ? x2.ProgressPercent == null : x1.ProgressPercent.Equals(x2.ProgressPercent)))
-				diff.Add(propertyNamePath + "ProgressPercent", (IPropertyValues) new PropertyValues<string>(x1.ProgressPercent, x2.ProgressPercent));
+				diff.Add(propertyNamePath + "ProgressPercent", new PropertyValues<string>(x1.ProgressPercent, x2.ProgressPercent));
 			if (!x1.Size.Equals(x2.Size))
-				diff.Add(propertyNamePath + "Size", (IPropertyValues) new PropertyValues<long>(x1.Size, x2.Size));
+				diff.Add(propertyNamePath + "Size", new PropertyValues<long>(x1.Size, x2.Size));
 			if (!(x1.Hash == null ? x2.Hash == null : x1.Hash.Equals(x2.Hash)))
-				diff.Add(propertyNamePath + "Hash", (IPropertyValues) new PropertyValues<string>(x1.Hash, x2.Hash));
+				diff.Add(propertyNamePath + "Hash", new PropertyValues<string>(x1.Hash, x2.Hash));
 			if (!x1.DownloadAttemptTime.Equals(x2.DownloadAttemptTime))
-				diff.Add(propertyNamePath + "DownloadAttemptTime", (IPropertyValues) new PropertyValues<DateTime>(x1.DownloadAttemptTime, x2.DownloadAttemptTime));
+				diff.Add(propertyNamePath + "DownloadAttemptTime", new PropertyValues<DateTime>(x1.DownloadAttemptTime, x2.DownloadAttemptTime));
 			if (!x1.DownloadAttempts.Equals(x2.DownloadAttempts))
-				diff.Add(propertyNamePath + "DownloadAttempts", (IPropertyValues) new PropertyValues<int>(x1.DownloadAttempts, x2.DownloadAttempts));
+				diff.Add(propertyNamePath + "DownloadAttempts", new PropertyValues<int>(x1.DownloadAttempts, x2.DownloadAttempts));
 			if (!x1.BinaryType.Equals(x2.BinaryType))
-				diff.Add(propertyNamePath + "BinaryType", (IPropertyValues) new PropertyValues<FileTypeEnum>(x1.BinaryType, x2.BinaryType));
+				diff.Add(propertyNamePath + "BinaryType", new PropertyValues<FileTypeEnum>(x1.BinaryType, x2.BinaryType));
 			// When exactly one side is null, only an IsNull entry is added, with the null flag of
 			// each side, and the per-item diff below is skipped.
 			if (x1.Properties == null && x2.Properties != null || x1.Properties != null && x2.Properties == null)
-				diff.Add(propertyNamePath + "Properties.IsNull", (IPropertyValues) new PropertyValues<bool>(x1.Properties == null, x2.Properties == null));
+				diff.Add(propertyNamePath + "Properties.IsNull", new PropertyValues<bool>(x1.Properties == null, x2.Properties == null));
 
 			// Pairs matched by ID are diffed field by field under a path such as
 			// "Properties[<id>].Value". Unmatched entries are not listed individually.
@@ -184,7 +184,7 @@ namespace Garvovex.Backend.SDK.Model
 					if (group.Key)
 						group.ToList().ForEach(match => BinaryDownloadProperty.GetDiff(diff, propertyNamePath + "Properties[" + match.Left.ID + "].", match.Left, match.Right));
 					else
-						diff.Add(propertyNamePath + "Properties.DiffCount", (IPropertyValues) new PropertyValues<int>(group.Count(m => m.Left != null), group.Count(m => m.Right != null)));
+						diff.Add(propertyNamePath + "Properties.DiffCount", new PropertyValues<int>(group.Count(m => m.Left != null), group.Count(m => m.Right != null)));
 				}
 			}
 			return diff;

@@ -80,17 +80,17 @@ namespace Garvovex.Backend.SDK.Model
         {
             // ID is compared here directly; the base class might compare it as well in Equals, but
             // its diff is not called.
-            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", (IPropertyValues)(new PropertyValues<global::System.Guid>(x1.ID, x2.ID)));
+            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", new PropertyValues<global::System.Guid>(x1.ID, x2.ID));
 
             // A change from null to set, or back, is reported as "SelectionApp.IsNull" with
             // true/false for each side; only when both are set is an ID change reported. The two
             // keys never appear together.
-            if((x1.SelectionApp != null && x2.SelectionApp == null) || (x1.SelectionApp == null && x2.SelectionApp != null)) diff.Add(propertyNamePath + "SelectionApp.IsNull", (IPropertyValues)(new PropertyValues<bool>(x1.SelectionApp == null, x2.SelectionApp == null)));
-            else if(x1.SelectionApp != null && x2.SelectionApp != null && !x1.SelectionApp.ID.Equals(x2.SelectionApp.ID))diff.Add(propertyNamePath + "SelectionApp.ID", (IPropertyValues)(new PropertyValues<global::System.Guid>(x1.SelectionApp.ID, x2.SelectionApp.ID)));
-            if (!(x1.SelectionAppOrigName == null ? x2.SelectionAppOrigName == null : x1.SelectionAppOrigName.Equals(x2.SelectionAppOrigName))) diff.Add(propertyNamePath + "SelectionAppOrigName", (IPropertyValues)(new PropertyValues<global::System.String>(x1.SelectionAppOrigName, x2.SelectionAppOrigName)));
+            if((x1.SelectionApp != null && x2.SelectionApp == null) || (x1.SelectionApp == null && x2.SelectionApp != null)) diff.Add(propertyNamePath + "SelectionApp.IsNull", new PropertyValues<bool>(x1.SelectionApp == null, x2.SelectionApp == null));
+            else if(x1.SelectionApp != null && x2.SelectionApp != null && !x1.SelectionApp.ID.Equals(x2.SelectionApp.ID))diff.Add(propertyNamePath + "SelectionApp.ID", new PropertyValues<global::System.Guid>(x1.SelectionApp.ID, x2.SelectionApp.ID));
+            if (!(x1.SelectionAppOrigName == null ? x2.SelectionAppOrigName == null : x1.SelectionAppOrigName.Equals(x2.SelectionAppOrigName))) diff.Add(propertyNamePath + "SelectionAppOrigName", new PropertyValues<global::System.String>(x1.SelectionAppOrigName, x2.SelectionAppOrigName));
             // propertyNamePath is a prefix for nesting, such as "Usage.", and is empty at the top
             // level.
-            if (!x1.OriginalApp.Equals(x2.OriginalApp)) diff.Add(propertyNamePath + "OriginalApp", (IPropertyValues)(new PropertyValues<global::System.Boolean>(x1.OriginalApp, x2.OriginalApp)));
+            if (!x1.OriginalApp.Equals(x2.OriginalApp)) diff.Add(propertyNamePath + "OriginalApp", new PropertyValues<global::System.Boolean>(x1.OriginalApp, x2.OriginalApp));
             return diff;
         }
 

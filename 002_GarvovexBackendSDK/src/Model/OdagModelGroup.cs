@@ -99,18 +99,18 @@ namespace Garvovex.Backend.SDK.Model
         internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, OdagModelGroup x1, OdagModelGroup x2)
         {
             // Both arguments must be non-null, as members are read without checks.
-            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", (IPropertyValues)(new PropertyValues<global::System.Guid>(x1.ID, x2.ID)));
-            if (!x1.CreatedDate.Equals(x2.CreatedDate)) diff.Add(propertyNamePath + "CreatedDate", (IPropertyValues)(new PropertyValues<global::System.DateTime>(x1.CreatedDate, x2.CreatedDate)));
-            if (!x1.ModifiedDate.Equals(x2.ModifiedDate)) diff.Add(propertyNamePath + "ModifiedDate", (IPropertyValues)(new PropertyValues<global::System.DateTime>(x1.ModifiedDate, x2.ModifiedDate)));
-            if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName))) diff.Add(propertyNamePath + "ModifiedByUserName", (IPropertyValues)(new PropertyValues<global::System.String>(x1.ModifiedByUserName, x2.ModifiedByUserName)));
+            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", new PropertyValues<global::System.Guid>(x1.ID, x2.ID));
+            if (!x1.CreatedDate.Equals(x2.CreatedDate)) diff.Add(propertyNamePath + "CreatedDate", new PropertyValues<global::System.DateTime>(x1.CreatedDate, x2.CreatedDate));
+            if (!x1.ModifiedDate.Equals(x2.ModifiedDate)) diff.Add(propertyNamePath + "ModifiedDate", new PropertyValues<global::System.DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+            if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName))) diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<global::System.String>(x1.ModifiedByUserName, x2.ModifiedByUserName));
 
             // Owner null-ness and Owner ID are reported under separate keys; an ID is only
             // compared when both sides have an owner.
-            if((x1.Owner != null && x2.Owner == null) || (x1.Owner == null && x2.Owner != null)) diff.Add(propertyNamePath + "Owner.IsNull", (IPropertyValues)(new PropertyValues<bool>(x1.Owner == null, x2.Owner == null)));
-            else if(x1.Owner != null && x2.Owner != null && !x1.Owner.ID.Equals(x2.Owner.ID))diff.Add(propertyNamePath + "Owner.ID", (IPropertyValues)(new PropertyValues<global::System.Guid>(x1.Owner.ID, x2.Owner.ID)));
-            if (!(x1.Name == null ? x2.Name == null : x1.Name.Equals(x2.Name))) diff.Add(propertyNamePath + "Name", (IPropertyValues)(new PropertyValues<global::System.String>(x1.Name, x2.Name)));
-            if (!(x1.Description == null ? x2.Description == null : x1.Description.Equals(x2.Description))) diff.Add(propertyNamePath + "Description", (IPropertyValues)(new PropertyValues<global::System.String>(x1.Description, x2.Description)));
-            if (!x1.OdagModelGroupStatus.Equals(x2.OdagModelGroupStatus)) diff.Add(propertyNamePath + "OdagModelGroupStatus", (IPropertyValues)(new PropertyValues<global::Garvovex.Backend.SDK.Model.OdagEngineGroupStatusEnum>(x1.OdagModelGroupStatus, x2.OdagModelGroupStatus)));
+            if((x1.Owner != null && x2.Owner == null) || (x1.Owner == null && x2.Owner != null)) diff.Add(propertyNamePath + "Owner.IsNull", new PropertyValues<bool>(x1.Owner == null, x2.Owner == null));
+            else if(x1.Owner != null && x2.Owner != null && !x1.Owner.ID.Equals(x2.Owner.ID))diff.Add(propertyNamePath + "Owner.ID", new PropertyValues<global::System.Guid>(x1.Owner.ID, x2.Owner.ID));
+            if (!(x1.Name == null ? x2.Name == null : x1.Name.Equals(x2.Name))) diff.Add(propertyNamePath + "Name", new PropertyValues<global::System.String>(x1.Name, x2.Name));
+            if (!(x1.Description == null ? x2.Description == null : x1.Description.Equals(x2.Description))) diff.Add(propertyNamePath + "Description", new PropertyValues<global::System.String>(x1.Description, x2.Description));
+            if (!x1.OdagModelGroupStatus.Equals(x2.OdagModelGroupStatus)) diff.Add(propertyNamePath + "OdagModelGroupStatus", new PropertyValues<global::Garvovex.Backend.SDK.Model.OdagEngineGroupStatusEnum>(x1.OdagModelGroupStatus, x2.OdagModelGroupStatus));
             return diff;
         }
 

@@ -76,13 +76,13 @@ namespace Garvovex.Backend.SDK.Model
         /// </summary>
         internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, OdagModelGroupCondensed x1, OdagModelGroupCondensed x2)
         {
-            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", (IPropertyValues)(new PropertyValues<global::System.Guid>(x1.ID, x2.ID)));
+            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", new PropertyValues<global::System.Guid>(x1.ID, x2.ID));
 
             // Exactly one of "Owner.IsNull" or "Owner.ID" is added when Owner differs, never both.
-            if((x1.Owner != null && x2.Owner == null) || (x1.Owner == null && x2.Owner != null)) diff.Add(propertyNamePath + "Owner.IsNull", (IPropertyValues)(new PropertyValues<bool>(x1.Owner == null, x2.Owner == null)));
-            else if(x1.Owner != null && x2.Owner != null && !x1.Owner.ID.Equals(x2.Owner.ID))diff.Add(propertyNamePath + "Owner.ID", (IPropertyValues)(new PropertyValues<global::System.Guid>(x1.Owner.ID, x2.Owner.ID)));
-            if (!(x1.Name == null ? x2.Name == null : x1.Name.Equals(x2.Name))) diff.Add(propertyNamePath + "Name", (IPropertyValues)(new PropertyValues<global::System.String>(x1.Name, x2.Name)));
-            if (!x1.OdagModelGroupStatus.Equals(x2.OdagModelGroupStatus)) diff.Add(propertyNamePath + "OdagModelGroupStatus", (IPropertyValues)(new PropertyValues<global::Garvovex.Backend.SDK.Model.OdagEngineGroupStatusEnum>(x1.OdagModelGroupStatus, x2.OdagModelGroupStatus)));
+            if((x1.Owner != null && x2.Owner == null) || (x1.Owner == null && x2.Owner != null)) diff.Add(propertyNamePath + "Owner.IsNull", new PropertyValues<bool>(x1.Owner == null, x2.Owner == null));
+            else if(x1.Owner != null && x2.Owner != null && !x1.Owner.ID.Equals(x2.Owner.ID))diff.Add(propertyNamePath + "Owner.ID", new PropertyValues<global::System.Guid>(x1.Owner.ID, x2.Owner.ID));
+            if (!(x1.Name == null ? x2.Name == null : x1.Name.Equals(x2.Name))) diff.Add(propertyNamePath + "Name", new PropertyValues<global::System.String>(x1.Name, x2.Name));
+            if (!x1.OdagModelGroupStatus.Equals(x2.OdagModelGroupStatus)) diff.Add(propertyNamePath + "OdagModelGroupStatus", new PropertyValues<global::Garvovex.Backend.SDK.Model.OdagEngineGroupStatusEnum>(x1.OdagModelGroupStatus, x2.OdagModelGroupStatus));
             return diff;
         }
 

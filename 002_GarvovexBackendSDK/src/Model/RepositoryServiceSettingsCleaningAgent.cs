@@ -164,21 +164,21 @@ namespace Garvovex.Backend.SDK.Model
       // field adds one entry keyed by path plus name, holding the old and new values in x1, x2
       // order.
       if (!x1.ID.Equals(x2.ID))
-        diff.Add((propertyNamePath + "ID"), (IPropertyValues)new PropertyValues<Guid>(x1.ID, x2.ID));
+        diff.Add((propertyNamePath + "ID"), new PropertyValues<Guid>(x1.ID, x2.ID));
       if (!x1.CreatedDate.Equals(x2.CreatedDate))
-        diff.Add((propertyNamePath + "CreatedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+        diff.Add((propertyNamePath + "CreatedDate"), new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
       if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-        diff.Add((propertyNamePath + "ModifiedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+        diff.Add((propertyNamePath + "ModifiedDate"), new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
       // A null-safe string comparison: two nulls count as equal, and a null against an empty
       // string counts as different.
       if (!((object)x1.ModifiedByUserName == null ? (object)x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-        diff.Add((propertyNamePath + "ModifiedByUserName"), (IPropertyValues)new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+        diff.Add((propertyNamePath + "ModifiedByUserName"), new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
       if (!x1.CleaningInterval.Equals(x2.CleaningInterval))
-        diff.Add((propertyNamePath + "CleaningInterval"), (IPropertyValues)new PropertyValues<int>(x1.CleaningInterval, x2.CleaningInterval));
+        diff.Add((propertyNamePath + "CleaningInterval"), new PropertyValues<int>(x1.CleaningInterval, x2.CleaningInterval));
       if (!x1.DatabaseCleaningThreshold.Equals(x2.DatabaseCleaningThreshold))
-        diff.Add((propertyNamePath + "DatabaseCleaningThreshold"), (IPropertyValues)new PropertyValues<int>(x1.DatabaseCleaningThreshold, x2.DatabaseCleaningThreshold));
+        diff.Add((propertyNamePath + "DatabaseCleaningThreshold"), new PropertyValues<int>(x1.DatabaseCleaningThreshold, x2.DatabaseCleaningThreshold));
       if (!x1.InMemoryCleaningThreshold.Equals(x2.InMemoryCleaningThreshold))
-        diff.Add((propertyNamePath + "InMemoryCleaningThreshold"), (IPropertyValues)new PropertyValues<int>(x1.InMemoryCleaningThreshold, x2.InMemoryCleaningThreshold));
+        diff.Add((propertyNamePath + "InMemoryCleaningThreshold"), new PropertyValues<int>(x1.InMemoryCleaningThreshold, x2.InMemoryCleaningThreshold));
       return diff;
     }
   }

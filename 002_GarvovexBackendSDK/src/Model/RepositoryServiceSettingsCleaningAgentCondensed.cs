@@ -79,7 +79,7 @@ namespace Garvovex.Backend.SDK.Model
     {
       // Null arguments throw here. At most one entry is ever added, and only when the IDs differ.
       if (!x1.ID.Equals(x2.ID))
-        diff.Add((propertyNamePath + "ID"), (IPropertyValues)new PropertyValues<Guid>(x1.ID, x2.ID));
+        diff.Add((propertyNamePath + "ID"), new PropertyValues<Guid>(x1.ID, x2.ID));
       return diff;
     }
   }

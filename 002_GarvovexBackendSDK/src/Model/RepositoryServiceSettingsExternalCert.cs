@@ -145,17 +145,17 @@ namespace Garvovex.Backend.SDK.Model
       // Null arguments throw. Each string field is compared null-safely, and a null against an
       // empty string is reported as a change.
       if (!x1.ID.Equals(x2.ID))
-        diff.Add((propertyNamePath + "ID"), (IPropertyValues)new PropertyValues<Guid>(x1.ID, x2.ID));
+        diff.Add((propertyNamePath + "ID"), new PropertyValues<Guid>(x1.ID, x2.ID));
       if (!x1.CreatedDate.Equals(x2.CreatedDate))
-        diff.Add((propertyNamePath + "CreatedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+        diff.Add((propertyNamePath + "CreatedDate"), new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
       if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-        diff.Add((propertyNamePath + "ModifiedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+        diff.Add((propertyNamePath + "ModifiedDate"), new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
       if (!((object)x1.ModifiedByUserName == null ? (object)x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-        diff.Add((propertyNamePath + "ModifiedByUserName"), (IPropertyValues)new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+        diff.Add((propertyNamePath + "ModifiedByUserName"), new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
       if (!((object)x1.Name == null ? (object)x2.Name == null : x1.Name.Equals(x2.Name)))
-        diff.Add((propertyNamePath + "Name"), (IPropertyValues)new PropertyValues<string>(x1.Name, x2.Name));
+        diff.Add((propertyNamePath + "Name"), new PropertyValues<string>(x1.Name, x2.Name));
       if (!((object)x1.ThumbPrint == null ? (object)x2.ThumbPrint == null : x1.ThumbPrint.Equals(x2.ThumbPrint)))
-        diff.Add((propertyNamePath + "ThumbPrint"), (IPropertyValues)new PropertyValues<string>(x1.ThumbPrint, x2.ThumbPrint));
+        diff.Add((propertyNamePath + "ThumbPrint"), new PropertyValues<string>(x1.ThumbPrint, x2.ThumbPrint));
       return diff;
     }
   }

@@ -78,7 +78,7 @@ namespace Garvovex.Backend.SDK.Model
     {
       // Null arguments throw. At most one entry is added, and only when the IDs differ.
       if (!x1.ID.Equals(x2.ID))
-        diff.Add((propertyNamePath + "ID"), (IPropertyValues)new PropertyValues<Guid>(x1.ID, x2.ID));
+        diff.Add((propertyNamePath + "ID"), new PropertyValues<Guid>(x1.ID, x2.ID));
       return diff;
     }
   }

@@ -290,41 +290,41 @@ namespace Garvovex.Backend.SDK.Model
       // Null arguments throw. Entries are added in declaration order, one for each field that
       // differs, keyed by path plus property name.
       if (!x1.ID.Equals(x2.ID))
-        diff.Add((propertyNamePath + "ID"), (IPropertyValues)new PropertyValues<Guid>(x1.ID, x2.ID));
+        diff.Add((propertyNamePath + "ID"), new PropertyValues<Guid>(x1.ID, x2.ID));
       if (!x1.CreatedDate.Equals(x2.CreatedDate))
-        diff.Add((propertyNamePath + "CreatedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+        diff.Add((propertyNamePath + "CreatedDate"), new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
       if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-        diff.Add((propertyNamePath + "ModifiedDate"), (IPropertyValues)new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+        diff.Add((propertyNamePath + "ModifiedDate"), new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
       if (!((object)x1.ModifiedByUserName == null ? (object)x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-        diff.Add((propertyNamePath + "ModifiedByUserName"), (IPropertyValues)new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+        diff.Add((propertyNamePath + "ModifiedByUserName"), new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
       if (!x1.LogVerbosityAuditActivity.Equals((object)x2.LogVerbosityAuditActivity))
-        diff.Add((propertyNamePath + "LogVerbosityAuditActivity"), (IPropertyValues)new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
+        diff.Add((propertyNamePath + "LogVerbosityAuditActivity"), new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
       if (!x1.LogVerbosityAuditSecurity.Equals((object)x2.LogVerbosityAuditSecurity))
-        diff.Add((propertyNamePath + "LogVerbosityAuditSecurity"), (IPropertyValues)new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
+        diff.Add((propertyNamePath + "LogVerbosityAuditSecurity"), new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
       if (!x1.LogVerbosityService.Equals((object)x2.LogVerbosityService))
-        diff.Add((propertyNamePath + "LogVerbosityService"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
+        diff.Add((propertyNamePath + "LogVerbosityService"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
       if (!x1.LogVerbosityApplication.Equals((object)x2.LogVerbosityApplication))
-        diff.Add((propertyNamePath + "LogVerbosityApplication"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
+        diff.Add((propertyNamePath + "LogVerbosityApplication"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
       if (!x1.LogVerbosityAudit.Equals((object)x2.LogVerbosityAudit))
-        diff.Add((propertyNamePath + "LogVerbosityAudit"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
+        diff.Add((propertyNamePath + "LogVerbosityAudit"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
       if (!x1.LogVerbosityLicense.Equals((object)x2.LogVerbosityLicense))
-        diff.Add((propertyNamePath + "LogVerbosityLicense"), (IPropertyValues)new PropertyValues<LogVerbosityLicenseEnum>(x1.LogVerbosityLicense, x2.LogVerbosityLicense));
+        diff.Add((propertyNamePath + "LogVerbosityLicense"), new PropertyValues<LogVerbosityLicenseEnum>(x1.LogVerbosityLicense, x2.LogVerbosityLicense));
       if (!x1.LogVerbosityManagementConsole.Equals((object)x2.LogVerbosityManagementConsole))
-        diff.Add((propertyNamePath + "LogVerbosityManagementConsole"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityManagementConsole, x2.LogVerbosityManagementConsole));
+        diff.Add((propertyNamePath + "LogVerbosityManagementConsole"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityManagementConsole, x2.LogVerbosityManagementConsole));
       if (!x1.LogVerbosityPerformance.Equals((object)x2.LogVerbosityPerformance))
-        diff.Add((propertyNamePath + "LogVerbosityPerformance"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
+        diff.Add((propertyNamePath + "LogVerbosityPerformance"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
       if (!x1.LogVerbositySecurity.Equals((object)x2.LogVerbositySecurity))
-        diff.Add((propertyNamePath + "LogVerbositySecurity"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
+        diff.Add((propertyNamePath + "LogVerbositySecurity"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
       if (!x1.LogVerbositySynchronization.Equals((object)x2.LogVerbositySynchronization))
-        diff.Add((propertyNamePath + "LogVerbositySynchronization"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySynchronization, x2.LogVerbositySynchronization));
+        diff.Add((propertyNamePath + "LogVerbositySynchronization"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySynchronization, x2.LogVerbositySynchronization));
       if (!x1.LogVerbositySystem.Equals((object)x2.LogVerbositySystem))
-        diff.Add((propertyNamePath + "LogVerbositySystem"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
+        diff.Add((propertyNamePath + "LogVerbositySystem"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
       if (!x1.LogVerbosityUserManagement.Equals((object)x2.LogVerbosityUserManagement))
-        diff.Add((propertyNamePath + "LogVerbosityUserManagement"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityUserManagement, x2.LogVerbosityUserManagement));
+        diff.Add((propertyNamePath + "LogVerbosityUserManagement"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityUserManagement, x2.LogVerbosityUserManagement));
       // The rule-audit entry uses the same ServiceLogVerbosityEnum value type as the entry before
       // it, so the recorded values match the field's declared type.
       if (!x1.LogVerbosityRuleAudit.Equals((object)x2.LogVerbosityRuleAudit))
-        diff.Add((propertyNamePath + "LogVerbosityRuleAudit"), (IPropertyValues)new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityRuleAudit, x2.LogVerbosityRuleAudit));
+        diff.Add((propertyNamePath + "LogVerbosityRuleAudit"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityRuleAudit, x2.LogVerbosityRuleAudit));
       return diff;
     }
   }

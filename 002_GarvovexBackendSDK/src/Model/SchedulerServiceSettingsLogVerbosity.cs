@@ -100,21 +100,21 @@ namespace Garvovex.Backend.SDK.Model
         {
             // Each differing property adds one entry holding the x1 value then the x2 value, keyed
             // by the path prefix plus the property name. Neither record may be null.
-            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", (IPropertyValues) new PropertyValues<Guid>(x1.ID, x2.ID));
-            if (!x1.CreatedDate.Equals(x2.CreatedDate)) diff.Add(propertyNamePath + "CreatedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
-            if (!x1.ModifiedDate.Equals(x2.ModifiedDate)) diff.Add(propertyNamePath + "ModifiedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
+            if (!x1.CreatedDate.Equals(x2.CreatedDate)) diff.Add(propertyNamePath + "CreatedDate", new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+            if (!x1.ModifiedDate.Equals(x2.ModifiedDate)) diff.Add(propertyNamePath + "ModifiedDate", new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
             // The null check lets a null and a non-null user name be compared without a
             // NullReferenceException; two nulls count as unchanged.
-            if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName))) diff.Add(propertyNamePath + "ModifiedByUserName", (IPropertyValues) new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
-            if (!x1.LogVerbosityAuditActivity.Equals((object) x2.LogVerbosityAuditActivity)) diff.Add(propertyNamePath + "LogVerbosityAuditActivity", (IPropertyValues) new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
-            if (!x1.LogVerbosityAuditSecurity.Equals((object) x2.LogVerbosityAuditSecurity)) diff.Add(propertyNamePath + "LogVerbosityAuditSecurity", (IPropertyValues) new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
-            if (!x1.LogVerbosityService.Equals((object) x2.LogVerbosityService)) diff.Add(propertyNamePath + "LogVerbosityService", (IPropertyValues) new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
-            if (!x1.LogVerbosityApplication.Equals((object) x2.LogVerbosityApplication)) diff.Add(propertyNamePath + "LogVerbosityApplication", (IPropertyValues) new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
-            if (!x1.LogVerbosityAudit.Equals((object) x2.LogVerbosityAudit)) diff.Add(propertyNamePath + "LogVerbosityAudit", (IPropertyValues) new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
-            if (!x1.LogVerbosityPerformance.Equals((object) x2.LogVerbosityPerformance)) diff.Add(propertyNamePath + "LogVerbosityPerformance", (IPropertyValues) new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
-            if (!x1.LogVerbositySecurity.Equals((object) x2.LogVerbositySecurity)) diff.Add(propertyNamePath + "LogVerbositySecurity", (IPropertyValues) new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
-            if (!x1.LogVerbositySystem.Equals((object) x2.LogVerbositySystem)) diff.Add(propertyNamePath + "LogVerbositySystem", (IPropertyValues) new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
-            if (!x1.LogVerbosityTaskExecution.Equals((object) x2.LogVerbosityTaskExecution)) diff.Add(propertyNamePath + "LogVerbosityTaskExecution", (IPropertyValues) new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityTaskExecution, x2.LogVerbosityTaskExecution));
+            if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName))) diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+            if (!x1.LogVerbosityAuditActivity.Equals((object) x2.LogVerbosityAuditActivity)) diff.Add(propertyNamePath + "LogVerbosityAuditActivity", new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
+            if (!x1.LogVerbosityAuditSecurity.Equals((object) x2.LogVerbosityAuditSecurity)) diff.Add(propertyNamePath + "LogVerbosityAuditSecurity", new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
+            if (!x1.LogVerbosityService.Equals((object) x2.LogVerbosityService)) diff.Add(propertyNamePath + "LogVerbosityService", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
+            if (!x1.LogVerbosityApplication.Equals((object) x2.LogVerbosityApplication)) diff.Add(propertyNamePath + "LogVerbosityApplication", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
+            if (!x1.LogVerbosityAudit.Equals((object) x2.LogVerbosityAudit)) diff.Add(propertyNamePath + "LogVerbosityAudit", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
+            if (!x1.LogVerbosityPerformance.Equals((object) x2.LogVerbosityPerformance)) diff.Add(propertyNamePath + "LogVerbosityPerformance", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
+            if (!x1.LogVerbositySecurity.Equals((object) x2.LogVerbositySecurity)) diff.Add(propertyNamePath + "LogVerbositySecurity", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
+            if (!x1.LogVerbositySystem.Equals((object) x2.LogVerbositySystem)) diff.Add(propertyNamePath + "LogVerbositySystem", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
+            if (!x1.LogVerbosityTaskExecution.Equals((object) x2.LogVerbosityTaskExecution)) diff.Add(propertyNamePath + "LogVerbosityTaskExecution", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityTaskExecution, x2.LogVerbosityTaskExecution));
             return diff;
         }
     }

@@ -44,7 +44,7 @@ namespace Garvovex.Backend.SDK.Model
         /// </summary>
         internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, SchedulerServiceSettingsLogVerbosityCondensed x1, SchedulerServiceSettingsLogVerbosityCondensed x2)
         {
-            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", (IPropertyValues)new PropertyValues<Guid>(x1.ID, x2.ID));
+            if (!x1.ID.Equals(x2.ID)) diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
             return diff;
         }
     }

@@ -175,17 +175,17 @@ namespace Garvovex.Backend.SDK.Model
 		internal static ModelObjectDiff GetDiff(ModelObjectDiff diff, string propertyNamePath, UserSyncTask x1, UserSyncTask x2)
 		{
             if (!x1.ID.Equals(x2.ID))
-                diff.Add(propertyNamePath + "ID", (IPropertyValues) new PropertyValues<Guid>(x1.ID, x2.ID));
+                diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
             if (!x1.CreatedDate.Equals(x2.CreatedDate))
-                diff.Add(propertyNamePath + "CreatedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+                diff.Add(propertyNamePath + "CreatedDate", new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
             if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-                diff.Add(propertyNamePath + "ModifiedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+                diff.Add(propertyNamePath + "ModifiedDate", new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
             if (!((object) x1.ModifiedByUserName == null ? (object) x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-                diff.Add(propertyNamePath + "ModifiedByUserName", (IPropertyValues) new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+                diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
             // When exactly one side has a null list, only an IsNull entry holding both null flags
             // is recorded, and the contents are not compared.
             if (x1.CustomProperties == null && x2.CustomProperties != null || x1.CustomProperties != null && x2.CustomProperties == null)
-                diff.Add(propertyNamePath + "CustomProperties.IsNull", (IPropertyValues) new PropertyValues<bool>(x1.CustomProperties == null, x2.CustomProperties == null));
+                diff.Add(propertyNamePath + "CustomProperties.IsNull", new PropertyValues<bool>(x1.CustomProperties == null, x2.CustomProperties == null));
             if (x1.CustomProperties != null && x2.CustomProperties != null)
             {
                 // Custom properties are full-outer-joined on ID and split into matched and
@@ -198,38 +198,38 @@ namespace Garvovex.Backend.SDK.Model
                     if (grouping.Key)
                         grouping.ToList<JoinPair<CustomPropertyValue, CustomPropertyValue>>().ForEach((Action<JoinPair<CustomPropertyValue, CustomPropertyValue>>) (match => CustomPropertyValue.GetDiff(diff, propertyNamePath + "CustomProperties[" + (object) match.Left.ID + "].", match.Left, match.Right)));
                     else
-                        diff.Add(propertyNamePath + "CustomProperties.DiffCount", (IPropertyValues) new PropertyValues<int>(grouping.Count<JoinPair<CustomPropertyValue, CustomPropertyValue>>((Func<JoinPair<CustomPropertyValue, CustomPropertyValue>, bool>) (m => m.Left != null)), grouping.Count<JoinPair<CustomPropertyValue, CustomPropertyValue>>((Func<JoinPair<CustomPropertyValue, CustomPropertyValue>, bool>) (m => m.Right != null))));
+                        diff.Add(propertyNamePath + "CustomProperties.DiffCount", new PropertyValues<int>(grouping.Count<JoinPair<CustomPropertyValue, CustomPropertyValue>>((Func<JoinPair<CustomPropertyValue, CustomPropertyValue>, bool>) (m => m.Left != null)), grouping.Count<JoinPair<CustomPropertyValue, CustomPropertyValue>>((Func<JoinPair<CustomPropertyValue, CustomPropertyValue>, bool>) (m => m.Right != null))));
                 }
             }
             // UserDirectory is compared by ID only. A change inside a directory with the same ID
             // produces no entry.
             if (x1.UserDirectory == null && x2.UserDirectory != null || x1.UserDirectory != null && x2.UserDirectory == null)
-                diff.Add(propertyNamePath + "UserDirectory.IsNull", (IPropertyValues) new PropertyValues<bool>(x1.UserDirectory == null, x2.UserDirectory == null));
+                diff.Add(propertyNamePath + "UserDirectory.IsNull", new PropertyValues<bool>(x1.UserDirectory == null, x2.UserDirectory == null));
             else if (x1.UserDirectory != null && x2.UserDirectory != null)
             {
                 if (!x1.UserDirectory.ID.Equals(x2.UserDirectory.ID))
-                    diff.Add(propertyNamePath + "UserDirectory.ID", (IPropertyValues) new PropertyValues<Guid>(x1.UserDirectory.ID, x2.UserDirectory.ID));
+                    diff.Add(propertyNamePath + "UserDirectory.ID", new PropertyValues<Guid>(x1.UserDirectory.ID, x2.UserDirectory.ID));
             }
             // Operational is likewise compared only by null state and ID.
             if (x1.Operational == null && x2.Operational != null || x1.Operational != null && x2.Operational == null)
-                diff.Add(propertyNamePath + "Operational.IsNull", (IPropertyValues) new PropertyValues<bool>(x1.Operational == null, x2.Operational == null));
+                diff.Add(propertyNamePath + "Operational.IsNull", new PropertyValues<bool>(x1.Operational == null, x2.Operational == null));
             else if (x1.Operational != null && x2.Operational != null)
             {
                 if (!x1.Operational.ID.Equals(x2.Operational.ID))
-                    diff.Add(propertyNamePath + "Operational.ID", (IPropertyValues) new PropertyValues<Guid>(x1.Operational.ID, x2.Operational.ID));
+                    diff.Add(propertyNamePath + "Operational.ID", new PropertyValues<Guid>(x1.Operational.ID, x2.Operational.ID));
             }
             if (!((object) x1.Name == null ? (object) x2.Name == null : x1.Name.Equals(x2.Name)))
-                diff.Add(propertyNamePath + "Name", (IPropertyValues) new PropertyValues<string>(x1.Name, x2.Name));
+                diff.Add(propertyNamePath + "Name", new PropertyValues<string>(x1.Name, x2.Name));
             if (!x1.TaskType.Equals((object) x2.TaskType))
-                diff.Add(propertyNamePath + "TaskType", (IPropertyValues) new PropertyValues<TaskTypeEnum>(x1.TaskType, x2.TaskType));
+                diff.Add(propertyNamePath + "TaskType", new PropertyValues<TaskTypeEnum>(x1.TaskType, x2.TaskType));
             if (!x1.Enabled.Equals(x2.Enabled))
-                diff.Add(propertyNamePath + "Enabled", (IPropertyValues) new PropertyValues<bool>(x1.Enabled, x2.Enabled));
+                diff.Add(propertyNamePath + "Enabled", new PropertyValues<bool>(x1.Enabled, x2.Enabled));
             if (!x1.TaskSessionTimeout.Equals(x2.TaskSessionTimeout))
-                diff.Add(propertyNamePath + "TaskSessionTimeout", (IPropertyValues) new PropertyValues<int>(x1.TaskSessionTimeout, x2.TaskSessionTimeout));
+                diff.Add(propertyNamePath + "TaskSessionTimeout", new PropertyValues<int>(x1.TaskSessionTimeout, x2.TaskSessionTimeout));
             if (!x1.MaxRetries.Equals(x2.MaxRetries))
-                diff.Add(propertyNamePath + "MaxRetries", (IPropertyValues) new PropertyValues<int>(x1.MaxRetries, x2.MaxRetries));
+                diff.Add(propertyNamePath + "MaxRetries", new PropertyValues<int>(x1.MaxRetries, x2.MaxRetries));
             if (x1.Tags == null && x2.Tags != null || x1.Tags != null && x2.Tags == null)
-                diff.Add(propertyNamePath + "Tags.IsNull", (IPropertyValues) new PropertyValues<bool>(x1.Tags == null, x2.Tags == null));
+                diff.Add(propertyNamePath + "Tags.IsNull", new PropertyValues<bool>(x1.Tags == null, x2.Tags == null));
             if (x1.Tags != null && x2.Tags != null)
             {
                 // Tags are matched by ID only, and only unmatched pairs are kept. DiffCount then
@@ -238,33 +238,33 @@ namespace Garvovex.Backend.SDK.Model
                 // an entry, even if their other contents differ.
                 List<JoinPair<Tag, Tag>> list = x1.Tags.FullOuterJoin(x2.Tags, (Func<Tag, System.Guid>) (x => x.ID)).Where<JoinPair<Tag, Tag>>((Func<JoinPair<Tag, Tag>, bool>) (x => x.Left == null || x.Right == null)).ToList<JoinPair<Tag, Tag>>();
                 if (list.Count > 0)
-                    diff.Add(propertyNamePath + "Tags.DiffCount", (IPropertyValues) new PropertyValues<int>(list.Count<JoinPair<Tag, Tag>>((Func<JoinPair<Tag, Tag>, bool>) (m => m.Left != null)), list.Count<JoinPair<Tag, Tag>>((Func<JoinPair<Tag, Tag>, bool>) (m => m.Right != null))));
+                    diff.Add(propertyNamePath + "Tags.DiffCount", new PropertyValues<int>(list.Count<JoinPair<Tag, Tag>>((Func<JoinPair<Tag, Tag>, bool>) (m => m.Left != null)), list.Count<JoinPair<Tag, Tag>>((Func<JoinPair<Tag, Tag>, bool>) (m => m.Right != null))));
             }
             if (!x1.ID.Equals(x2.ID))
-                diff.Add(propertyNamePath + "ID", (IPropertyValues) new PropertyValues<Guid>(x1.ID, x2.ID));
+                diff.Add(propertyNamePath + "ID", new PropertyValues<Guid>(x1.ID, x2.ID));
             if (!x1.CreatedDate.Equals(x2.CreatedDate))
-                diff.Add(propertyNamePath + "CreatedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
+                diff.Add(propertyNamePath + "CreatedDate", new PropertyValues<DateTime>(x1.CreatedDate, x2.CreatedDate));
             if (!x1.ModifiedDate.Equals(x2.ModifiedDate))
-                diff.Add(propertyNamePath + "ModifiedDate", (IPropertyValues) new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
+                diff.Add(propertyNamePath + "ModifiedDate", new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
             if (!((object) x1.ModifiedByUserName == null ? (object) x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
-                diff.Add(propertyNamePath + "ModifiedByUserName", (IPropertyValues) new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
+                diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
             if (!((object) x1.Name == null ? (object) x2.Name == null : x1.Name.Equals(x2.Name)))
-                diff.Add(propertyNamePath + "Name", (IPropertyValues) new PropertyValues<string>(x1.Name, x2.Name));
+                diff.Add(propertyNamePath + "Name", new PropertyValues<string>(x1.Name, x2.Name));
             if (!x1.TaskType.Equals((object) x2.TaskType))
-                diff.Add(propertyNamePath + "TaskType", (IPropertyValues) new PropertyValues<TaskTypeEnum>(x1.TaskType, x2.TaskType));
+                diff.Add(propertyNamePath + "TaskType", new PropertyValues<TaskTypeEnum>(x1.TaskType, x2.TaskType));
             if (!x1.Enabled.Equals(x2.Enabled))
-                diff.Add(propertyNamePath + "Enabled", (IPropertyValues) new PropertyValues<bool>(x1.Enabled, x2.Enabled));
+                diff.Add(propertyNamePath + "Enabled", new PropertyValues<bool>(x1.Enabled, x2.Enabled));
             if (!x1.TaskSessionTimeout.Equals(x2.TaskSessionTimeout))
-                diff.Add(propertyNamePath + "TaskSessionTimeout", (IPropertyValues) new PropertyValues<int>(x1.TaskSessionTimeout, x2.TaskSessionTimeout));
+                diff.Add(propertyNamePath + "TaskSessionTimeout", new PropertyValues<int>(x1.TaskSessionTimeout, x2.TaskSessionTimeout));
             if (!x1.MaxRetries.Equals(x2.MaxRetries))
-                diff.Add(propertyNamePath + "MaxRetries", (IPropertyValues) new PropertyValues<int>(x1.MaxRetries, x2.MaxRetries));
+                diff.Add(propertyNamePath + "MaxRetries", new PropertyValues<int>(x1.MaxRetries, x2.MaxRetries));
             if (x1.Tags == null && x2.Tags != null || x1.Tags != null && x2.Tags == null)
-                diff.Add(propertyNamePath + "Tags.IsNull", (IPropertyValues) new PropertyValues<bool>(x1.Tags == null, x2.Tags == null));
+                diff.Add(propertyNamePath + "Tags.IsNull", new PropertyValues<bool>(x1.Tags == null, x2.Tags == null));
             if (x1.Tags != null && x2.Tags != null)
             {
                 var list = x1.Tags.FullOuterJoin(x2.Tags, x => x.ID).Where(x => x.Left == null || x.Right == null).ToList();
                 if (list.Count > 0)
-                    diff.Add(propertyNamePath + "Tags.DiffCount", (IPropertyValues) new PropertyValues<int>(list.Count(m => m.Left != null), list.Count(m => m.Right != null)));
+                    diff.Add(propertyNamePath + "Tags.DiffCount", new PropertyValues<int>(list.Count(m => m.Left != null), list.Count(m => m.Right != null)));
             }
             return diff;
 		}
