@@ -98,7 +98,7 @@ namespace Garvovex.Backend.SDK.Model
             MimeType v = obj as MimeType;
             return
                  v != null&&
-                 base.Equals((object) v) &&
+                 base.Equals(v) &&
                  (Mime == null ? v.Mime == null : Mime.Equals(v.Mime)) &&
                  (Extensions == null ? v.Extensions == null : Extensions.Equals(v.Extensions)) &&
                  (AdditionalHeaders == null ? v.AdditionalHeaders == null : AdditionalHeaders.Equals(v.AdditionalHeaders)) &&

@@ -113,7 +113,7 @@ namespace Garvovex.Backend.SDK.Model
       // Base equality is checked first and covers the shared repository fields. Only after it
       // passes are the three numeric settings compared.
       return other != null &&
-        (base.Equals((object)other) &&
+        (base.Equals(other) &&
         (this.CleaningInterval.Equals(other.CleaningInterval) &&
         this.DatabaseCleaningThreshold.Equals(other.DatabaseCleaningThreshold) &&
         this.InMemoryCleaningThreshold.Equals(other.InMemoryCleaningThreshold)));

@@ -38,7 +38,7 @@ namespace Garvovex.Backend.SDK.Model
       // A null argument or an object of another type gives false. Everything beyond the type check
       // is decided by the base class.
       RepositoryServiceSettingsCleaningAgentCondensed other = obj as RepositoryServiceSettingsCleaningAgentCondensed;
-      return other != null && (base.Equals((object)other));
+      return other != null && (base.Equals(other));
     }
 
     /// <seealso cref="Object.GetHashCode"/>

@@ -99,7 +99,7 @@ namespace Garvovex.Backend.SDK.Model
       // Name and thumbprint use ordinal, case-sensitive string equality, so thumbprints that
       // differ only in letter case compare unequal. Two nulls compare equal.
       return other != null &&
-        (base.Equals((object)other) &&
+        (base.Equals(other) &&
         (this.Name == null ? other.Name == null : this.Name.Equals(other.Name)) &&
         (this.ThumbPrint == null ? other.ThumbPrint == null : this.ThumbPrint.Equals(other.ThumbPrint)));
     }

@@ -38,7 +38,7 @@ namespace Garvovex.Backend.SDK.Model
       // A null argument or an object of another type gives false. The rest is decided by the base
       // class.
       RepositoryServiceSettingsExternalCertCondensed other = obj as RepositoryServiceSettingsExternalCertCondensed;
-      return other != null && (base.Equals((object)other));
+      return other != null && (base.Equals(other));
     }
 
     /// <seealso cref="Object.GetHashCode"/>

@@ -221,20 +221,20 @@ namespace Garvovex.Backend.SDK.Model
       // After base equality, all thirteen verbosity fields are compared. Each enum is boxed for
       // Equals, which compares both type and underlying value.
       return other != null &&
-        (base.Equals((object)other) &&
-        (this.LogVerbosityAuditActivity.Equals((object)other.LogVerbosityAuditActivity) &&
-        this.LogVerbosityAuditSecurity.Equals((object)other.LogVerbosityAuditSecurity) &&
-        this.LogVerbosityService.Equals((object)other.LogVerbosityService) &&
-        this.LogVerbosityApplication.Equals((object)other.LogVerbosityApplication) &&
-        this.LogVerbosityAudit.Equals((object)other.LogVerbosityAudit) &&
-        this.LogVerbosityLicense.Equals((object)other.LogVerbosityLicense) &&
-        this.LogVerbosityManagementConsole.Equals((object)other.LogVerbosityManagementConsole) &&
-        this.LogVerbosityPerformance.Equals((object)other.LogVerbosityPerformance) &&
-        this.LogVerbositySecurity.Equals((object)other.LogVerbositySecurity) &&
-        this.LogVerbositySynchronization.Equals((object)other.LogVerbositySynchronization) &&
-        this.LogVerbositySystem.Equals((object)other.LogVerbositySystem) &&
-        this.LogVerbosityUserManagement.Equals((object)other.LogVerbosityUserManagement) &&
-        this.LogVerbosityRuleAudit.Equals((object)other.LogVerbosityRuleAudit)));
+        (base.Equals(other) &&
+        (this.LogVerbosityAuditActivity.Equals(other.LogVerbosityAuditActivity) &&
+        this.LogVerbosityAuditSecurity.Equals(other.LogVerbosityAuditSecurity) &&
+        this.LogVerbosityService.Equals(other.LogVerbosityService) &&
+        this.LogVerbosityApplication.Equals(other.LogVerbosityApplication) &&
+        this.LogVerbosityAudit.Equals(other.LogVerbosityAudit) &&
+        this.LogVerbosityLicense.Equals(other.LogVerbosityLicense) &&
+        this.LogVerbosityManagementConsole.Equals(other.LogVerbosityManagementConsole) &&
+        this.LogVerbosityPerformance.Equals(other.LogVerbosityPerformance) &&
+        this.LogVerbositySecurity.Equals(other.LogVerbositySecurity) &&
+        this.LogVerbositySynchronization.Equals(other.LogVerbositySynchronization) &&
+        this.LogVerbositySystem.Equals(other.LogVerbositySystem) &&
+        this.LogVerbosityUserManagement.Equals(other.LogVerbosityUserManagement) &&
+        this.LogVerbosityRuleAudit.Equals(other.LogVerbosityRuleAudit)));
     }
 
     /// <seealso cref="Object.GetHashCode"/>
@@ -297,33 +297,33 @@ namespace Garvovex.Backend.SDK.Model
         diff.Add((propertyNamePath + "ModifiedDate"), new PropertyValues<DateTime>(x1.ModifiedDate, x2.ModifiedDate));
       if (!((object)x1.ModifiedByUserName == null ? (object)x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName)))
         diff.Add((propertyNamePath + "ModifiedByUserName"), new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
-      if (!x1.LogVerbosityAuditActivity.Equals((object)x2.LogVerbosityAuditActivity))
+      if (!x1.LogVerbosityAuditActivity.Equals(x2.LogVerbosityAuditActivity))
         diff.Add((propertyNamePath + "LogVerbosityAuditActivity"), new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
-      if (!x1.LogVerbosityAuditSecurity.Equals((object)x2.LogVerbosityAuditSecurity))
+      if (!x1.LogVerbosityAuditSecurity.Equals(x2.LogVerbosityAuditSecurity))
         diff.Add((propertyNamePath + "LogVerbosityAuditSecurity"), new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
-      if (!x1.LogVerbosityService.Equals((object)x2.LogVerbosityService))
+      if (!x1.LogVerbosityService.Equals(x2.LogVerbosityService))
         diff.Add((propertyNamePath + "LogVerbosityService"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
-      if (!x1.LogVerbosityApplication.Equals((object)x2.LogVerbosityApplication))
+      if (!x1.LogVerbosityApplication.Equals(x2.LogVerbosityApplication))
         diff.Add((propertyNamePath + "LogVerbosityApplication"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
-      if (!x1.LogVerbosityAudit.Equals((object)x2.LogVerbosityAudit))
+      if (!x1.LogVerbosityAudit.Equals(x2.LogVerbosityAudit))
         diff.Add((propertyNamePath + "LogVerbosityAudit"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
-      if (!x1.LogVerbosityLicense.Equals((object)x2.LogVerbosityLicense))
+      if (!x1.LogVerbosityLicense.Equals(x2.LogVerbosityLicense))
         diff.Add((propertyNamePath + "LogVerbosityLicense"), new PropertyValues<LogVerbosityLicenseEnum>(x1.LogVerbosityLicense, x2.LogVerbosityLicense));
-      if (!x1.LogVerbosityManagementConsole.Equals((object)x2.LogVerbosityManagementConsole))
+      if (!x1.LogVerbosityManagementConsole.Equals(x2.LogVerbosityManagementConsole))
         diff.Add((propertyNamePath + "LogVerbosityManagementConsole"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityManagementConsole, x2.LogVerbosityManagementConsole));
-      if (!x1.LogVerbosityPerformance.Equals((object)x2.LogVerbosityPerformance))
+      if (!x1.LogVerbosityPerformance.Equals(x2.LogVerbosityPerformance))
         diff.Add((propertyNamePath + "LogVerbosityPerformance"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
-      if (!x1.LogVerbositySecurity.Equals((object)x2.LogVerbositySecurity))
+      if (!x1.LogVerbositySecurity.Equals(x2.LogVerbositySecurity))
         diff.Add((propertyNamePath + "LogVerbositySecurity"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
-      if (!x1.LogVerbositySynchronization.Equals((object)x2.LogVerbositySynchronization))
+      if (!x1.LogVerbositySynchronization.Equals(x2.LogVerbositySynchronization))
         diff.Add((propertyNamePath + "LogVerbositySynchronization"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySynchronization, x2.LogVerbositySynchronization));
-      if (!x1.LogVerbositySystem.Equals((object)x2.LogVerbositySystem))
+      if (!x1.LogVerbositySystem.Equals(x2.LogVerbositySystem))
         diff.Add((propertyNamePath + "LogVerbositySystem"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
-      if (!x1.LogVerbosityUserManagement.Equals((object)x2.LogVerbosityUserManagement))
+      if (!x1.LogVerbosityUserManagement.Equals(x2.LogVerbosityUserManagement))
         diff.Add((propertyNamePath + "LogVerbosityUserManagement"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityUserManagement, x2.LogVerbosityUserManagement));
       // The rule-audit entry uses the same ServiceLogVerbosityEnum value type as the entry before
       // it, so the recorded values match the field's declared type.
-      if (!x1.LogVerbosityRuleAudit.Equals((object)x2.LogVerbosityRuleAudit))
+      if (!x1.LogVerbosityRuleAudit.Equals(x2.LogVerbosityRuleAudit))
         diff.Add((propertyNamePath + "LogVerbosityRuleAudit"), new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityRuleAudit, x2.LogVerbosityRuleAudit));
       return diff;
     }

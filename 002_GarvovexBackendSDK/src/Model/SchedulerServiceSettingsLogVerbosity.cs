@@ -106,15 +106,15 @@ namespace Garvovex.Backend.SDK.Model
             // The null check lets a null and a non-null user name be compared without a
             // NullReferenceException; two nulls count as unchanged.
             if (!(x1.ModifiedByUserName == null ? x2.ModifiedByUserName == null : x1.ModifiedByUserName.Equals(x2.ModifiedByUserName))) diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
-            if (!x1.LogVerbosityAuditActivity.Equals((object) x2.LogVerbosityAuditActivity)) diff.Add(propertyNamePath + "LogVerbosityAuditActivity", new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
-            if (!x1.LogVerbosityAuditSecurity.Equals((object) x2.LogVerbosityAuditSecurity)) diff.Add(propertyNamePath + "LogVerbosityAuditSecurity", new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
-            if (!x1.LogVerbosityService.Equals((object) x2.LogVerbosityService)) diff.Add(propertyNamePath + "LogVerbosityService", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
-            if (!x1.LogVerbosityApplication.Equals((object) x2.LogVerbosityApplication)) diff.Add(propertyNamePath + "LogVerbosityApplication", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
-            if (!x1.LogVerbosityAudit.Equals((object) x2.LogVerbosityAudit)) diff.Add(propertyNamePath + "LogVerbosityAudit", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
-            if (!x1.LogVerbosityPerformance.Equals((object) x2.LogVerbosityPerformance)) diff.Add(propertyNamePath + "LogVerbosityPerformance", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
-            if (!x1.LogVerbositySecurity.Equals((object) x2.LogVerbositySecurity)) diff.Add(propertyNamePath + "LogVerbositySecurity", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
-            if (!x1.LogVerbositySystem.Equals((object) x2.LogVerbositySystem)) diff.Add(propertyNamePath + "LogVerbositySystem", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
-            if (!x1.LogVerbosityTaskExecution.Equals((object) x2.LogVerbosityTaskExecution)) diff.Add(propertyNamePath + "LogVerbosityTaskExecution", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityTaskExecution, x2.LogVerbosityTaskExecution));
+            if (!x1.LogVerbosityAuditActivity.Equals(x2.LogVerbosityAuditActivity)) diff.Add(propertyNamePath + "LogVerbosityAuditActivity", new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditActivity, x2.LogVerbosityAuditActivity));
+            if (!x1.LogVerbosityAuditSecurity.Equals(x2.LogVerbosityAuditSecurity)) diff.Add(propertyNamePath + "LogVerbosityAuditSecurity", new PropertyValues<AuditActivityLogVerbosityEnum>(x1.LogVerbosityAuditSecurity, x2.LogVerbosityAuditSecurity));
+            if (!x1.LogVerbosityService.Equals(x2.LogVerbosityService)) diff.Add(propertyNamePath + "LogVerbosityService", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityService, x2.LogVerbosityService));
+            if (!x1.LogVerbosityApplication.Equals(x2.LogVerbosityApplication)) diff.Add(propertyNamePath + "LogVerbosityApplication", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityApplication, x2.LogVerbosityApplication));
+            if (!x1.LogVerbosityAudit.Equals(x2.LogVerbosityAudit)) diff.Add(propertyNamePath + "LogVerbosityAudit", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityAudit, x2.LogVerbosityAudit));
+            if (!x1.LogVerbosityPerformance.Equals(x2.LogVerbosityPerformance)) diff.Add(propertyNamePath + "LogVerbosityPerformance", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityPerformance, x2.LogVerbosityPerformance));
+            if (!x1.LogVerbositySecurity.Equals(x2.LogVerbositySecurity)) diff.Add(propertyNamePath + "LogVerbositySecurity", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySecurity, x2.LogVerbositySecurity));
+            if (!x1.LogVerbositySystem.Equals(x2.LogVerbositySystem)) diff.Add(propertyNamePath + "LogVerbositySystem", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbositySystem, x2.LogVerbositySystem));
+            if (!x1.LogVerbosityTaskExecution.Equals(x2.LogVerbosityTaskExecution)) diff.Add(propertyNamePath + "LogVerbosityTaskExecution", new PropertyValues<ServiceLogVerbosityEnum>(x1.LogVerbosityTaskExecution, x2.LogVerbosityTaskExecution));
             return diff;
         }
     }

@@ -111,7 +111,7 @@ namespace Garvovex.Backend.SDK.Model
 			var dataObject = obj as StaticContentReference;
 			if (dataObject == null)
 				return false;
-			if (!base.Equals((object)dataObject)) return false;
+			if (!base.Equals(dataObject)) return false;
 			if (!CreationType.Equals(dataObject.CreationType)) return false;
 			if (!StaticContentSecurityType.Equals(dataObject.StaticContentSecurityType)) return false;
 			// Files match when both lists are null, or both hold the same count and every ID pairs

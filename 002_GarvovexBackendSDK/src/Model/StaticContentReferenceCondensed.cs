@@ -57,7 +57,7 @@ namespace Garvovex.Backend.SDK.Model
 			var dataObject = obj as StaticContentReferenceCondensed;
 			if (dataObject == null)
 				return false;
-			if (!base.Equals((object)dataObject)) return false;
+			if (!base.Equals(dataObject)) return false;
 			if (!(DataLocation != null ? DataLocation.Equals(dataObject.DataLocation) : dataObject.DataLocation == null)) return false;
 			if (!(LogicalPath != null ? LogicalPath.Equals(dataObject.LogicalPath) : dataObject.LogicalPath == null)) return false;
 			if (!(ExternalPath != null ? ExternalPath.Equals(dataObject.ExternalPath) : dataObject.ExternalPath == null)) return false;

@@ -220,7 +220,7 @@ namespace Garvovex.Backend.SDK.Model
             }
             if (!((object) x1.Name == null ? (object) x2.Name == null : x1.Name.Equals(x2.Name)))
                 diff.Add(propertyNamePath + "Name", new PropertyValues<string>(x1.Name, x2.Name));
-            if (!x1.TaskType.Equals((object) x2.TaskType))
+            if (!x1.TaskType.Equals(x2.TaskType))
                 diff.Add(propertyNamePath + "TaskType", new PropertyValues<TaskTypeEnum>(x1.TaskType, x2.TaskType));
             if (!x1.Enabled.Equals(x2.Enabled))
                 diff.Add(propertyNamePath + "Enabled", new PropertyValues<bool>(x1.Enabled, x2.Enabled));
@@ -250,7 +250,7 @@ namespace Garvovex.Backend.SDK.Model
                 diff.Add(propertyNamePath + "ModifiedByUserName", new PropertyValues<string>(x1.ModifiedByUserName, x2.ModifiedByUserName));
             if (!((object) x1.Name == null ? (object) x2.Name == null : x1.Name.Equals(x2.Name)))
                 diff.Add(propertyNamePath + "Name", new PropertyValues<string>(x1.Name, x2.Name));
-            if (!x1.TaskType.Equals((object) x2.TaskType))
+            if (!x1.TaskType.Equals(x2.TaskType))
                 diff.Add(propertyNamePath + "TaskType", new PropertyValues<TaskTypeEnum>(x1.TaskType, x2.TaskType));
             if (!x1.Enabled.Equals(x2.Enabled))
                 diff.Add(propertyNamePath + "Enabled", new PropertyValues<bool>(x1.Enabled, x2.Enabled));
