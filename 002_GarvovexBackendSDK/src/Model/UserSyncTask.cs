@@ -196,7 +196,7 @@ namespace Garvovex.Backend.SDK.Model
                     // Matched pairs are diffed member by member under the key prefix
                     // "CustomProperties[<id>].".
                     if (grouping.Key)
-                        grouping.ToList<JoinPair<CustomPropertyValue, CustomPropertyValue>>().ForEach((Action<JoinPair<CustomPropertyValue, CustomPropertyValue>>) (match => CustomPropertyValue.GetDiff(diff, propertyNamePath + "CustomProperties[" + (object) match.Left.ID + "].", match.Left, match.Right)));
+                        grouping.ToList<JoinPair<CustomPropertyValue, CustomPropertyValue>>().ForEach((Action<JoinPair<CustomPropertyValue, CustomPropertyValue>>) (match => CustomPropertyValue.GetDiff(diff, propertyNamePath + "CustomProperties[" + match.Left.ID + "].", match.Left, match.Right)));
                     else
                         diff.Add(propertyNamePath + "CustomProperties.DiffCount", new PropertyValues<int>(grouping.Count<JoinPair<CustomPropertyValue, CustomPropertyValue>>((Func<JoinPair<CustomPropertyValue, CustomPropertyValue>, bool>) (m => m.Left != null)), grouping.Count<JoinPair<CustomPropertyValue, CustomPropertyValue>>((Func<JoinPair<CustomPropertyValue, CustomPropertyValue>, bool>) (m => m.Right != null))));
                 }
