@@ -207,7 +207,7 @@ namespace TelsaRex.Util
 		public void InitiateSystemPaths(CommonUtil util)
 		{
 			// The connection string below uses util.DatabasePort, which the constructor sets to 4432.
-			DatabasePort = util.DatabasePort ?? "4432";
+			DatabasePort = util.DatabasePort ?? DefaultPgDatabasePort;
 			var csb = string.Format("User ID={0};Server={1};Port={2};Database=QSR;Password={3};CommandTimeout=300", "postgres", util.DatabaseHostName, util.DatabasePort, util.DatabasePassword);
 			var sqlConnection = new NpgsqlConnection(csb);
 			// Each lookup takes the first value of the first row; an empty table leaves the path
@@ -231,7 +231,7 @@ namespace TelsaRex.Util
 			UserPassword = util.UserPassword;
 			DatabasePassword = util.DatabasePassword;
 			DatabaseHostName = util.DatabaseHostName ?? "localhost";
-			DatabasePort = util.DatabasePort ?? "4432";
+			DatabasePort = util.DatabasePort ?? DefaultPgDatabasePort;
 			SharedRootPath = util.SharedRootPath;
 			IpRange = util.IpRange ?? "0.0.0.0";
 			ListenAddress = util.ListenAddress ?? "*";
@@ -328,9 +328,7 @@ namespace TelsaRex.Util
 		{
 			try
 			{
-				var pr = SenseRootPath;
-
-				DatabaseInstallPath = Path.Combine(pr, Repository);
+				DatabaseInstallPath = Path.Combine(SenseRootPath, Repository);
 
 				if (!Directory.Exists(DatabaseInstallPath))
 				{
@@ -524,22 +522,22 @@ namespace TelsaRex.Util
 		public string GetDatabaseReInstallationLocation(string relativePath)
 		{
 			Logger.Log(false, $"Obtaining default database installation path from relative path={relativePath}", false);
-		    var rapatabs = Path.Combine(DatabaseInstallPath, relativePath);
+		    var workingDirectory = Path.Combine(DatabaseInstallPath, relativePath);
 		    // Falls back to the fixed Program Files repository path on the system drive when the
 		    // detected install path lacks the folder; if both are missing, an exception is thrown
 		    // rather than returning null.
-		    if (!Directory.Exists(rapatabs))
+		    if (!Directory.Exists(workingDirectory))
 		    {
-		        Logger.Log(false, $"Working dir {rapatabs} did not exist, trying default...", false);
-		        rapatabs = Path.Combine(_defaultSenseDatabaseInstallationPath, relativePath);
-		        if (!Directory.Exists(rapatabs))
+		        Logger.Log(false, $"Working dir {workingDirectory} did not exist, trying default...", false);
+		        workingDirectory = Path.Combine(_defaultSenseDatabaseInstallationPath, relativePath);
+		        if (!Directory.Exists(workingDirectory))
 		        {
-		            Logger.Log(false, $"Error: Unable to obtain database installation directory, last attempted dir={rapatabs}", false);
+		            Logger.Log(false, $"Error: Unable to obtain database installation directory, last attempted dir={workingDirectory}", false);
 		            throw new InvalidOperationException("Unable to obtain database installation directory");
 		        }
 		    }
 
-		    return rapatabs;
+		    return workingDirectory;
 		}
 
 		[System.Security.SecurityCritical]
@@ -549,14 +547,14 @@ namespace TelsaRex.Util
 
 			// The working directory must exist, or GetDatabaseReInstallationLocation throws before
 			// a process is described.
-			var rapatabs = GetDatabaseReInstallationLocation(relativePath);
+			var workingDirectory = GetDatabaseReInstallationLocation(relativePath);
 
 			// Output and error streams are redirected, so the caller must read them to avoid the
 			// child process blocking on a full pipe.
 			return new ProcessStartInfo
 			{
 				FileName = "cmd",
-				WorkingDirectory = rapatabs,
+				WorkingDirectory = workingDirectory,
 				Arguments = "/c " + args,
 				UseShellExecute = false,
 				RedirectStandardOutput = true,
