@@ -312,10 +312,12 @@ namespace TelsaRex.Util
             catch (Exception ex)
             {
                 _logger.Log(false, String.Format(CultureInfo.InvariantCulture, "Error: AddCertificate(X509Store, CertificateType): Exception: msg={0}, code={1}", ex.Message, ex.HResult));
-                givenCertificateStore.Close();
                 throw;
             }
-            givenCertificateStore.Close();
+            finally
+            {
+                givenCertificateStore.Close();
+            }
         }
 
         /// <summary>
