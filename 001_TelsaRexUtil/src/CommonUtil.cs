@@ -260,7 +260,7 @@ namespace TelsaRex.Util
 				VerifyBaseLocations();
 
 				// The database is cleaned only while the services are stopped, and they are
-				// started again before the installation files are removed.
+				// started again before the installation files are removed, or on a failure.
 				ServiceManager.StopService();
 				DataManager.CleanDb(this);
 				ServiceManager.StartServices();
@@ -278,6 +278,14 @@ namespace TelsaRex.Util
 						"Sense database cleanup process has thrown an exception."
 						+ "{0} Error: {1}{0}.Stack Trace: {2}{0}",
 						Environment.NewLine, ex.Message, ex.StackTrace), false);
+				// The services are started again, as on success; StartServices logs its own failure.
+				try
+				{
+					ServiceManager.StartServices();
+				}
+				catch (Exception)
+				{
+				}
 
 				return false;
 			}

@@ -1013,7 +1013,7 @@ namespace TelsaRex.Util
             {
                 if (row.Table.Columns.Contains(property.Name))
                 {
-                    property.SetValue(item, row[property.Name], null);
+                    property.SetValue(item, row.IsNull(property.Name) ? null : row[property.Name], null);
                 }
             }
             return item;
@@ -1027,7 +1027,7 @@ namespace TelsaRex.Util
                 // Only mapped properties are set; the mapping value names the column, and a
                 // missing column throws.
                 if (mappings.ContainsKey(property.Name))
-                    property.SetValue(item, row[mappings[property.Name]], null);
+                    property.SetValue(item, row.IsNull(mappings[property.Name]) ? null : row[mappings[property.Name]], null);
             }
             return item;
         }

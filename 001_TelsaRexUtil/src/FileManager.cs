@@ -272,7 +272,8 @@ namespace TelsaRex.Util
                         @"SELECT ""EngineServiceSettings"".""DocumentDirectory"" " +
                         @"FROM   ""EngineServiceSettings"", ""ServerNodeConfigurations"", ""EngineServices"" " +
                         @"WHERE  ""ServerNodeConfigurations"".""IsCentral"" = TRUE " +
-                        @"AND    ""EngineServices"".""ServerNodeConfiguration_ID"" = ""ServerNodeConfigurations"".""ID""";
+                        @"AND    ""EngineServices"".""ServerNodeConfiguration_ID"" = ""ServerNodeConfigurations"".""ID"" " +
+                        @"AND    ""EngineServices"".""Settings_ID"" = ""EngineServiceSettings"".""ID""";
                     // ExecuteScalar returns the first column of the first row. With no rows it
                     // returns null and ToString throws, which the caller logs and treats as no
                     // custom location.

@@ -349,15 +349,14 @@ namespace TelsaRex.Util
                             "INFO: Supporting content path was found in the backup set but parameter not specified. Restoring supporting content to original location." +
                             Environment.NewLine);
 
-                        // Copies only when the original directory is absent. An existing directory
-                        // is left as is and nothing is copied.
+                        // The original directory is created when absent and copied into either way.
                         if (!Directory.Exists(sourceLocation))
                         {
                             Logger.Log(false, string.Format(CultureInfo.InvariantCulture,
                                 "Directory {0} does not exist, creating...", sourceLocation));
                             Directory.CreateDirectory(sourceLocation);
-                            CopyDirectory(SupportingContentBackupLocation, sourceLocation);
                         }
+                        CopyDirectory(SupportingContentBackupLocation, sourceLocation);
 
                         return;
                     }

@@ -21,6 +21,7 @@ namespace TelsaRex.Util
         private readonly ServiceController _schedulerServiceController;
         private readonly ServiceController _migrationServiceController;
         private readonly Logger _logger;
+        private static readonly TimeSpan StartTimeout = TimeSpan.FromMinutes(10);
 
         public ServiceControllerManager()
         {
@@ -92,51 +93,51 @@ namespace TelsaRex.Util
                 {
                     _logger.Log(false, "Starting repository database service...");
                     _repositoryDatabaseServiceController.Start();
-                    // WaitForStatus has no timeout here, so a service that never reaches Running
-                    // blocks the restore indefinitely.
-                    _repositoryDatabaseServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                    // A service that does not reach Running within StartTimeout ends the wait
+                    // with a TimeoutException.
+                    _repositoryDatabaseServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
                 }
 
                 if (_repositoryServiceController.Status != ServiceControllerStatus.Running)
                 {
                     _logger.Log(false, "Starting repository service...");
                     _repositoryServiceController.Start();
-                    _repositoryServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _repositoryServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
                 }
 
                 if (_engineServiceController.Status != ServiceControllerStatus.Running)
                 {
                     _logger.Log(false, "Starting engine service...");
                     _engineServiceController.Start();
-                    _engineServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _engineServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
                 }
 
                 if (_proxyServiceController.Status != ServiceControllerStatus.Running)
                 {
                     _logger.Log(false, "Starting proxy service...");
                     _proxyServiceController.Start();
-                    _proxyServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _proxyServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
                 }
 
                 if (_schedulerServiceController.Status != ServiceControllerStatus.Running)
                 {
                     _logger.Log(false, "Starting scheduler service...");
                     _schedulerServiceController.Start();
-                    _schedulerServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _schedulerServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
                 }
 
                 if (_printingServiceController.Status != ServiceControllerStatus.Running)
                 {
                     _logger.Log(false, "Starting printing service...");
                     _printingServiceController.Start();
-                    _printingServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _printingServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
                 }
 
                 if (_migrationServiceController.Status != ServiceControllerStatus.Running)
                 {
                     _logger.Log(false, "Starting migration service...");
                     _migrationServiceController.Start();
-                    _migrationServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                    _migrationServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
                 }
             }
             catch (Exception e)
@@ -173,12 +174,12 @@ namespace TelsaRex.Util
             {
                     _logger.Log(false, "Database Service status check ok, now starting the RepositoryDatabaseService...");
                 _repositoryDatabaseServiceController.Start();
-                _repositoryDatabaseServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                _repositoryDatabaseServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
             }
             // Status is cached by ServiceController and is not refreshed here, so this sees the
             // value read above.
             if (_repositoryDatabaseServiceController.Status == ServiceControllerStatus.StartPending)
-                _repositoryDatabaseServiceController.WaitForStatus(ServiceControllerStatus.Running);
+                _repositoryDatabaseServiceController.WaitForStatus(ServiceControllerStatus.Running, StartTimeout);
         }
         catch (Exception e)
         {

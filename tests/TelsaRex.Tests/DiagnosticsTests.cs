@@ -185,6 +185,7 @@ namespace TelsaRex.Tests
         [Fact]
         public void ServiceClusterRoundTripsAFolderChange()
         {
+            TestServer.Sql(_database, @"UPDATE ""ServiceClusterSettingsSharedPersistenceProperties"" SET ""Connector32RootFolder"" = NULL");
             var cluster = ServiceClusterEditor.GetServiceCluster(Qsr(), true);
             Assert.Equal(@"\\fs\Sense\Apps", cluster.AppFolder);
 

@@ -61,7 +61,7 @@ namespace TelsaRex.Tests
         }
 
         [Fact]
-        public void CleanDbOnlyEmptiesTheRepositoryDatabaseWhileTheServicesAreStopped()
+        public void CleanDbOnlyEmptiesTheRepositoryDatabaseWhileTheServicesAreStoppedAndStartsThemAgainOnAFailure()
         {
             using (var site = new Site())
             {
@@ -69,6 +69,10 @@ namespace TelsaRex.Tests
                 Assert.Equal(0, site.TelsaRex(null, Arguments(site, "-cleanDbOnly")));
                 Assert.Equal(0L, site.Sql("QSR", "SELECT count(*) FROM \"Apps\""));
                 AssertInOrder(site.Log(), "Repository service stopped", "Database cleaned", "Starting repository service");
+
+                File.Delete(Directory.GetFiles(site.SystemRoot, "CleanDb.sql", SearchOption.AllDirectories).Single());
+                Assert.Equal(1, site.TelsaRex(null, Arguments(site, "-cleanDbOnly")));
+                AssertInOrder(site.Log(), "Database cleaned", "Repository service stopped", "cleanup process has thrown", "Starting repository service", "Starting migration service");
             }
         }
 
@@ -109,9 +113,12 @@ namespace TelsaRex.Tests
             {
                 site.Sql("postgres", "CREATE DATABASE \"QSR\"");
                 site.Sql("QSR", File.ReadAllText(Path.Combine(Site.InstallerFolder, "QsrSchema.sql")));
-                Guid central = Guid.NewGuid(), settings = Guid.NewGuid();
+                Guid central = Guid.NewGuid(), settings = Guid.NewGuid(), rim = Guid.NewGuid(), rimSettings = Guid.NewGuid();
+                site.Sql("QSR", "INSERT INTO \"EngineServiceSettings\" VALUES (@p0, '/rim-apps')", rimSettings);
                 site.Sql("QSR", "INSERT INTO \"EngineServiceSettings\" VALUES (@p0, '/central-apps')", settings);
                 site.Sql("QSR", "INSERT INTO \"ServerNodeConfigurations\" (\"ID\", \"Name\", \"HostName\", \"IsCentral\") VALUES (@p0, 'central', 'central', true)", central);
+                site.Sql("QSR", "INSERT INTO \"ServerNodeConfigurations\" (\"ID\", \"Name\", \"HostName\", \"IsCentral\") VALUES (@p0, 'rim', 'rim', false)", rim);
+                site.Sql("QSR", "INSERT INTO \"EngineServices\" VALUES (@p0, @p1, @p2)", Guid.NewGuid(), rim, rimSettings);
                 site.Sql("QSR", "INSERT INTO \"EngineServices\" VALUES (@p0, @p1, @p2)", Guid.NewGuid(), central, settings);
                 var util = new BackupUtil { IsBackup = true, DatabaseHostName = site.Host, DatabasePort = site.Port, DatabasePassword = site.Password };
                 util.SetConnectionString();

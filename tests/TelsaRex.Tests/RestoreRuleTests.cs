@@ -56,7 +56,7 @@ namespace TelsaRex.Tests
         }
 
         [Fact]
-        public void SupportingContentGoesToTheGivenFolderAndLeavesAnOriginalThatExistsAlone()
+        public void SupportingContentGoesToTheGivenFolderOrIntoAnOriginalThatExists()
         {
             var original = Directory.CreateDirectory(Path.Combine(_backup, "original")).FullName;
             var given = Path.Combine(_backup, "given");
@@ -64,7 +64,7 @@ namespace TelsaRex.Tests
             new Restore(_backup) { SupportingContentLocationPath = given }.Call("RestoreSupportingContent");
             Assert.True(File.Exists(Path.Combine(given, "s.txt")));
             new Restore(_backup).Call("RestoreSupportingContent");
-            Assert.Empty(Directory.GetFiles(original));
+            Assert.True(File.Exists(Path.Combine(original, "s.txt")));
         }
 
         /// <summary>A restore whose backup set is the one made up here.</summary>
